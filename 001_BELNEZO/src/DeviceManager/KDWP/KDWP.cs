@@ -1,0 +1,9 @@
+namespace BELNEZO.DeviceManager.KDWP
+{
+    /// <summary>
+    /// Empty class; it holds no members.
+    /// </summary>
+    class KDWP
+    {
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinStatusBar;
+using Infragistics.Win.UltraWinToolbars;
+using Infragistics.Win.UltraWinTree;
+using ZipForge;
+
+using BELNEZO.Configaration;
+using BELNEZO.Forms.Controls;
+using BELNEZO.Forms.Properties;
+using BELNEZO.DeviceManager.Communication;
+using BELNEZO.DeviceManager.Services;
+using BELNEZO.Plugin;
+using SS = BELNEZO.Forms.Ss.SsSetting;
+
+namespace BELNEZO.Forms.Pads
+{
+ /// <summary>
+ /// Thin forwarders so form code can log through the log service; error messages go out at Error
+ /// level and information at Information level.
+ /// </summary>
+ internal static class LogViewerPad
+ {
+  public static void AddInternalErrorEvent( String source, Exception exception )
+  {
+   LogService.WriteInternalErrorEvent( source, exception );
+  }
+
+  public static void AddInternalErrorEvent( String source, String error )
+  {
+   LogService.WriteInternalErrorEvent( source, error );
+  }
+
+  public static void AddInternalInformationEvent( String source, String information )
+  {
+   LogService.WriteInternalInformationEvent( source, information );
+  }
+ }
+}

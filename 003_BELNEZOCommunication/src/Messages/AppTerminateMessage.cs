@@ -1,0 +1,14 @@
+using ComProxyNative;
+
+namespace BELNEZO.Communication.Messages
+{
+    public class AppTerminateMessage : AppBaseMessage
+    {
+        protected override DCP_MESSAGES GetAppMessageCode()
+        {
+            return DCP_MESSAGES.APP_TERMINATE;
+        }
+
+        public AppTerminateMessage() : base() { }
+    }
+}

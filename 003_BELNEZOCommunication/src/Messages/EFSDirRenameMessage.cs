@@ -1,0 +1,82 @@
+using System;
+using System.Net;
+using System.Runtime.InteropServices;
+using BELNEZO.Communication.Messages.Attributes;
+
+namespace BELNEZO.Communication.Messages
+{
+   /// <summary>
+	/// Summary description for EFSDirRenameMessage.
+	/// </summary>
+   public class EFSDirRenameMessage : EFSBaseMessage
+	{
+      private int dataToSendLength = 0;
+
+      private ComProxyNative.dcp_efs_double_entry entry;
+
+      public EFSDirRenameMessage() {}
+      public EFSDirRenameMessage(IConnectionCtx connection) : base (connection) {}
+
+      public override ComProxyNative.DCP_MESSAGES MessageCode
+      {
+         get { return ComProxyNative.DCP_MESSAGES.EFS_DIRRENAME; }
+      }
+
+		public override Object Message
+		{
+			get {	return entry;}
+			set 
+			{ 
+				entry = value as ComProxyNative.dcp_efs_double_entry;
+
+            dataToSendLength = Marshal.SizeOf(entry.old_entry.info) +
+               MarshalHelper.AlignBy4(MarshalHelper.SizeOf(MarshalHelper.ToSZString(entry.old_entry.name), CharSet)) +
+               Marshal.SizeOf(entry.new_entry.info) +
+               MarshalHelper.AlignBy4(MarshalHelper.SizeOf(MarshalHelper.ToSZString(entry.new_entry.name), CharSet));				
+			} 
+		}
+
+      public override int MessageLength
+      {
+         get {return dataToSendLength;}
+      }
+
+      public override MessageData GetData()
+      {
+         MessageData tempBuf = new MessageData(MessageLength);
+         lock(this)
+         {
+            try 
+            {
+               IntPtr dest = (IntPtr)tempBuf;
+
+               ComProxyNative.dcp_efs_entry_descr outEntry = new ComProxyNative.dcp_efs_entry_descr();
+
+               // Convert all the necessary fields from host to network order
+               outEntry.info.name_len  = (uint)IPAddress.HostToNetworkOrder((int)(entry.old_entry.info.name_len + Convert.ToInt32(entry.old_entry.info.name_len != 0))*MarshalHelper.GetCharSize(CharSet));
+            
+               dest = (IntPtr)((int)dest + MarshalHelper.StructureToPtr(outEntry.info, dest));
+               dest = (IntPtr)((int)dest + MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(entry.old_entry.name), dest)));
+
+               outEntry = new ComProxyNative.dcp_efs_entry_descr();
+               outEntry.info.name_len  = (uint)IPAddress.HostToNetworkOrder((int)(entry.new_entry.info.name_len + Convert.ToInt32(entry.new_entry.info.name_len != 0))*MarshalHelper.GetCharSize(CharSet));
+            
+               dest = (IntPtr)((int)dest + MarshalHelper.StructureToPtr(outEntry.info, dest));
+               dest = (IntPtr)((int)dest + MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(entry.new_entry.name), dest)));
+
+            }
+            catch
+            {
+               tempBuf.CleanUp();
+            }
+         }
+         return tempBuf;
+		}
+
+
+		public override void SetData(IntPtr Data, int length)
+		{               
+			OnMessageChanged();
+		}
+	}
+}
