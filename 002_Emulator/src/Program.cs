@@ -504,7 +504,7 @@ namespace Emulator {
           if(!string.IsNullOrEmpty(bcpVal)){
             string[] paths = bcpVal.Split(",".ToCharArray());
             string[] newPaths = new string[paths.Length];
-            Uri deviceDirUri = new Uri(devicePath);
+            Uri deviceDirUri = new Uri(devicePath + Path.DirectorySeparatorChar);
             for(int i = 0; i < paths.Length; i++){
               Uri file = new Uri(deviceDirUri, paths[i]);
               newPaths[i] = file.AbsolutePath;

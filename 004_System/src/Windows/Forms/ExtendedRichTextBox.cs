@@ -7,7 +7,7 @@ namespace System.Windows.Forms
     using System.Security.Permissions;
     using System.Windows.Forms;
     using System.Win32;
-    using System.Win32.Win32Native;
+    using static System.Win32.Win32Native;
     using System;
     using System.ComponentModel;
     using System.Drawing;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using System.Win32.Win32Native;
+using static System.Win32.Win32Native;
 using System.Windows.Forms;
 
 

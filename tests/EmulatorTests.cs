@@ -1,0 +1,118 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace DeviceManager.Tests
+{
+    /// <summary>
+    /// Runs a copy of the Emulator under Mono in a folder laid out as the SDK is:
+    /// bin/Emulator.exe, lib/*.jar and Devices/&lt;device&gt;/&lt;device&gt;.properties.
+    /// </summary>
+    public class EmulatorTests : IDisposable
+    {
+        private readonly string home = Path.Combine(Path.GetTempPath(), "emulator-" + Guid.NewGuid().ToString("N"));
+        private readonly string bin;
+
+        public EmulatorTests()
+        {
+            bin = Directory.CreateDirectory(Path.Combine(home, "bin")).FullName;
+            string built = AppDomain.CurrentDomain.BaseDirectory;
+            foreach (string name in new[] { "Emulator.exe", "BELNEZO.System.dll" })
+            {
+                File.Copy(Path.Combine(built, name), Path.Combine(bin, name));
+            }
+            Directory.CreateDirectory(Path.Combine(home, "lib"));
+            File.WriteAllText(Path.Combine(home, "lib", "jsr75.jar"), "");
+            string device = Directory.CreateDirectory(Path.Combine(home, "Devices", "dd660")).FullName;
+            File.WriteAllText(Path.Combine(device, "dd660.properties"),
+                "# device\ndd660.kdpclasspath = kdp.jar\ndd660.kdpclass: kdp.Main\n" +
+                "dd660.bootclasspath=lib/cldc.jar,\\\n    lib/midp.jar\n");
+            File.WriteAllText(Path.Combine(home, "app.jad"), "MIDlet-Name: App\nMIDlet-Jar-URL: app.jar\n");
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(home, true);
+        }
+
+        private int Run(string arguments, out string stdout, out string stderr)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "Emulator.exe " + arguments);
+            psi.WorkingDirectory = bin;
+            psi.UseShellExecute = false;
+            psi.RedirectStandardOutput = true;
+            psi.RedirectStandardError = true;
+            using (Process process = Process.Start(psi))
+            {
+                var error = process.StandardError.ReadToEndAsync();
+                stdout = process.StandardOutput.ReadToEnd();
+                stderr = error.Result;
+                process.WaitForExit();
+                return process.ExitCode;
+            }
+        }
+
+        [Fact]
+        public void HelpPrintsUsageOnStdout()
+        {
+            string stdout, stderr;
+            Assert.Equal(0, Run("-help", out stdout, out stderr));
+            Assert.StartsWith("EMULATOR: a command-line tool", stdout);
+            Assert.Equal("", stderr);
+        }
+
+        [Fact]
+        public void NoArgumentsPrintsUsageOnStderr()
+        {
+            string stdout, stderr;
+            Assert.Equal(1, Run("", out stdout, out stderr));
+            Assert.StartsWith("EMULATOR: a command-line tool", stderr);
+            Assert.Equal("", stdout);
+        }
+
+        [Fact]
+        public void VersionListsTheOptionalJars()
+        {
+            string stdout, stderr;
+            Assert.Equal(0, Run("-version", out stdout, out stderr));
+            Assert.Contains("Configuration: CLDC-1.0, CLDC-1.1", stdout);
+            Assert.EndsWith("Optional: jsr75", stdout);
+        }
+
+        [Fact]
+        public void QueryListsDevicesAndTheirProperties()
+        {
+            string stdout, stderr;
+            Assert.Equal(0, Run("-Xquery", out stdout, out stderr));
+            string devices = Path.Combine(home, "Devices", "dd660") + "/";
+            Assert.Contains("device.list:dd660\n", stdout);
+            Assert.Contains("dd660.kdpclasspath:kdp.jar\n", stdout);
+            Assert.Contains("dd660.kdpclass:kdp.Main\n", stdout);
+            Assert.Contains("dd660.bootclasspath:" + devices + "lib/cldc.jar, " + devices + "lib/midp.jar\n", stdout);
+        }
+
+        [Theory]
+        [InlineData("transport=dt_shmem,address=8000", "The debugging transport \"dt_shmem\" is not supported.")]
+        [InlineData("server=yes,address=8000", "Debugging parameter 'server=yes' not recognized")]
+        [InlineData("server=y,suspend=maybe,address=8000", "Debugging parameter 'suspend=maybe' not recognized")]
+        [InlineData("transport=dt_socket,server=y", "Debugging address not specified")]
+        [InlineData("server=y,address=80", "Debugging port value 80 is out of range.")]
+        [InlineData("server=y,address=192.0.2.1:8000", "You can only specify the local host for debugging in server mode")]
+        [InlineData("server=y,adress=8000", "\"adress=8000\" is not a valid option for -Xrunjdwp")]
+        public void DebugRejectsAWrongOption(string options, string message)
+        {
+            string stdout, stderr;
+            Assert.Equal(1, Run("-Xdebug -Xdevice:dd660 -Xrunjdwp:" + options + " -Xdescriptor:../app.jad", out stdout, out stderr));
+            Assert.Contains(message, stderr);
+        }
+
+        [Fact]
+        public void DebugWithoutDeviceManagerAsksToRunIt()
+        {
+            string stdout, stderr;
+            Assert.Equal(1, Run("-Xdebug -Xdevice:dd660 -Xrunjdwp:transport=dt_socket,server=y,address=localhost:8000 -Xdescriptor:../app.jad", out stdout, out stderr));
+            Assert.Contains("Unable to communicate with Device Manager. Run Device Manager first.", stderr);
+        }
+    }
+}
