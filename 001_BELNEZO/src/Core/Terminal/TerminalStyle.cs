@@ -11,6 +11,7 @@ namespace BELNEZO.Core.Terminal
         InTopOutBottom,
         InBottomOutTop,
         InLeftOutRight,
-        InRightOutLeft
+        InRightOutLeft,
+        VT100
     }
 }

@@ -3,7 +3,7 @@ namespace BELNEZO.DeviceManager.KDWP
     /// <summary>
     /// Empty class; it holds no members.
     /// </summary>
-    class KDWP
+    class KDWPProtocol
     {
     }
 }

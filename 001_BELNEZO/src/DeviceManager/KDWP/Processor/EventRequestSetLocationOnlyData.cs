@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using BELNEZO.DeviceManager.KDWP.Collections;
 using BELNEZO.DeviceManager.KDWP.Utilites;
 
 namespace BELNEZO.DeviceManager.KDWP.Processor

@@ -1,5 +1,4 @@
 using System;
-using BELNEZO.Communication.Layers.AT.Command.Parser;
 
 namespace BELNEZO.Core.Terminal.Script.Command
 {

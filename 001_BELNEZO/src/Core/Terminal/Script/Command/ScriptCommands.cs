@@ -1,5 +1,4 @@
 using System;
-using BELNEZO.Core.Terminal.Exceptions;
 using System.Windows.Forms;
 using System.Globalization;
 using System.Threading;
