@@ -2201,79 +2201,82 @@ namespace BELNEZO.Communication
         [Serializable]
         public enum DCP_KEY
         : int {
-            KEY_0 = 0x00,
-            KEY_1 = 0x01,
-            KEY_2 = 0x02,
-            KEY_3 = 0x03,
-            KEY_4 = 0x04,
-            KEY_5 = 0x05,
-            KEY_6 = 0x06,
-            KEY_7 = 0x07,
-            KEY_8 = 0x08,
-            KEY_9 = 0x09,
-            KEY_F1 = 0x0A,
-            KEY_F2 = 0x0B,
-            KEY_F3 = 0x0C,
-            KEY_F4 = 0x0D,
-            KEY_F5 = 0x0E,
-            KEY_F6 = 0x0F,
-            KEY_STAR = 0x10,
-            KEY_POUND = 0x11,
-            KEY_SEND = 0x12,
-            KEY_END = 0x13,
-            KEY_CLR = 0x14,
-            KEY_UP = 0x15,
-            KEY_DOWN = 0x16,
-            KEY_LEFT = 0x17,
-            KEY_RIGHT = 0x18,
-            KEY_CENTER = 0x19,
-            KEY_FLIP_OPEN = 0x1A,
-            KEY_FLIP_CLOSE = 0x1B,
-            KEY_A = 0x20,
-            KEY_B = 0x21,
-            KEY_C = 0x22,
-            KEY_D = 0x23,
-            KEY_E = 0x24,
-            KEY_F = 0x25,
-            KEY_G = 0x26,
-            KEY_H = 0x27,
-            KEY_I = 0x28,
-            KEY_J = 0x29,
-            KEY_K = 0x2A,
-            KEY_L = 0x2B,
-            KEY_M = 0x2C,
-            KEY_N = 0x2D,
-            KEY_O = 0x2E,
-            KEY_P = 0x2F,
-            KEY_Q = 0x30,
-            KEY_R = 0x31,
-            KEY_S = 0x32,
-            KEY_T = 0x33,
-            KEY_U = 0x34,
-            KEY_V = 0x35,
-            KEY_W = 0x36,
-            KEY_X = 0x37,
-            KEY_Y = 0x38,
-            KEY_Z = 0x39,
+            DCP_KEY_0 = 0x00,
+            DCP_KEY_1 = 0x01,
+            DCP_KEY_2 = 0x02,
+            DCP_KEY_3 = 0x03,
+            DCP_KEY_4 = 0x04,
+            DCP_KEY_5 = 0x05,
+            DCP_KEY_6 = 0x06,
+            DCP_KEY_7 = 0x07,
+            DCP_KEY_8 = 0x08,
+            DCP_KEY_9 = 0x09,
+            DCP_KEY_F1 = 0x0A,
+            DCP_KEY_F2 = 0x0B,
+            DCP_KEY_F3 = 0x0C,
+            DCP_KEY_F4 = 0x0D,
+            DCP_KEY_F5 = 0x0E,
+            DCP_KEY_F6 = 0x0F,
+            DCP_KEY_STAR = 0x10,
+            DCP_KEY_POUND = 0x11,
+            DCP_KEY_SEND = 0x12,
+            DCP_KEY_END = 0x13,
+            DCP_KEY_CLR = 0x14,
+            DCP_KEY_UP = 0x15,
+            DCP_KEY_DOWN = 0x16,
+            DCP_KEY_LEFT = 0x17,
+            DCP_KEY_RIGHT = 0x18,
+            DCP_KEY_CENTER = 0x19,
+            DCP_KEY_FLIP_OPEN = 0x1A,
+            DCP_KEY_FLIP_CLOSE = 0x1B,
+            DCP_KEY_A = 0x20,
+            DCP_KEY_B = 0x21,
+            DCP_KEY_C = 0x22,
+            DCP_KEY_D = 0x23,
+            DCP_KEY_E = 0x24,
+            DCP_KEY_F = 0x25,
+            DCP_KEY_G = 0x26,
+            DCP_KEY_H = 0x27,
+            DCP_KEY_I = 0x28,
+            DCP_KEY_J = 0x29,
+            DCP_KEY_K = 0x2A,
+            DCP_KEY_L = 0x2B,
+            DCP_KEY_M = 0x2C,
+            DCP_KEY_N = 0x2D,
+            DCP_KEY_O = 0x2E,
+            DCP_KEY_P = 0x2F,
+            DCP_KEY_Q = 0x30,
+            DCP_KEY_R = 0x31,
+            DCP_KEY_S = 0x32,
+            DCP_KEY_T = 0x33,
+            DCP_KEY_U = 0x34,
+            DCP_KEY_V = 0x35,
+            DCP_KEY_W = 0x36,
+            DCP_KEY_X = 0x37,
+            DCP_KEY_Y = 0x38,
+            DCP_KEY_Z = 0x39,
             /// <summary>
-            /// KEY_FUNC, KEY_SHIFT and KEY_SYM are 0x3A, 0x3B and 0x3C, and KEY_DELETE is 0x3D.
-            /// Together they fill the gap up to KEY_SPACE (0x3E).
+            /// DCP_KEY_FUNC, DCP_KEY_SHIFT and DCP_KEY_SYM are 0x3A, 0x3B and 0x3C, and DCP_KEY_DELETE is 0x3D.
+            /// Together they fill the gap up to DCP_KEY_SPACE (0x3E).
             /// </summary>
-            KEY_FUNC = (KEY_Z + 0x01),
-            KEY_SHIFT = (KEY_Z + 0x02),
-            KEY_SYM = (KEY_Z + 0x03),
-            KEY_DELETE = (0x3e - 0x01),
-            KEY_SPACE = 0x3e,
-            KEY_ENTER = (KEY_SPACE + 0x01),
+            DCP_KEY_FUNC = (DCP_KEY_Z + 0x01),
+            DCP_KEY_SHIFT = (DCP_KEY_Z + 0x02),
+            DCP_KEY_SYM = (DCP_KEY_Z + 0x03),
+            DCP_KEY_DELETE = (0x3e - 0x01),
+            DCP_KEY_SPACE = 0x3e,
+            DCP_KEY_RETURN = (DCP_KEY_SPACE + 0x01),
             /// <summary>
             /// Key codes from 0x40 up are left for user-defined keys in dcp_sys_keymap.
             /// </summary>
-            KEY_USER_BASE = 0x40,
+            DCP_KEY_USER_BASE = 0x40,
+            DCP_KEY_USER0 = DCP_KEY_USER_BASE, DCP_KEY_USER1, DCP_KEY_USER2, DCP_KEY_USER3, DCP_KEY_USER4, DCP_KEY_USER5, DCP_KEY_USER6,
+            DCP_KEY_USER7, DCP_KEY_USER8, DCP_KEY_USER9, DCP_KEY_USER10, DCP_KEY_USER11, DCP_KEY_USER12, DCP_KEY_USER13, DCP_KEY_USER14,
+            DCP_KEY_USER15, DCP_KEY_USER16, DCP_KEY_USER17, DCP_KEY_USER18, DCP_KEY_USER19, DCP_KEY_USER20, DCP_KEY_USER21,
 
             /// <summary>
             /// 0xFF means no key.
             /// </summary>
-            KEY_NONE = 0xFF
+            DCP_KEY_NONE = 0xFF
         }
 
         /// <summary>
@@ -2342,6 +2345,12 @@ namespace BELNEZO.Communication
             Error = 10,
             Access = 11,
             Enum = 12,
+            /// <summary>
+            /// Names the callers use. NULL (no operation) and CHECK (link check) have no number above.
+            /// </summary>
+            CP_PROC_NULL = 0, CP_PROC_CHECK = 13,
+            CP_PROC_OPEN = Open, CP_PROC_TEST = Test, CP_PROC_PROBE = Probe, CP_PROC_CONNECT = Connect, CP_PROC_CLOSE = Close, CP_PROC_RESTART = Restart, CP_PROC_ENUM = Enum,
+            CP_PROC_INIT = Access, CP_PROC_ACCEPT = Connect, CP_PROC_REOPEN = Restart,
         }
 
         /// <summary>
@@ -2356,6 +2365,12 @@ namespace BELNEZO.Communication
             IFX = 3,
             MTK = 4,
             EMP = 5,
+            /// <summary>
+            /// Link and network kinds the callers use. They have no counterpart above and take numbers of their own.
+            /// </summary>
+            CP_COMM_UNKNOWN = NONE,
+            CP_COMM_GSM = 0x10, CP_COMM_IS95 = 0x11, CP_COMM_EVDO = 0x12, CP_COMM_WCDMA = 0x13, CP_COMM_CDMA1X = 0x14,
+            CP_COMM_USB = 0x20, CP_COMM_TCP = 0x21, CPC_LOCAL = 0x22,
         }
 
         /// <summary>
@@ -2366,6 +2381,8 @@ namespace BELNEZO.Communication
         : int {
             DEVICEADDED = 1,
             DEVICEREMOVED = 2,
+            CPDI_NEW = DEVICEADDED, CP_DEVINFO_INSERT = DEVICEADDED,
+            CPDI_DELETE = DEVICEREMOVED, CP_DEVINFO_DELETE = DEVICEREMOVED,
         }
 
         /// <summary>
@@ -2379,7 +2396,8 @@ namespace BELNEZO.Communication
             ModuleLog = 2,
             OnStateChanged = 3,
             DeviceMessage = 4,
-            DevInfoUpdated = 5
+            DevInfoUpdated = 5,
+            ET_STAT = OnStateChanged, ET_MESS = DeviceMessage, ET_DEVINFO = DevInfoUpdated,
         }
 
         #region PortInfo
@@ -2401,6 +2419,11 @@ namespace BELNEZO.Communication
             /// </summary>
             QUEUES = 0x0008, // Protocol ONLY
             TIMEOUTS = 0x0010, // Protocol ONLY
+            CP_CTRLBITS_NONE = NONE, CP_CTRLBITS_DTRorDSR = DTRDSR, CP_CTRLBITS_TRSorCTS = RTSCTS, CP_CTRLBITS_XONorXOFF = XONXOFF,
+            /// <summary>
+            /// Set for every normal COM port; no counterpart above.
+            /// </summary>
+            CP_CTRLBITS_ASCII = 0x0020, CP_CTRLBITS_RAW = 0x0040,
         }
 
         /// <summary>
@@ -2416,6 +2439,7 @@ namespace BELNEZO.Communication
             SIX = 1,
             SEVEN = 2,
             EIGHT = 3,
+            CP_DATABITS_5 = FIVE, CP_DATABITS_6 = SIX, CP_DATABITS_7 = SEVEN, CP_DATABITS_8 = EIGHT,
         }
 
         /// <summary>
@@ -2427,6 +2451,7 @@ namespace BELNEZO.Communication
             ONE = 0,
             ONEANDHALF = 1,
             TWO = 2,
+            CP_STOPBITS_1 = ONE, CP_STOPBITS_15 = ONEANDHALF, CP_STOPBITS_2 = TWO,
         }
 
         /// <summary>
@@ -2440,6 +2465,7 @@ namespace BELNEZO.Communication
             MARK = 2,
             ODD = 3,
             SPACE = 4,
+            CP_PARITY_NONE = NONE, CP_PARITY_EVEN = EVEN, CP_PARITY_MARK = MARK, CP_PARITY_ODD = ODD, CP_PARITY_SPACE = SPACE,
         }
 
         /// <summary>
@@ -2468,6 +2494,11 @@ namespace BELNEZO.Communication
             BAUDRATE_230400,
             BAUDRATE_460800,
             BAUDRATE_921600,
+            CP_BAUDRATE_AUTO = BAUDRATE_NONE, CP_BAUDRATE_MA = BAUDRATE_NONE, CP_BAUDRATE_110 = BAUDRATE_110, CP_BAUDRATE_300 = BAUDRATE_300,
+            CP_BAUDRATE_600 = BAUDRATE_600, CP_BAUDRATE_1200 = BAUDRATE_1200, CP_BAUDRATE_2400 = BAUDRATE_2400, CP_BAUDRATE_4800 = BAUDRATE_4800,
+            CP_BAUDRATE_9600 = BAUDRATE_9600, CP_BAUDRATE_14400 = BAUDRATE_14400, CP_BAUDRATE_19200 = BAUDRATE_19200, CP_BAUDRATE_38400 = BAUDRATE_38400,
+            CP_BAUDRATE_57600 = BAUDRATE_57600, CP_BAUDRATE_115200 = BAUDRATE_115200, CP_BAUDRATE_230400 = BAUDRATE_230400,
+            CP_BAUDRATE_460800 = BAUDRATE_460800, CP_BAUDRATE_921600 = BAUDRATE_921600,
         }
         #endregion
 
@@ -2493,6 +2524,10 @@ namespace BELNEZO.Communication
             PortName           = 11, 
             DeviceName         = 12, 
             InstanceID         = 13, 
+            CPDI_Class = Class, CPDI_EnumeratorName = Enumerator, CPDI_PortName = PortName, CPDI_MFG = Manufacturer, CPDI_DEVDESC = Description,
+            PN_SERVICE = ServiceName, PN_CLASSNAME = Class, PN_CLASSGUID = ClassGUID, PN_DEV_DESC = Description, PN_DRIVER = Driver,
+            PN_HARDWAREID = HardwareID, PN_LOCATION = HWLocation, PN_ENUMERATOR = Enumerator, PN_DEVOBJ_NAME = DevObjName, PN_MFG = Manufacturer,
+            PN_FRIENDLYNAME = FriendlyName, PN_PORT_NAME = PortName, PN_DEVICE_NAME = DeviceName, PN_INSTALL = InstanceID,
         }
 
         [Serializable]
@@ -2535,7 +2570,10 @@ namespace BELNEZO.Communication
         : int {
             Local = 0x01,
             Remote = 0x02,
-            Proxy = 0x03
+            Proxy = 0x03,
+            CP_PORT_COM = Local, CP_PORT_SERIAL = Local, COM_PORT = Local, PH_MDM = Local, CP_PORT_IL = Local,
+            CP_PORT_REMOTE = Remote, CP_PORT_TCP = Remote, SOCKET_PORT = Remote, PH_USB = Remote, CP_PORT_IE = Remote, CPP_ANY = Remote,
+            CP_PORT_TS = Proxy
         }
 
         /// <summary>
@@ -2551,6 +2589,11 @@ namespace BELNEZO.Communication
             Error = 2,
             Failed = 3,
             Disconnected = 4,
+            /// <summary>
+            /// Names the callers use. NONE (no condition pending) has no number above.
+            /// </summary>
+            CP_COND_NONE = 0,
+            CP_COND_OK = Ok, CP_COND_DONE = Ok, CP_COND_ANSWER_ERROR = Error, CP_COND_END = Disconnected, CP_COND_KILL = Disconnected,
         }
         #endregion
 
@@ -2636,7 +2679,8 @@ namespace BELNEZO.Communication
             DOWN = 0x00,
             UP = 0x01,
             MOVE = 0x02,
-            LONG = 0x03
+            LONG = 0x03,
+            DCP_LCD_POINTING_TOUCH_DOWN = DOWN, DCP_LCD_POINTING_TOUCH_UP = UP, DCP_LCD_POINTING_TOUCH_MOVE = MOVE
         }
         #endregion
 
@@ -2909,6 +2953,13 @@ namespace BELNEZO.Communication
             LCD_POINTING = 0x85,
 
             JAVA_KDWPPKT = 0xA0,
+
+            DCP_EFS_INFO = EFS_INFO, DCP_EFS_STATUS = EFS_STATUS, DCP_EFS_GET_DIR_LIST = EFS_DIRLIST, DCP_EFS_MKDIR = EFS_DIRCREATE,
+            DCP_EFS_RMDIR = EFS_DIRDELETE, DCP_EFS_RENAME_DIR = EFS_DIRRENAME, DCP_EFS_GET_FILE_LIST = EFS_FILELIST,
+            DCP_EFS_GET_FILE_INFO = EFS_FILEINFO, DCP_EFS_RM_FILE = EFS_FILEDELETE, DCP_EFS_RENAME_FILE = EFS_FILEMOVE,
+            DCP_EFS_COPY_FILE = EFS_FILECOPY, DCP_EFS_GET_FILE = EFS_FILEGET, DCP_EFS_PUT_FILE = EFS_FILEPUT, DCP_EFS_ACK_FILE = EFS_FILEACK,
+            DCP_EFS_FILE_DATA = EFS_FILEDATA, DCP_EFS_ABORT_FILE = EFS_FILEABORT, DCP_EFS_GET_DIR_ENTRY = DCP_EFS_DIRENTRY,
+            DCP_EFS_GET_DIR_FILE_ENTRY = DCP_EFS_FILEENTRY,
         }
         #endregion
 
@@ -3043,7 +3094,26 @@ namespace BELNEZO.Communication
             Connected     = 0x0080,
             Restarting    = 0x0100,
             Enuming       = 0x0200,
-            Probed        = 0x4000
+            Probed        = 0x4000,
+            /// <summary>
+            /// Names the callers use for the bits above.
+            /// </summary>
+            CP_DEVICE_CLOSING = Closing,
+            CP_DEVICE_CLOSED = Closed, CP_DISCONNECTED = Closed, CPD_CLOSED = Closed, CPD_IDLE = Closed, CPDEVICE_CLOSED = Closed, CPS_INITIALIZED = Closed, CP_STATE_NOT_INITED = Closed,
+            CP_DEVICE_OPENING = Opening, CP_OPENING = Opening, CPD_OPENING = Opening, CPDEVICE_OPENNING = Opening, CPS_CONNECTING = Opening,
+            CP_DEVICE_OPENED = Opened, CP_OPEN = Opened, CPD_OPENED = Opened, CPDEVICE_OPENED = Opened, CP_STATE_OPENED = Opened,
+            CP_DEVICE_PROBING = Probing, CP_PROBING = Probing, CP_PINGED = Probed,
+            CP_DEVICE_CONNECTING = Connecting, CPD_CONNECTING = Connecting, CPDEVICE_CONNECTING = Connecting,
+            CP_DEVICE_CONNECTED = Connected, CP_CONNECTED = Connected, CPD_CONNECTED = Connected, CPDEVICE_CONNECTED = Connected, CPS_EXISTED_ACTIVE = Connected, CP_ON_OR_READY = Connected,
+            CP_DEVICE_ENUM = Enuming, CPD_ENUMERATING = Enuming,
+            /// <summary>
+            /// State bits of the remote access server, seen in its CP_PORT_TS reports.
+            /// </summary>
+            CP_STATE_EXEC = 0x0400, CP_STATE_CPOK = 0x0800, CP_STATE_EXLD = 0x1000,
+            /// <summary>
+            /// Phone states of the user interface that comproxy never reports.
+            /// </summary>
+            CPDEVICE_BLOCK = 0x10000, CPD_FAILED = 0x20000, CPS_EXISTED_SLEEP = 0x40000, CPS_DEADCOMP = 0x80000
         }
 
         [Serializable]

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using BELNEZO.Communication.ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 using BELNEZO.Communication.Messages;
 
 namespace BELNEZO.Communication

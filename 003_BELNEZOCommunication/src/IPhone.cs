@@ -1,5 +1,5 @@
 using System;
-using BELNEZO.Communication.ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 using System.ComponentModel;
 
 namespace BELNEZO.Communication

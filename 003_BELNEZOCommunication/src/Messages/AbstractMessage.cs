@@ -1,5 +1,5 @@
 using System;
-using ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 
 namespace BELNEZO.Communication.Messages
 {

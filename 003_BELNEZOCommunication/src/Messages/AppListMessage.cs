@@ -73,7 +73,7 @@ namespace BELNEZO.Communication.Messages
 				for(int idx = 0; idx < this.list.num; ++idx) 
 				{
 				  this.list.module[idx] = new ComProxyNative.dcp_app_info();
-				  this.list.module[idx] = (ComProxyNative.dcp_app_info) Marshal.PtrToStructure(new IntPtr(Data.ToInt32() + tempOffset),                                 typeof(ComProxyNative.dcp_app_info));
+				  this.list.module[idx] = (ComProxyNative.dcp_app_info) Marshal.PtrToStructure(new IntPtr(Data.ToInt64() + tempOffset),                                 typeof(ComProxyNative.dcp_app_info));
 
 				  this.list.module[idx].handle     =  (uint)   IPAddress.NetworkToHostOrder((int)    this.list.module[idx].handle);
 				  this.list.module[idx].code_area  =  (uint)   IPAddress.NetworkToHostOrder((int)    this.list.module[idx].code_area);

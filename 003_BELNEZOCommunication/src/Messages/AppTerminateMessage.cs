@@ -1,4 +1,4 @@
-using ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 
 namespace BELNEZO.Communication.Messages
 {

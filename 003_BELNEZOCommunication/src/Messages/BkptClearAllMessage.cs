@@ -1,5 +1,4 @@
 using BELNEZO.Communication;
-using BELNEZO.Protocols.DCP;
 
 namespace BELNEZO.Communication.Messages
 {	

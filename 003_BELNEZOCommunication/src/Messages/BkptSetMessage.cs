@@ -1,4 +1,4 @@
-using ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 using BELNEZO.Communication;
 
 namespace BELNEZO.Communication.Messages

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Net;
-using ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 
 namespace BELNEZO.Communication.Messages
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 
 
 namespace BELNEZO.Communication.Messages

@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using System.Runtime.InteropServices;
-using BELNEZO.Communication.Messages.Attributes;
 
 namespace BELNEZO.Communication.Messages
 {
@@ -53,8 +52,8 @@ namespace BELNEZO.Communication.Messages
                // Convert all the necessary fields from host to network order
                outEntry.info.name_len  = (uint)IPAddress.HostToNetworkOrder((int)(output_entry.info.name_len + Convert.ToInt32(output_entry.info.name_len != 0))*MarshalHelper.GetCharSize(CharSet));
             
-               dest = (IntPtr)((int)dest + MarshalHelper.StructureToPtr(outEntry.info, dest));
-               dest = (IntPtr)((int)dest + MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(output_entry.name), dest)));
+               dest = (IntPtr)((long)dest + MarshalHelper.StructureToPtr(outEntry.info, dest));
+               dest = (IntPtr)((long)dest + MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(output_entry.name), dest)));
 
             }
             catch

@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using System.Runtime.InteropServices;
-using BELNEZO.Communication.Messages.Attributes;
 
 namespace BELNEZO.Communication.Messages
 {
@@ -55,14 +54,14 @@ namespace BELNEZO.Communication.Messages
                // Convert all the necessary fields from host to network order
                outEntry.info.name_len  = (uint)IPAddress.HostToNetworkOrder((int)(entry.old_entry.info.name_len + Convert.ToInt32(entry.old_entry.info.name_len != 0))*MarshalHelper.GetCharSize(CharSet));
             
-               dest = (IntPtr)((int)dest + MarshalHelper.StructureToPtr(outEntry.info, dest));
-               dest = (IntPtr)((int)dest + MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(entry.old_entry.name), dest)));
+               dest = (IntPtr)((long)dest + MarshalHelper.StructureToPtr(outEntry.info, dest));
+               dest = (IntPtr)((long)dest + MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(entry.old_entry.name), dest)));
 
                outEntry = new ComProxyNative.dcp_efs_entry_descr();
                outEntry.info.name_len  = (uint)IPAddress.HostToNetworkOrder((int)(entry.new_entry.info.name_len + Convert.ToInt32(entry.new_entry.info.name_len != 0))*MarshalHelper.GetCharSize(CharSet));
             
-               dest = (IntPtr)((int)dest + MarshalHelper.StructureToPtr(outEntry.info, dest));
-               dest = (IntPtr)((int)dest + MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(entry.new_entry.name), dest)));
+               dest = (IntPtr)((long)dest + MarshalHelper.StructureToPtr(outEntry.info, dest));
+               dest = (IntPtr)((long)dest + MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(entry.new_entry.name), dest)));
 
             }
             catch

@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using BELNEZO.Communication.NativeProxy;
 using System.Runtime.InteropServices;
 
 namespace BELNEZO.Communication.Messages
@@ -53,7 +52,7 @@ namespace BELNEZO.Communication.Messages
                     msg = new ComProxyNative.dcp_efs_file_ack();
                     msg.handle = (uint)IPAddress.HostToNetworkOrder((int)info.handle);
                     msg.param = (uint)IPAddress.HostToNetworkOrder((int)info.param);
-                    ptr = (System.IntPtr)(ptr.ToInt32() + MarshalHelper.StructureToPtr(msg, ptr));
+                    ptr = (System.IntPtr)(ptr.ToInt64() + MarshalHelper.StructureToPtr(msg, ptr));
                 }
                 catch
                 {
@@ -68,7 +67,7 @@ namespace BELNEZO.Communication.Messages
             try 
             {
                 System.IntPtr ptr = Data;
-                ptr = (System.IntPtr)(ptr.ToInt32() + MarshalHelper.PtrToStructure(ptr, info));
+                ptr = (System.IntPtr)(ptr.ToInt64() + MarshalHelper.PtrToStructure(ptr, info));
                 info.handle = (uint)IPAddress.NetworkToHostOrder((int)info.handle);
                 info.param = (uint)IPAddress.NetworkToHostOrder((int)info.param);
             }

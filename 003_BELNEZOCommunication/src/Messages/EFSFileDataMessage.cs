@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using System.Runtime.InteropServices;
-using BELNEZO.Communication.Messages.Attributes;
 
 namespace BELNEZO.Communication.Messages
 {
@@ -52,8 +51,8 @@ namespace BELNEZO.Communication.Messages
                outInfo.info.offset  = (uint)IPAddress.HostToNetworkOrder((int)info.info.offset);
                outInfo.info.length  = (uint)IPAddress.HostToNetworkOrder((int)info.info.length);
 
-               dest = (IntPtr)((int)dest + MarshalHelper.StructureToPtr(outInfo.info, dest));
-               dest = (IntPtr)((int)dest + MarshalHelper.ArrayToPtr(info.data, (int)info.info.length, dest));
+               dest = (IntPtr)((long)dest + MarshalHelper.StructureToPtr(outInfo.info, dest));
+               dest = (IntPtr)((long)dest + MarshalHelper.ArrayToPtr(info.data, (int)info.info.length, dest));
 
             }
             catch
@@ -75,17 +74,17 @@ namespace BELNEZO.Communication.Messages
             if (length < Marshal.SizeOf(info.info))
                throw new ArgumentOutOfRangeException("length");
 
-            dest = (IntPtr)((int)dest + MarshalHelper.PtrToStructure(dest, info.info));
+            dest = (IntPtr)((long)dest + MarshalHelper.PtrToStructure(dest, info.info));
 
             info.info.handle  = (uint)IPAddress.NetworkToHostOrder((int)info.info.handle);
             info.info.offset  = (uint)IPAddress.NetworkToHostOrder((int)info.info.offset);
             info.info.length  = (uint)IPAddress.NetworkToHostOrder((int)info.info.length);
 
-            int remaining = length - ((int)dest - (int)Data);
+            int remaining = length - (int)((long)dest - (long)Data);
             if (remaining < 0 || info.info.length > (uint)remaining)
                throw new ArgumentOutOfRangeException("length");
 
-            dest = (IntPtr)((int)dest + MarshalHelper.PtrToArray(dest, ref info.data, (int)info.info.length));            
+            dest = (IntPtr)((long)dest + MarshalHelper.PtrToArray(dest, ref info.data, (int)info.info.length));            
          }
          finally
          {

@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using BELNEZO.Communication.NativeProxy;
 using System.Runtime.InteropServices;
 
 namespace BELNEZO.Communication.Messages
@@ -52,12 +51,12 @@ namespace BELNEZO.Communication.Messages
                     msg = new ComProxyNative.dcp_efs_file_get();
                     msg.info.handle = (uint)IPAddress.HostToNetworkOrder((int)info.info.handle);
 
-                    ptr = (System.IntPtr)(ptr.ToInt32() + MarshalHelper.StructureToPtr(msg.info, ptr));
+                    ptr = (System.IntPtr)(ptr.ToInt64() + MarshalHelper.StructureToPtr(msg.info, ptr));
 
                     msg.f_name.info.name_len = (uint)IPAddress.HostToNetworkOrder((int)(info.f_name.info.name_len + Convert.ToInt32(info.f_name.info.name_len != 0)) * MarshalHelper.GetCharSize(CharSet));
 
-                    ptr = (System.IntPtr)(ptr.ToInt32() + MarshalHelper.StructureToPtr(msg.f_name.info, ptr));
-                    ptr = (System.IntPtr)(ptr.ToInt32() + (int)MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(info.f_name.name), ptr)));
+                    ptr = (System.IntPtr)(ptr.ToInt64() + MarshalHelper.StructureToPtr(msg.f_name.info, ptr));
+                    ptr = (System.IntPtr)(ptr.ToInt64() + (int)MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(info.f_name.name), ptr)));
                     
                     
                 }
@@ -75,13 +74,13 @@ namespace BELNEZO.Communication.Messages
             {
 
                 System.IntPtr ptr = Data;
-                ptr = (System.IntPtr)(ptr.ToInt32() + MarshalHelper.PtrToStructure(ptr, info.info));
+                ptr = (System.IntPtr)(ptr.ToInt64() + MarshalHelper.PtrToStructure(ptr, info.info));
                 info.info.handle = (uint)IPAddress.NetworkToHostOrder((int)info.info.handle);
 
-                ptr = (System.IntPtr)(ptr.ToInt32() + MarshalHelper.PtrToStructure(ptr, info.f_name.info));
+                ptr = (System.IntPtr)(ptr.ToInt64() + MarshalHelper.PtrToStructure(ptr, info.f_name.info));
                 info.f_name.info.name_len = (uint)Math.Max(IPAddress.NetworkToHostOrder((int)info.f_name.info.name_len) / MarshalHelper.GetCharSize(CharSet) - 1, 0);
 
-                ptr = (System.IntPtr)(ptr.ToInt32() + MarshalHelper.AlignBy4(MarshalHelper.PtrToString(ptr, CharSet, ref info.f_name.name)));
+                ptr = (System.IntPtr)(ptr.ToInt64() + MarshalHelper.AlignBy4(MarshalHelper.PtrToString(ptr, CharSet, ref info.f_name.name)));
             }
             finally
             {

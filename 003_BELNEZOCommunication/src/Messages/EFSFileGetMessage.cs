@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using System.Runtime.InteropServices;
-using BELNEZO.Communication.Messages.Attributes;
 
 namespace BELNEZO.Communication.Messages
 {
@@ -54,12 +53,12 @@ namespace BELNEZO.Communication.Messages
 
                outInfo.info.handle = (uint)IPAddress.HostToNetworkOrder((int)info.info.handle);
                
-               dest = (IntPtr)((int)dest + MarshalHelper.StructureToPtr(outInfo.info, dest));
+               dest = (IntPtr)((long)dest + MarshalHelper.StructureToPtr(outInfo.info, dest));
 
                outInfo.f_name.info.name_len  = (uint)IPAddress.HostToNetworkOrder((int)(info.f_name.info.name_len + Convert.ToInt32(info.f_name.info.name_len != 0))*MarshalHelper.GetCharSize(CharSet));
             
-               dest = (IntPtr)((int)dest + MarshalHelper.StructureToPtr(outInfo.f_name.info, dest));
-               dest = (IntPtr)((int)dest + MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(info.f_name.name), dest)));
+               dest = (IntPtr)((long)dest + MarshalHelper.StructureToPtr(outInfo.f_name.info, dest));
+               dest = (IntPtr)((long)dest + MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(info.f_name.name), dest)));
 
             }
             catch

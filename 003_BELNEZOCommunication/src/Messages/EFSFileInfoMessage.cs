@@ -2,7 +2,6 @@ using System;
 using System.Net;
 using System.Runtime.InteropServices;
 using System.Threading;
-using BELNEZO.Communication.Messages.Attributes;
 
 namespace BELNEZO.Communication.Messages
 {
@@ -62,8 +61,8 @@ namespace BELNEZO.Communication.Messages
             outInfo.info.access_time = (uint)IPAddress.HostToNetworkOrder((int)info.info.access_time);
             outInfo.info.name_len    = (uint)IPAddress.HostToNetworkOrder((int)(info.info.name_len + Convert.ToInt32(info.info.name_len != 0))*MarshalHelper.GetCharSize(CharSet));
             
-            dest = (IntPtr)((int)dest + MarshalHelper.StructureToPtr(outInfo.info, dest));
-            dest = (IntPtr)((int)dest + MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(info.name), dest)));
+            dest = (IntPtr)((long)dest + MarshalHelper.StructureToPtr(outInfo.info, dest));
+            dest = (IntPtr)((long)dest + MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(info.name), dest)));
          }
          catch
          {
@@ -83,7 +82,7 @@ namespace BELNEZO.Communication.Messages
          {
             IntPtr dest = Data;
 
-            dest = (IntPtr)((int)dest + MarshalHelper.PtrToStructure(dest, info.info));
+            dest = (IntPtr)((long)dest + MarshalHelper.PtrToStructure(dest, info.info));
 
             // Network to host order convertion...
             info.info.handle         = (uint)IPAddress.NetworkToHostOrder((int)info.info.handle);
@@ -93,7 +92,7 @@ namespace BELNEZO.Communication.Messages
             info.info.modify_time    = (uint)IPAddress.NetworkToHostOrder((int)info.info.modify_time);
             info.info.access_time    = (uint)IPAddress.NetworkToHostOrder((int)info.info.access_time);
             info.info.name_len       = (uint)Math.Max(IPAddress.NetworkToHostOrder((int)info.info.name_len)/MarshalHelper.GetCharSize(CharSet)-1,0);
-            dest = (IntPtr)((int)dest + MarshalHelper.AlignBy4(MarshalHelper.PtrToString(dest, CharSet, ref info.name)));
+            dest = (IntPtr)((long)dest + MarshalHelper.AlignBy4(MarshalHelper.PtrToString(dest, CharSet, ref info.name)));
          }
          finally
          {

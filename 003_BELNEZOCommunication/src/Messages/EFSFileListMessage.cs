@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using BELNEZO.Communication.NativeProxy;
 using System.Runtime.InteropServices;
 
 namespace BELNEZO.Communication.Messages
@@ -54,8 +53,8 @@ namespace BELNEZO.Communication.Messages
                     msg = new ComProxyNative.dcp_efs_entry_descr();
                     msg.info.name_len = (uint)IPAddress.HostToNetworkOrder((int)(output_entry.info.name_len + Convert.ToInt32(output_entry.info.name_len != 0)) * MarshalHelper.GetCharSize(CharSet));
 
-                    ptr = (System.IntPtr)(ptr.ToInt32() + MarshalHelper.StructureToPtr(msg.info, ptr));
-                    ptr = (System.IntPtr)(ptr.ToInt32() + (int)MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(output_entry.name), ptr)));
+                    ptr = (System.IntPtr)(ptr.ToInt64() + MarshalHelper.StructureToPtr(msg.info, ptr));
+                    ptr = (System.IntPtr)(ptr.ToInt64() + (int)MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(output_entry.name), ptr)));
                 }
                 catch
                 {
@@ -71,16 +70,16 @@ namespace BELNEZO.Communication.Messages
             {
                 System.IntPtr ptr = Data;
                 EnsureAvailable(Data, ptr, Marshal.SizeOf(input_filelist.info), length);
-                ptr = (System.IntPtr)(ptr.ToInt32() + MarshalHelper.PtrToStructure(ptr, input_filelist.info));
+                ptr = (System.IntPtr)(ptr.ToInt64() + MarshalHelper.PtrToStructure(ptr, input_filelist.info));
                 input_filelist.info.msg_no = (ushort)IPAddress.NetworkToHostOrder((short)input_filelist.info.msg_no);
                 input_filelist.info.num = (ushort)IPAddress.NetworkToHostOrder((short)input_filelist.info.num);
 
 
                 EnsureAvailable(Data, ptr, Marshal.SizeOf(input_filelist.parent.info), length);
-                ptr = (System.IntPtr)(ptr.ToInt32() + MarshalHelper.PtrToStructure(ptr, input_filelist.parent.info));
+                ptr = (System.IntPtr)(ptr.ToInt64() + MarshalHelper.PtrToStructure(ptr, input_filelist.parent.info));
                 input_filelist.parent.info.name_len = (uint)Math.Max(IPAddress.NetworkToHostOrder((int)input_filelist.parent.info.name_len) / MarshalHelper.GetCharSize(CharSet) - 1, 0);
 
-                ptr = (System.IntPtr)(ptr.ToInt32() + MarshalHelper.AlignBy4(MarshalHelper.PtrToString(ptr, CharSet, ref input_filelist.parent.name)));
+                ptr = (System.IntPtr)(ptr.ToInt64() + MarshalHelper.AlignBy4(MarshalHelper.PtrToString(ptr, CharSet, ref input_filelist.parent.name)));
                 EnsureAvailable(Data, ptr, 0, length);
 
                 input_filelist.files = new ComProxyNative.dcp_efs_file_info[input_filelist.info.num];
@@ -90,7 +89,7 @@ namespace BELNEZO.Communication.Messages
                     input_filelist.files[i] = new ComProxyNative.dcp_efs_file_info();
 
                     EnsureAvailable(Data, ptr, Marshal.SizeOf(input_filelist.files[i].info), length);
-                    ptr = (System.IntPtr)(ptr.ToInt32() + MarshalHelper.PtrToStructure(ptr, input_filelist.files[i].info));
+                    ptr = (System.IntPtr)(ptr.ToInt64() + MarshalHelper.PtrToStructure(ptr, input_filelist.files[i].info));
                     input_filelist.files[i].info.handle = (uint)IPAddress.NetworkToHostOrder((int)input_filelist.files[i].info.handle);
                     input_filelist.files[i].info.size = (uint)IPAddress.NetworkToHostOrder((int)input_filelist.files[i].info.size);
                     input_filelist.files[i].info.mode = (uint)IPAddress.NetworkToHostOrder((int)input_filelist.files[i].info.mode);
@@ -100,7 +99,7 @@ namespace BELNEZO.Communication.Messages
 
                     input_filelist.files[i].info.name_len = (uint)Math.Max(IPAddress.NetworkToHostOrder((int)input_filelist.files[i].info.name_len) / MarshalHelper.GetCharSize(CharSet) - 1, 0);
 
-                    ptr = (System.IntPtr)(ptr.ToInt32() + MarshalHelper.AlignBy4(MarshalHelper.PtrToString(ptr, CharSet, ref input_filelist.files[i].name)));
+                    ptr = (System.IntPtr)(ptr.ToInt64() + MarshalHelper.AlignBy4(MarshalHelper.PtrToString(ptr, CharSet, ref input_filelist.files[i].name)));
                     EnsureAvailable(Data, ptr, 0, length);
                 }
             }
@@ -112,7 +111,7 @@ namespace BELNEZO.Communication.Messages
 
         private static void EnsureAvailable(System.IntPtr Data, System.IntPtr ptr, int size, int length)
         {
-            long offset = (long)ptr.ToInt32() - Data.ToInt32();
+            long offset = ptr.ToInt64() - Data.ToInt64();
             if (offset < 0 || offset + size > length)
                 throw new ContextMarshalException();
         }

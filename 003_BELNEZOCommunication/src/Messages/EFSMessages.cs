@@ -1,7 +1,6 @@
 using System;
 using System.Net;
 using System.Runtime.InteropServices;
-using BELNEZO.Protocols.DCP;
 
 namespace BELNEZO.Communication.Messages
 {	
@@ -38,7 +37,7 @@ namespace BELNEZO.Communication.Messages
 			get { return entry; }
 			set
 			{
-				entry = value as BELNEZO.Protocols.DCP.ComProxyNative.dcp_efs_double_entry;
+				entry = value as BELNEZO.Communication.ComProxyNative.dcp_efs_double_entry;
 				dataToSendLength = Marshal.SizeOf(entry.old_entry.info) + 
 					MarshalHelper.AlignBy4(MarshalHelper.SizeOf(MarshalHelper.ToSZString(entry.old_entry.name), CharSet)) +
 					Marshal.SizeOf(entry.new_entry.info) +
@@ -61,18 +60,18 @@ namespace BELNEZO.Communication.Messages
 
 					// Write name_len for old entry
 					ComProxyNative.dcp_efs_entry_descr local_old = new ComProxyNative.dcp_efs_entry_descr();
-					local_old.info.name_len = (uint)IPAddress.HostToNetworkOrder((int)(entry.old_entry.info.name_len + Convert.ToUInt32(entry.old_entry.info.name_len!=0))*MarshalHelper.GetCharSize(CharSet));
-					dest = new IntPtr(dest.ToInt32()+MarshalHelper.StructureToPtr(local_old.info, dest));
+					local_old.info.name_len = (uint)IPAddress.HostToNetworkOrder((int)(entry.old_entry.info.name_len + System.Convert.ToUInt32(entry.old_entry.info.name_len!=0))*MarshalHelper.GetCharSize(CharSet));
+					dest = new IntPtr(dest.ToInt64()+MarshalHelper.StructureToPtr(local_old.info, dest));
 
 					// Write name for old entry
-					dest = new IntPtr(dest.ToInt32()+MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(entry.old_entry.name), dest)));
+					dest = new IntPtr(dest.ToInt64()+MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(entry.old_entry.name), dest)));
 
 					ComProxyNative.dcp_efs_entry_descr local_new = new ComProxyNative.dcp_efs_entry_descr();
-					local_new.info.name_len = (uint)IPAddress.HostToNetworkOrder((int)(entry.new_entry.info.name_len + Convert.ToUInt32(entry.new_entry.info.name_len!=0))*MarshalHelper.GetCharSize(CharSet));
-					dest = new IntPtr(dest.ToInt32()+MarshalHelper.StructureToPtr(local_new.info, dest));
+					local_new.info.name_len = (uint)IPAddress.HostToNetworkOrder((int)(entry.new_entry.info.name_len + System.Convert.ToUInt32(entry.new_entry.info.name_len!=0))*MarshalHelper.GetCharSize(CharSet));
+					dest = new IntPtr(dest.ToInt64()+MarshalHelper.StructureToPtr(local_new.info, dest));
 
 					// Write name for new entry
-					dest = new IntPtr(dest.ToInt32()+MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(entry.new_entry.name), dest)));
+					dest = new IntPtr(dest.ToInt64()+MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(entry.new_entry.name), dest)));
 				}
 				catch
 				{
@@ -117,7 +116,7 @@ namespace BELNEZO.Communication.Messages
 			get { return output_entry;}
 			set
 			{
-				output_entry = value as BELNEZO.Protocols.DCP.ComProxyNative.dcp_efs_entry_descr;
+				output_entry = value as BELNEZO.Communication.ComProxyNative.dcp_efs_entry_descr;
 				dataToSendLength = Marshal.SizeOf(output_entry.info) + MarshalHelper.AlignBy4(MarshalHelper.SizeOf(MarshalHelper.ToSZString(output_entry.name), CharSet));
 			}
 		}
@@ -137,11 +136,11 @@ namespace BELNEZO.Communication.Messages
 
 					// Write name_len
 					ComProxyNative.dcp_efs_entry_descr local = new ComProxyNative.dcp_efs_entry_descr();
-					local.info.name_len = (uint)IPAddress.HostToNetworkOrder((int)(output_entry.info.name_len + Convert.ToUInt32(output_entry.info.name_len!=0))*MarshalHelper.GetCharSize(CharSet));
-					dest = new IntPtr(dest.ToInt32()+MarshalHelper.StructureToPtr(local.info, dest));
+					local.info.name_len = (uint)IPAddress.HostToNetworkOrder((int)(output_entry.info.name_len + System.Convert.ToUInt32(output_entry.info.name_len!=0))*MarshalHelper.GetCharSize(CharSet));
+					dest = new IntPtr(dest.ToInt64()+MarshalHelper.StructureToPtr(local.info, dest));
 
 					// Write file/dir name
-					dest = new IntPtr(dest.ToInt32()+MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(output_entry.name), dest)));
+					dest = new IntPtr(dest.ToInt64()+MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(output_entry.name), dest)));
 				}
 				catch
 				{
@@ -212,15 +211,15 @@ namespace BELNEZO.Communication.Messages
 
 					// Write handle
 					local_info.info.handle = (uint)IPAddress.HostToNetworkOrder((int)info.info.handle);
-					dest = new IntPtr(dest.ToInt32()+MarshalHelper.StructureToPtr(local_info.info, dest));
+					dest = new IntPtr(dest.ToInt64()+MarshalHelper.StructureToPtr(local_info.info, dest));
 
 					// Write entry.name_len
 					local_info.f_name.info.name_len = (uint)IPAddress.HostToNetworkOrder((int)(info.f_name.info.name_len + 
-						Convert.ToUInt32(info.f_name.info.name_len!=0))*MarshalHelper.GetCharSize(CharSet));
-					dest = new IntPtr(dest.ToInt32()+MarshalHelper.StructureToPtr(local_info.f_name.info, dest));
+						System.Convert.ToUInt32(info.f_name.info.name_len!=0))*MarshalHelper.GetCharSize(CharSet));
+					dest = new IntPtr(dest.ToInt64()+MarshalHelper.StructureToPtr(local_info.f_name.info, dest));
 
 					// Write entry.name
-					dest = new IntPtr(dest.ToInt32()+MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(info.f_name.name), dest)));
+					dest = new IntPtr(dest.ToInt64()+MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(info.f_name.name), dest)));
 				}
 				catch
 				{
@@ -237,15 +236,15 @@ namespace BELNEZO.Communication.Messages
 				IntPtr src = Data;
 
 				//Read file handle
-				src = new IntPtr(src.ToInt32()+MarshalHelper.PtrToStructure(src, info.info));
+				src = new IntPtr(src.ToInt64()+MarshalHelper.PtrToStructure(src, info.info));
 				info.info.handle = (uint) IPAddress.NetworkToHostOrder((Int32)info.info.handle);
 
 				// Read entry.name_len
-				src = new IntPtr(src.ToInt32()+MarshalHelper.PtrToStructure(src,info.f_name.info));
+				src = new IntPtr(src.ToInt64()+MarshalHelper.PtrToStructure(src,info.f_name.info));
 				info.f_name.info.name_len = (uint)Math.Max(IPAddress.NetworkToHostOrder((Int32)info.f_name.info.name_len)/MarshalHelper.GetCharSize(CharSet) - 1, 0);
 
 				// Read entry name
-				src = new IntPtr(src.ToInt32()+MarshalHelper.AlignBy4(MarshalHelper.PtrToString(src, CharSet, ref info.f_name.name)));
+				src = new IntPtr(src.ToInt64()+MarshalHelper.AlignBy4(MarshalHelper.PtrToString(src, CharSet, ref info.f_name.name)));
 							
 			}
 			finally

@@ -50,8 +50,8 @@ namespace BELNEZO.Communication.Messages
           data.info.seqn = (ushort)       IPAddress.HostToNetworkOrder((short) this.info.info.seqn);
           data.info.plen = (ushort)       IPAddress.HostToNetworkOrder((short) this.info.info.plen);
       
-          tempBuff = new IntPtr(tempBuff.ToInt32() + MarshalHelper.StructureToPtr(data.info, tempBuff));
-          tempBuff = new IntPtr(tempBuff.ToInt32() + MarshalHelper.ArrayToPtr(this.info.data, (int) this.info.info.plen, tempBuff));
+          tempBuff = new IntPtr(tempBuff.ToInt64() + MarshalHelper.StructureToPtr(data.info, tempBuff));
+          tempBuff = new IntPtr(tempBuff.ToInt64() + MarshalHelper.ArrayToPtr(this.info.data, (int) this.info.info.plen, tempBuff));
         }
         catch
         {
@@ -70,14 +70,14 @@ namespace BELNEZO.Communication.Messages
       {
         IntPtr tempBuff = Data;
 
-        tempBuff = new IntPtr(tempBuff.ToInt32() + MarshalHelper.PtrToStructure(tempBuff, this.info.info));
+        tempBuff = new IntPtr(tempBuff.ToInt64() + MarshalHelper.PtrToStructure(tempBuff, this.info.info));
    
         this.info.info.pktn = (uint)   IPAddress.NetworkToHostOrder((int)   this.info.info.pktn);
         this.info.info.size = (uint)   IPAddress.NetworkToHostOrder((int)   this.info.info.size);
         this.info.info.seqn = (ushort) IPAddress.NetworkToHostOrder((short) this.info.info.seqn);
         this.info.info.plen = (ushort) IPAddress.NetworkToHostOrder((short) this.info.info.plen);
 
-        tempBuff = new IntPtr(tempBuff.ToInt32() + MarshalHelper.PtrToArray(tempBuff, ref this.info.data, (int) this.info.info.plen));
+        tempBuff = new IntPtr(tempBuff.ToInt64() + MarshalHelper.PtrToArray(tempBuff, ref this.info.data, (int) this.info.info.plen));
       }
       finally 
       {

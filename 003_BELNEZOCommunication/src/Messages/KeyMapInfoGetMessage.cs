@@ -108,7 +108,7 @@ namespace BELNEZO.Communication.Messages
                     info.keymap[i] = new ComProxyNative.dcp_sys_userkey();
                     // User-key entries are copied as marshalled structures without any byte-order
                     // conversion.
-                    info.keymap[i] = (ComProxyNative.dcp_sys_userkey)Marshal.PtrToStructure((IntPtr)(((Int32)Data) + offset), typeof(ComProxyNative.dcp_sys_userkey));
+                    info.keymap[i] = (ComProxyNative.dcp_sys_userkey)Marshal.PtrToStructure((IntPtr)(((Int64)Data) + offset), typeof(ComProxyNative.dcp_sys_userkey));
                     offset += Marshal.SizeOf(info.keymap[i]);
                 }
             }

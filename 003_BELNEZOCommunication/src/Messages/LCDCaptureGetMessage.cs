@@ -2,8 +2,6 @@ using System;
 using System.Net;
 using System.Runtime.InteropServices;
 using BELNEZO.Communication;
-using BELNEZO.Communication.TRK;
-using BELNEZO.Protocols.DCP;
 
 namespace BELNEZO.Communication.Messages
 {

@@ -69,7 +69,7 @@ namespace BELNEZO.Communication.Messages
             this.info.disp_lst[idx] = new ComProxyNative.dcp_lcd_descr();              
             this.info.disp_lst[idx] = 
               (ComProxyNative.dcp_lcd_descr) Marshal.PtrToStructure(
-              new IntPtr(Data.ToInt32() + tempoffset), 
+              new IntPtr(Data.ToInt64() + tempoffset), 
               typeof(ComProxyNative.dcp_lcd_descr));              
             this.info.disp_lst[idx].buf_addr = (uint)   IPAddress.NetworkToHostOrder((int) this.info.disp_lst[idx].buf_addr);
             this.info.disp_lst[idx].color =    (ushort) IPAddress.NetworkToHostOrder((short)this.info.disp_lst[idx].color);

@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using BELNEZO.Communication.NativeProxy;
 namespace BELNEZO.Communication.Messages
 {
     public class LogFilterSetMessage : AbstractMessage
@@ -53,14 +52,14 @@ namespace BELNEZO.Communication.Messages
 
                     msg.info.cmd = info.info.cmd;
                     msg.info.type = info.info.type;
-                    msg.info.num = (ushort)info.info.num;
-                    msg.info.reserved = (ushort)info.info.reserved;
+                    msg.info.num = (byte)info.info.num;
+                    msg.info.reserved = (byte)info.info.reserved;
 
-                    ptr = (System.IntPtr)(ptr.ToInt32() + MarshalHelper.StructureToPtr(msg.info, ptr));
+                    ptr = (System.IntPtr)(ptr.ToInt64() + MarshalHelper.StructureToPtr(msg.info, ptr));
 
                     for (int i = 0; i < info.info.num; i++)
                     {
-                        if ((byte)info.info.type == (byte)ComProxyNative.DCP_LOGFILTER_TYPE.OPERATION)
+                        if ((byte)info.info.type == (byte)ComProxyNative.DCP_LOGFILTER_TYPE.LOG)
                         {
                             ComProxyNative.dcp_log_filter_data log_data = info.data[i] as ComProxyNative.dcp_log_filter_data;
 
@@ -69,7 +68,7 @@ namespace BELNEZO.Communication.Messages
                                 ComProxyNative.dcp_log_filter_data msg_data = new ComProxyNative.dcp_log_filter_data();
                                 msg_data.code = (ushort)IPAddress.HostToNetworkOrder((short)log_data.code);
 
-                                ptr = (System.IntPtr)(ptr.ToInt32() + MarshalHelper.StructureToPtr(msg_data, ptr));
+                                ptr = (System.IntPtr)(ptr.ToInt64() + MarshalHelper.StructureToPtr(msg_data, ptr));
 
                             }
 
@@ -86,7 +85,7 @@ namespace BELNEZO.Communication.Messages
                                 msg_data.reserved = (ushort)IPAddress.HostToNetworkOrder((short)log_data.reserved);
                                 msg_data.sysmask = (uint)IPAddress.HostToNetworkOrder((int)log_data.sysmask);
 
-                                ptr = (System.IntPtr)(ptr.ToInt32() + MarshalHelper.StructureToPtr(msg_data, ptr));
+                                ptr = (System.IntPtr)(ptr.ToInt64() + MarshalHelper.StructureToPtr(msg_data, ptr));
 
                             }
                         }

@@ -144,7 +144,7 @@ namespace BELNEZO.Communication.Messages
                         // it is read, using long to avoid overflow.
                         if ((long)length - offset < Marshal.SizeOf(memInfo.block_info))
                             throw new ArgumentException("Received data is shorter than the announced block list.", "length");
-                        Marshal.PtrToStructure((IntPtr)(((Int32)Data) + offset), memInfo.block_info);
+                        Marshal.PtrToStructure((IntPtr)(((Int64)Data) + offset), memInfo.block_info);
                         offset += Marshal.SizeOf(memInfo.block_info);
                         memInfo.block_info.addr = (UInt32)IPAddress.NetworkToHostOrder((Int32)memInfo.block_info.addr);
                         memInfo.block_info.len = (UInt32)IPAddress.NetworkToHostOrder((Int32)memInfo.block_info.len);

@@ -1,9 +1,6 @@
 using System;
 using System.Net;
 using System.Runtime.InteropServices;
-using BELNEZO.Communication.MemoryMapManager;
-using BELNEZO.Framework.Diagnostics;
-using BELNEZO.Protocols.DCP;
 
 namespace BELNEZO.Communication.Messages
 {
@@ -56,7 +53,7 @@ namespace BELNEZO.Communication.Messages
 		{
 			try
 			{
-				input_list        = new BELNEZO.Protocols.DCP.ComProxyNative.dcp_mem_info();
+				input_list        = new BELNEZO.Communication.ComProxyNative.dcp_mem_info();
 
 				int headerSize = Marshal.SizeOf(input_list.info);
 				if (length < headerSize)
@@ -65,23 +62,23 @@ namespace BELNEZO.Communication.Messages
 				}
 
 				Marshal.PtrToStructure(Data, input_list.info);
-				Data = new IntPtr(Data.ToInt32() + Marshal.SizeOf(input_list.info));
+				Data = new IntPtr(Data.ToInt64() + Marshal.SizeOf(input_list.info));
 				input_list.info.msg_no      = (ushort)IPAddress.NetworkToHostOrder((Int16)input_list.info.msg_no);
 				input_list.info.num         = (ushort)IPAddress.NetworkToHostOrder((Int16)input_list.info.num);
 
-				int entrySize = Marshal.SizeOf(typeof(BELNEZO.Protocols.DCP.ComProxyNative.dcp_mem_block_data));
+				int entrySize = Marshal.SizeOf(typeof(BELNEZO.Communication.ComProxyNative.dcp_mem_block_data));
 				if (input_list.info.num > (length - headerSize) / entrySize)
 				{
 					throw new ArgumentOutOfRangeException("length");
 				}
-				input_list.mem_c            = new BELNEZO.Protocols.DCP.ComProxyNative.dcp_mem_block_data[input_list.info.num];
+				input_list.mem_c            = new BELNEZO.Communication.ComProxyNative.dcp_mem_block_data[input_list.info.num];
 
 				for (int i=0; i < input_list.info.num; i++)
 				{
-					input_list.mem_c[i]= new BELNEZO.Protocols.DCP.ComProxyNative.dcp_mem_block_data();
+					input_list.mem_c[i]= new BELNEZO.Communication.ComProxyNative.dcp_mem_block_data();
 
 					Marshal.PtrToStructure(Data, input_list.mem_c[i]);
-					Data = new IntPtr(Data.ToInt32() + Marshal.SizeOf(input_list.mem_c[i]));
+					Data = new IntPtr(Data.ToInt64() + Marshal.SizeOf(input_list.mem_c[i]));
 
 					input_list.mem_c[i].type     = (uint) IPAddress.NetworkToHostOrder((Int32)input_list.mem_c[i].type);
 					input_list.mem_c[i].v_addr   = (uint) IPAddress.NetworkToHostOrder((Int32)input_list.mem_c[i].v_addr);

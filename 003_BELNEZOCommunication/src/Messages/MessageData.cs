@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using BELNEZO.Protocols.DCP;
 
 namespace BELNEZO.Communication.Messages
 {
@@ -41,7 +40,7 @@ namespace BELNEZO.Communication.Messages
 				dataHGlobal = Marshal.AllocHGlobal(dataLength);
 
 				// Fill memory with zeros.
-				for (int i=dataHGlobal.ToInt32(); i<dataHGlobal.ToInt32()+dataLength; i++)
+				for (long i=dataHGlobal.ToInt64(); i<dataHGlobal.ToInt64()+dataLength; i++)
 				{
 					Marshal.WriteByte((IntPtr)i, 0);
 				}

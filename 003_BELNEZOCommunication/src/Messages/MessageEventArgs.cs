@@ -1,5 +1,4 @@
 using System;
-using BELNEZO.Communication.NativeProxy;
 
 namespace BELNEZO.Communication.Messages
 {

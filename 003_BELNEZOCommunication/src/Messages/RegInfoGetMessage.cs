@@ -62,7 +62,7 @@ namespace BELNEZO.Communication.Messages
             try
             {
                info.taskID        = (uint)Marshal.ReadInt32(Data);
-               Data = (IntPtr)((int)Data + Marshal.SizeOf(info.taskID));
+               Data = (IntPtr)((long)Data + Marshal.SizeOf(info.taskID));
 
                Marshal.PtrToStructure(Data, info.context);
 

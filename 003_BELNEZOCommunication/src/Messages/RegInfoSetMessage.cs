@@ -127,7 +127,7 @@ namespace BELNEZO.Communication.Messages
 
 					Marshal.WriteInt32(buffer, (int) data.taskID);
 					IntPtr tempBuff = buffer;
-					tempBuff = new IntPtr(tempBuff.ToInt32() + Marshal.SizeOf(data.taskID));
+					tempBuff = new IntPtr(tempBuff.ToInt64() + Marshal.SizeOf(data.taskID));
 
 					Marshal.StructureToPtr(data.context, tempBuff, true);
 					dataToSendLength = Marshal.SizeOf(data);

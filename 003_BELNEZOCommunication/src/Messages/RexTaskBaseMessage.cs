@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using BELNEZO.Communication.NativeProxy;
 using System.Runtime.InteropServices;
 
 namespace BELNEZO.Communication.Messages

@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using BELNEZO.Communication.NativeProxy;
 using System.Runtime.InteropServices;
 
 namespace BELNEZO.Communication.Messages
@@ -116,7 +115,7 @@ namespace BELNEZO.Communication.Messages
 
                     for (int i = 0; i < info_list.num; i++)
                     {
-                        ComProxyNative.dcp_rex_task_info task_info = (ComProxyNative.dcp_rex_task_info)Marshal.PtrToStructure((IntPtr)(Data.ToInt32() + cursor), typeof(ComProxyNative.dcp_rex_task_info));
+                        ComProxyNative.dcp_rex_task_info task_info = (ComProxyNative.dcp_rex_task_info)Marshal.PtrToStructure((IntPtr)(Data.ToInt64() + cursor), typeof(ComProxyNative.dcp_rex_task_info));
 
                         task_info.task_id = (uint)IPAddress.NetworkToHostOrder((int)task_info.task_id);
                         task_info.priority = (ushort)IPAddress.NetworkToHostOrder((short)task_info.priority);

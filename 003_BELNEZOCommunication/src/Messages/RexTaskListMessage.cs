@@ -70,7 +70,7 @@ namespace BELNEZO.Communication.Messages
 				this.msg.task = new ComProxyNative.dcp_rex_task_descr[this.msg.num];
 				for(int idx = 0; idx < this.msg.num; ++idx)
 				{
-				  this.msg.task[idx] = (ComProxyNative.dcp_rex_task_descr)Marshal.PtrToStructure(new IntPtr(Data.ToInt32() + tempOffset), typeof(ComProxyNative.dcp_rex_task_descr));
+				  this.msg.task[idx] = (ComProxyNative.dcp_rex_task_descr)Marshal.PtrToStructure(new IntPtr(Data.ToInt64() + tempOffset), typeof(ComProxyNative.dcp_rex_task_descr));
 
 				  this.msg.task[idx].task_id =			(uint)IPAddress.NetworkToHostOrder((int) this.msg.task[idx].task_id);
 				  this.msg.task[idx].func_addr =		(uint)IPAddress.NetworkToHostOrder((int) this.msg.task[idx].func_addr);

@@ -2,8 +2,6 @@ using System;
 using System.Net;
 using System.Runtime.InteropServices;
 using BELNEZO.Communication;
-using BELNEZO.Communication.TRK;
-using BELNEZO.Protocols.DCP;
 
 namespace BELNEZO.Communication.Messages
 {
@@ -46,11 +44,11 @@ namespace BELNEZO.Communication.Messages
 			    ComProxyNative.dcp_lcd_setregion local_info = new ComProxyNative.dcp_lcd_setregion();
                 local_info.info.ID = (uint)IPAddress.HostToNetworkOrder((int)info.info.ID);
                 Marshal.WriteInt32(dest, (int)local_info.info.ID);
-                dest = (IntPtr)((int)dest + Marshal.SizeOf(local_info.info.ID));
+                dest = (IntPtr)((long)dest + Marshal.SizeOf(local_info.info.ID));
 				local_info.info.num = (uint)IPAddress.HostToNetworkOrder((int)info.info.num);
 				Marshal.WriteInt32(dest, (int)local_info.info.num);
 
-				dest = (IntPtr)((int)dest + Marshal.SizeOf(local_info.info.num));
+				dest = (IntPtr)((long)dest + Marshal.SizeOf(local_info.info.num));
 
 				for (int i = 0; i < info.info.num; i++)
 				{
@@ -61,7 +59,7 @@ namespace BELNEZO.Communication.Messages
 					local_region.h = (ushort)IPAddress.HostToNetworkOrder((short)info.region[i].h);
 					local_region.t = (uint)IPAddress.HostToNetworkOrder((int)info.region[i].t);
 					Marshal.StructureToPtr(local_region, dest, true);
-					dest = (IntPtr)((int)dest + Marshal.SizeOf(local_region));
+					dest = (IntPtr)((long)dest + Marshal.SizeOf(local_region));
 				}
 			}
 			catch

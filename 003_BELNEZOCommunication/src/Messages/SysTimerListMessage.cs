@@ -65,7 +65,7 @@ namespace BELNEZO.Communication.Messages
                     list.timer_d = new ComProxyNative.dcp_sys_timer_descr[list.num];
                     for (int i = 0; i < list.num; i++)
                     {
-                        ComProxyNative.dcp_sys_timer_descr timer_d = (ComProxyNative.dcp_sys_timer_descr)Marshal.PtrToStructure((IntPtr)(Data.ToInt32() + cursor), typeof(ComProxyNative.dcp_sys_timer_descr));
+                        ComProxyNative.dcp_sys_timer_descr timer_d = (ComProxyNative.dcp_sys_timer_descr)Marshal.PtrToStructure((IntPtr)(Data.ToInt64() + cursor), typeof(ComProxyNative.dcp_sys_timer_descr));
 
                         if (timer_d != null)
                         {

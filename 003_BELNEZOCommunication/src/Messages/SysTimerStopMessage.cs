@@ -1,4 +1,3 @@
-using BELNEZO.Protocols.DCP;
 
 namespace BELNEZO.Communication.Messages
 {

@@ -256,25 +256,25 @@ namespace BELNEZO.DeviceManager.Services
                         IntPtr pCurrent = data;
 
                         ComProxyNative.cp_dinf param = new ComProxyNative.cp_dinf();
-                        pCurrent = new IntPtr(pCurrent.ToInt32() + MarshalHelper.PtrToUInt32(pCurrent, out param.seqn));
-                        pCurrent = new IntPtr(pCurrent.ToInt32() + MarshalHelper.PtrToGuid(pCurrent, out param.guid));
-                        pCurrent = new IntPtr(pCurrent.ToInt32() + MarshalHelper.PtrToUInt32(pCurrent, out param.inst));
-                        pCurrent = new IntPtr(pCurrent.ToInt32() + MarshalHelper.PtrToInt32(pCurrent, out param.size));
+                        pCurrent = new IntPtr(pCurrent.ToInt64() + MarshalHelper.PtrToUInt32(pCurrent, out param.seqn));
+                        pCurrent = new IntPtr(pCurrent.ToInt64() + MarshalHelper.PtrToGuid(pCurrent, out param.guid));
+                        pCurrent = new IntPtr(pCurrent.ToInt64() + MarshalHelper.PtrToUInt32(pCurrent, out param.inst));
+                        pCurrent = new IntPtr(pCurrent.ToInt64() + MarshalHelper.PtrToInt32(pCurrent, out param.size));
 
                         List<ComProxyNative.cp_opt> options = new List<ComProxyNative.cp_opt>();
                         if (param.size > 0)
                         {
-                            while (Marshal.OffsetOf(param.GetType(), "data").ToInt32() + param.size > pCurrent.ToInt32() - data.ToInt32())
+                            while (Marshal.OffsetOf(param.GetType(), "data").ToInt32() + param.size > pCurrent.ToInt64() - data.ToInt64())
                             {
                                 ComProxyNative.cp_opt opt = new ComProxyNative.cp_opt();
                                 opt.prop = (ComProxyNative.CPDI_PROP)Marshal.ReadInt32(pCurrent);
-                                pCurrent = new IntPtr(pCurrent.ToInt32() + 4);
+                                pCurrent = new IntPtr(pCurrent.ToInt64() + 4);
                                 opt.code = (ComProxyNative.SPDRP)Marshal.ReadInt32(pCurrent);
-                                pCurrent = new IntPtr(pCurrent.ToInt32() + 4);
+                                pCurrent = new IntPtr(pCurrent.ToInt64() + 4);
                                 opt.type = (ComProxyNative.REG)Marshal.ReadInt32(pCurrent);
-                                pCurrent = new IntPtr(pCurrent.ToInt32() + 4);
-                                pCurrent = new IntPtr(pCurrent.ToInt32() + MarshalHelper.PtrToUInt32(pCurrent, out opt.size));
-                                pCurrent = new IntPtr(pCurrent.ToInt32() + MarshalHelper.AlignBy4(MarshalHelper.PtrToArray(pCurrent, out opt.data, (int)opt.size)));
+                                pCurrent = new IntPtr(pCurrent.ToInt64() + 4);
+                                pCurrent = new IntPtr(pCurrent.ToInt64() + MarshalHelper.PtrToUInt32(pCurrent, out opt.size));
+                                pCurrent = new IntPtr(pCurrent.ToInt64() + MarshalHelper.AlignBy4(MarshalHelper.PtrToArray(pCurrent, ref opt.data, (int)opt.size)));
 
                                 options.Add(opt);
                             }
