@@ -33,6 +33,14 @@ namespace System.ComponentModel {
         /// Represents a mixed list set of changes.
         /// </summary>
         Mixed = 0x0F,
+        /// <summary>
+        /// The set of items changed: added, deleted or moved.
+        /// </summary>
+        Schema = ItemsAdded | ItemsDeleted | ItemsMoved,
+        /// <summary>
+        /// The values of items changed.
+        /// </summary>
+        Value = ItemsChanged,
     }
 
     /// <summary>
@@ -60,6 +68,27 @@ namespace System.ComponentModel {
         /// The item has been moved and changed.
         /// </summary>
         MovedAndChanged = 0x0C,
+        /// <summary>
+        /// A property of the item has changed; raised together with <see cref="Changed"/>.
+        /// </summary>
+        ItemPropertyChanged = 0x10,
+        /// <summary>
+        /// The item has been removed by clearing the list.
+        /// </summary>
+        Clear = 0x20,
+        Add = Added,
+        Insert = Added,
+        Delete = Deleted,
+        ItemMoved = Moved,
+        ItemChanged = Changed,
+        /// <summary>
+        /// Another item has been put in the item's place.
+        /// </summary>
+        IdentityChanged = Changed,
+        /// <summary>
+        /// A property of the item has changed.
+        /// </summary>
+        Update = Changed | ItemPropertyChanged,
     }
 
     /// <summary>

@@ -116,7 +116,7 @@ namespace BELNEZO.Forms.Dialogs
       }
 
       // Keep the header text alignment
-      column.fmt |= (int)columnHeader.TextAlign;
+      column.fmt |= (uint)columnHeader.TextAlign;
 
       // Including the alignment (fmt)
       // and the image (mask).

@@ -74,6 +74,22 @@ namespace System.Windows.Forms {
         /// and <strong>Cancel</strong> buttons.
         /// </summary>
         YesYesToAllNoNoToAllCancel = YesNo | YesToAll | NoToAll | Cancel,
+        /// <summary>
+        /// The message box displays <strong>Yes</strong>, <strong>No</strong> and
+        /// <strong>Cancel</strong> buttons.
+        /// </summary>
+        YesNoCancel = YesNo | Cancel,
+        /// <summary>
+        /// The message box displays <strong>Yes</strong>, <strong>YesToAll</strong>,
+        /// <strong>No</strong>, <strong>SkipAll</strong> (no to all later items) and
+        /// <strong>Cancel</strong> buttons.
+        /// </summary>
+        YesYesAllNoNoAllCancel = YesNo | YesToAll | SkipAll | Cancel,
+        /// <summary>
+        /// The message box displays <strong>Yes</strong>, <strong>SkipAll</strong> and
+        /// <strong>Cancel</strong> buttons.
+        /// </summary>
+        YesSkipAllCancel = Yes | SkipAll | Cancel,
     }
     /// <summary>
     /// Specifies the icon that is displayed by a message box.
@@ -191,6 +207,19 @@ namespace System.Windows.Forms {
         /// enumeration processes of the caller to quit executing.
         /// </summary>
         YesToAll = NoToAll << 1,
+        /// <summary>
+        /// Yes to all, given to a prompt that asks to replace.
+        /// </summary>
+        ReplaceAll = YesToAll,
+        /// <summary>
+        /// The answer to the prompt's own question (the <strong>Yes</strong> button).
+        /// </summary>
+        Custom = Yes,
+        /// <summary>
+        /// The alternative answer that applies to this and all later items (the
+        /// <strong>SkipAll</strong> button).
+        /// </summary>
+        CustomAlt = SkipAll,
     }
     #endregion 
 }

@@ -25,6 +25,9 @@ namespace System.Runtime.InteropServices.ComTypes {
         /// </summary>
         FD_PROGRESSUI = 0x00004000,
         FD_LINKUI = 0x00008000,
+        ATTRIBUTES = FD_ATTRIBUTES,
+        FILESIZE = FD_FILESIZE,
+        PROGRESSUI = FD_PROGRESSUI,
     }
 
     /// <summary>
