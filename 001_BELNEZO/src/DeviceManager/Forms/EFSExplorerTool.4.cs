@@ -13,7 +13,6 @@ using BELNEZO.Communication.ComProxyNative;
 using System.IO;
 using System.Drawing;
 using System.Threading;
-using ZipForge;
 
 namespace BELNEZO.DeviceManager.Forms
 {

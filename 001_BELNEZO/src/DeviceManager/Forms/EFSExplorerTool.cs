@@ -5,7 +5,6 @@ using System.Threading;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using ZipForge;
 
 using BELNEZO.Core.EFS;
 using BELNEZO.Communication;

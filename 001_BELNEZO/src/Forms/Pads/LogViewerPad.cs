@@ -5,7 +5,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
-using ZipForge;
 
 using BELNEZO.Configaration;
 using BELNEZO.Forms.Controls;
