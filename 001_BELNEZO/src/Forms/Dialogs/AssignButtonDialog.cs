@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
-using BELNEZO.Communication.ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 using BELNEZO.Communication.Messages;
 using BELNEZO.Forms.Pads;
 

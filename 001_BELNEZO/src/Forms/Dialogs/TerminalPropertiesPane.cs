@@ -8,8 +8,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 
 using BELNEZO.Core.Terminal;
-using BELNEZO.Core.Collections;
-using BELNEZO.Core.Cli;
 
 using BELNEZO.DeviceManager.Forms.Tools;
 

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using BELNEZO.Communication.ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 
 namespace BELNEZO.Forms.Pads
 {

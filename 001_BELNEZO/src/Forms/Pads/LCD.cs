@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using BELNEZO.Communication.ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 
 namespace BELNEZO.Forms.Pads
 {

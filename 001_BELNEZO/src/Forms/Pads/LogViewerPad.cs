@@ -7,12 +7,8 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 
 using BELNEZO.Configaration;
-using BELNEZO.Forms.Controls;
-using BELNEZO.Forms.Properties;
 using BELNEZO.DeviceManager.Communication;
 using BELNEZO.DeviceManager.Services;
-using BELNEZO.Plugin;
-using SS = BELNEZO.Forms.Ss.SsSetting;
 
 namespace BELNEZO.Forms.Pads
 {

@@ -19,13 +19,8 @@ using Infragistics.Win.UltraWinTabControl;
 using BELNEZO.DeviceManager;
 using BELNEZO.DeviceManager.Forms;
 
-using BELNEZO.DeviceManager.Forms.Dialogs;
-using BELNEZO.DeviceManager.Forms.Panels;
-using BELNEZO.DeviceManager.Forms.Works.Scripts;
-using BELNEZO.DeviceManager.Tools;
-
 using BELNEZO.Communication;
-using BELNEZO.Communication.ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 using BELNEZO.Communication.Messages;
 
 using Messages = BELNEZO.Communication.Messages;
@@ -690,7 +685,7 @@ namespace BELNEZO.Forms.Pads
 
             EventData newEvent = new EventData
             {
-                eventType = (message.key_event == (byte)DCP_SYS_EVENT.DCP_SYS_EVT_KEY_UP) ? EventType.KeyUp : EventType.KeyDown,
+                eventType = (message.key_event == (byte)DCP_KEY_EVENT.KEYUP) ? EventType.KeyUp : EventType.KeyDown,
                 source = Source.Target
             };
 

@@ -11,7 +11,7 @@ using Infragistics.Win.UltraWinTree;
 
 using BELNEZO;
 using BELNEZO.Communication;
-using BELNEZO.Communication.ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 using BELNEZO.Communication.Messages;
 using BELNEZO.DeviceManager.Services;
 #endregion
@@ -146,7 +146,7 @@ namespace BELNEZO.Forms.Pads
                 {
                     var eventMessageKey = new dcp_sys_event();
 
-                    eventMessageKey.key_event = (Byte)BELNEZO.Communication.ComProxyNative.SysKeyEvent.SysKeyEvent_Down;
+                    eventMessageKey.key_event = (Byte)BELNEZO.Communication.ComProxyNative.DCP_KEY_EVENT.KEYDOWN;
                     eventMessageKey.key = key.keyCode;
                     eventMessageKey.delay = 0;
                     sysKeyEventMessage.Message = eventMessageKey;
@@ -195,7 +195,7 @@ namespace BELNEZO.Forms.Pads
                 {
                     var eventMessageKey = new dcp_sys_event();
 
-                    eventMessageKey.key_event = (Byte)BELNEZO.Communication.ComProxyNative.SysKeyEvent.SysKeyEvent_Up;
+                    eventMessageKey.key_event = (Byte)BELNEZO.Communication.ComProxyNative.DCP_KEY_EVENT.KEYUP;
                     eventMessageKey.key = key.keyCode;
                     eventMessageKey.delay = 0;
                     sysKeyEventMessage.Message = eventMessageKey;
@@ -364,8 +364,8 @@ namespace BELNEZO.Forms.Pads
 
                 // Any event type other than KeyDown is sent as a key release.
                 eventMessageKey.key_event = eventData.eventType == EventType.KeyDown
-                    ? (Byte)BELNEZO.Communication.ComProxyNative.SysKeyEvent.SysKeyEvent_Down
-                    : (Byte)BELNEZO.Communication.ComProxyNative.SysKeyEvent.SysKeyEvent_Up;
+                    ? (Byte)BELNEZO.Communication.ComProxyNative.DCP_KEY_EVENT.KEYDOWN
+                    : (Byte)BELNEZO.Communication.ComProxyNative.DCP_KEY_EVENT.KEYUP;
                 eventMessageKey.key = eventData.mKey.keyCode;
                 eventMessageKey.delay = 0;
                 // Uses the same "HD"/"HU" id form as live button presses, so a replayed key and a

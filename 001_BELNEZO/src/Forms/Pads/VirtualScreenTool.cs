@@ -5,11 +5,9 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using BELNEZO.Communication;
-using BELNEZO.Communication.ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 using BELNEZO.Communication.Messages;
 using BELNEZO.DeviceManager.Properties;
-using BELNEZO.Forms.Basic;
-using BELNEZO.Forms.Internal;
 using Infragistics.Shared;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinStatusBar;
@@ -937,22 +935,22 @@ namespace BELNEZO.Forms.Pads
             }
 
             buttonCaptureFormat.ValueList.ValueListItems.Clear();
-            if ((lcdInfo.codecs & (uint) CaptureFormat.LZW) == (uint) CaptureFormat.LZW)
+            if (((uint) lcdInfo.codecs & (uint) CaptureFormat.LZW) == (uint) CaptureFormat.LZW)
             {
                 buttonCaptureFormat.ValueList.ValueListItems.Add(new ValueListItem(CaptureFormat.LZW,
                                                                                    COMBOBOX_CAPTURE_FORMAT_LZW));
             }
-            if ((lcdInfo.codecs & (uint) CaptureFormat.PNG) == (uint) CaptureFormat.PNG)
+            if (((uint) lcdInfo.codecs & (uint) CaptureFormat.PNG) == (uint) CaptureFormat.PNG)
             {
                 buttonCaptureFormat.ValueList.ValueListItems.Add(new ValueListItem(CaptureFormat.PNG,
                                                                                    COMBOBOX_CAPTURE_FORMAT_PNG));
             }
-            if ((lcdInfo.codecs & (uint) CaptureFormat.JPG) == (uint) CaptureFormat.JPG)
+            if (((uint) lcdInfo.codecs & (uint) CaptureFormat.JPG) == (uint) CaptureFormat.JPG)
             {
                 buttonCaptureFormat.ValueList.ValueListItems.Add(new ValueListItem(CaptureFormat.JPG,
                                                                                    COMBOBOX_CAPTURE_FORMAT_JPG));
             }
-            if ((lcdInfo.codecs & (uint) CaptureFormat.RLE) == (uint) CaptureFormat.RLE)
+            if (((uint) lcdInfo.codecs & (uint) CaptureFormat.RLE) == (uint) CaptureFormat.RLE)
             {
                 buttonCaptureFormat.ValueList.ValueListItems.Add(new ValueListItem(CaptureFormat.RLE,
                                                                                    COMBOBOX_CAPTURE_FORMAT_RLE));

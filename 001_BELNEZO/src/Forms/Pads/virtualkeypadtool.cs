@@ -10,8 +10,6 @@ using Infragistics.Win;
 using Infragistics.Win.Misc;
 using BELNEZO.DeviceManager.Forms;
 
-using ResourceString = BELNEZO.Forms.Resources.VirtualKeypadTool_Strings;
-using ResourceImage = BELNEZO.Forms.Resources.VirtualKeypadTool_Images;
 
 namespace BELNEZO.Forms.Pads
 {
