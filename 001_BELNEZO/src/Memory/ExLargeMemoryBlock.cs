@@ -6,7 +6,7 @@ using System.Linq;
 using System.Runtime.Serialization;
 using BELNEZO.Communication;
 using BELNEZO.Communication.Messages;
-using BELNEZO.Communication.ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 
 namespace BELNEZO.Memory
 {
@@ -76,7 +76,7 @@ namespace BELNEZO.Memory
                 addressNode.InnerText = address.ToString();
                 node.AppendChild(addressNode);
                 XmlElement contentNode = doc.CreateElement("Content");
-                contentNode.InnerText = Convert.ToBase64String(buffer);
+                contentNode.InnerText = System.Convert.ToBase64String(buffer);
                 node.AppendChild(contentNode);
             }
             catch
@@ -107,10 +107,10 @@ namespace BELNEZO.Memory
                         case "Address":
                             // A non-numeric or out-of-range address throws here and leaves the
                             // block partly loaded.
-                            address = Convert.ToUInt32(child.InnerText);
+                            address = System.Convert.ToUInt32(child.InnerText);
                             break;
                         case "Content":
-                            buffer = Convert.FromBase64String(child.InnerText);
+                            buffer = System.Convert.FromBase64String(child.InnerText);
                             break;
                     }
                 }

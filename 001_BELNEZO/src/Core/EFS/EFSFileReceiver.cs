@@ -3,7 +3,7 @@ using System.IO;
 using System.Threading;
 using BELNEZO.Communication;
 using BELNEZO.Communication.Messages;
-using BELNEZO.Communication.ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 using BELNEZO.Forms.Pads;
 
 namespace BELNEZO.Core.EFS
@@ -215,13 +215,13 @@ namespace BELNEZO.Core.EFS
 			if(e.Message != null)
 			{
 				dcp_efs_status dcpEfsStatus = e.Message.Message as dcp_efs_status;
-				if(dcpEfsStatus != null && dcpEfsStatus.status == (byte)CMD_STATUS.EFS_CMD_NAK)
+				if(dcpEfsStatus != null && dcpEfsStatus.status == (byte)DCP_EFS_CMDEXEC_STATUS.FAILED)
 				{
-					if(dcpEfsStatus.cmd == (byte)BOARD_CMD.EFS_FILE_GET ||
-						dcpEfsStatus.cmd == (byte)BOARD_CMD.EFS_FILE_INFO_GET ||
-						dcpEfsStatus.cmd == (byte)BOARD_CMD.EFS_FILE_ACK ||
-						dcpEfsStatus.cmd == (byte)BOARD_CMD.EFS_FILE_DATA ||
-						dcpEfsStatus.cmd == (byte)BOARD_CMD.EFS_FILE_ABORT)
+					if(dcpEfsStatus.cmd == (byte)DCP_MESSAGES.EFS_FILEGET ||
+						dcpEfsStatus.cmd == (byte)DCP_MESSAGES.EFS_FILEINFO ||
+						dcpEfsStatus.cmd == (byte)DCP_MESSAGES.EFS_FILEACK ||
+						dcpEfsStatus.cmd == (byte)DCP_MESSAGES.EFS_FILEDATA ||
+						dcpEfsStatus.cmd == (byte)DCP_MESSAGES.EFS_FILEABORT)
 					{
 						this.failed.Set();
 					}

@@ -1,6 +1,6 @@
 using System;
 using BELNEZO.Communication;
-using BELNEZO.Communication.ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 using BELNEZO.Communication.Messages;
 using BELNEZO.Forms.Pads;
 

@@ -2,7 +2,7 @@ using System;
 
 using BELNEZO.Communication;
 using BELNEZO.Communication.Messages;
-using BELNEZO.Communication.ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 
 namespace BELNEZO.Core.EFS
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 using BELNEZO.Communication;
 using BELNEZO.Communication.Messages;
-using BELNEZO.Communication.ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 
 namespace BELNEZO.Core.EFS
 {

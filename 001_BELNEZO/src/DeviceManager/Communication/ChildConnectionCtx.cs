@@ -4,7 +4,7 @@ using System.ComponentModel;
 
 using BELNEZO.Communication;
 using BELNEZO.Communication.Messages;
-using BELNEZO.Communication.ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 
 namespace BELNEZO.DeviceManager.Communication
 {

@@ -1,7 +1,7 @@
 using System;
 
 using BELNEZO.Communication;
-using BELNEZO.Communication.ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 
 namespace BELNEZO.DeviceManager.Communication
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 using BELNEZO.Communication;
-using BELNEZO.Communication.ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 using BELNEZO.DeviceManager.Services;
 using System.Xml;
 

@@ -375,8 +375,8 @@ namespace BELNEZO.DeviceManager.Forms
                             // is also reached through another selected folder.
                             if (!foldersToCreate.ContainsKey(dir))
                             {
-                                destination = Core.EFS.EFSPath.GetEFSPath(destFolder, root, dir);
-                                if (Core.EFS.EFSPath.IsPathLengthCorrect(destination, maxEFSPathLength))
+                                destination = BELNEZO.Core.EFS.EFSPath.GetEFSPath(destFolder, root, dir);
+                                if (BELNEZO.Core.EFS.EFSPath.IsPathLengthCorrect(destination, maxEFSPathLength))
                                 {
                                     foldersToCreate.Add(dir, destination);
                                 }
@@ -417,8 +417,8 @@ namespace BELNEZO.DeviceManager.Forms
                         {
                             if (!filesToCopy.ContainsKey(file))
                             {
-                                destination = Core.EFS.EFSPath.GetEFSPath(destFolder, root, file);
-                                if (Core.EFS.EFSPath.IsPathLengthCorrect(destination, maxEFSPathLength))
+                                destination = BELNEZO.Core.EFS.EFSPath.GetEFSPath(destFolder, root, file);
+                                if (BELNEZO.Core.EFS.EFSPath.IsPathLengthCorrect(destination, maxEFSPathLength))
                                 {
                                     filesToCopy.Add(file, destination);
                                 }
@@ -599,7 +599,7 @@ namespace BELNEZO.DeviceManager.Forms
                     }
                     else
                     {
-                        source = Core.EFS.EFSPath.Combine(efsNode.Parent, efsNode.Name);
+                        source = BELNEZO.Core.EFS.EFSPath.Combine(efsNode.Parent, efsNode.Name);
                         if (!filesToCopy.ContainsKey(source))
                         {
                             destination = Path.Combine(destFolder, EFSPath.FixPCPath(efsNode.Name));

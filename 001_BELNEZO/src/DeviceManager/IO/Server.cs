@@ -2,12 +2,8 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 using BELNEZO.Core;
-using BELNEZO.Resources;
 using BELNEZO.DeviceManager.Forms;
 using BELNEZO.Forms.Pads;
-using BELNEZO.Communication.CommonLib.KdpMessages;
-using BELNEZO.Communication.CommonLib.Communications;
-using BELNEZO.Communication.Kdp2.Communications;
 
 using System.IO;
 

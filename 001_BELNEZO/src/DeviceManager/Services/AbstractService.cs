@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using BELNEZO.Forms.Utils;
 using System.Windows.Forms;
 using BELNEZO.Configaration;
 

@@ -16,7 +16,7 @@ namespace BELNEZO.DeviceManager.Services
  /// </summary>
  public class LogService : AbstractService
  {
-  private Log log;
+  private Microsoft.VisualBasic.Logging.Log log;
 
   private static volatile LogService instance;
 
@@ -48,7 +48,7 @@ namespace BELNEZO.DeviceManager.Services
   {
    base.InitializeServiceInternal();
 
-   this.log = new Log();
+   this.log = new Microsoft.VisualBasic.Logging.Log();
    if ( log.DefaultFileLogWriter != null )
    {
     // Append is off, so each start overwrites the previous session's log file.

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Net;
 using System.Xml.Serialization;
 using BELNEZO.Communication;
 using BELNEZO.Configaration;
 using BELNEZO.DeviceManager.Communication;
-using SS = BELNEZO.Forms.Ss.SsSetting;
 using CP = BELNEZO.Communication.ComProxyNative;
 
 namespace BELNEZO.DeviceManager.Services

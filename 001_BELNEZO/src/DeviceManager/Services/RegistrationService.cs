@@ -2,7 +2,7 @@ using System;
 using System.Text;
 
 using BELNEZO.Communication;
-using BELNEZO.Communication.ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 
 namespace BELNEZO.DeviceManager.Services
 {
@@ -43,7 +43,7 @@ namespace BELNEZO.DeviceManager.Services
                         {
                             // The stored username is Base64 of UTF-16 text and is replaced in
                             // place by the decoded string.
-                            this.pInfo.username = Encoding.Unicode.GetString(Convert.FromBase64String(this.pInfo.username));
+                            this.pInfo.username = Encoding.Unicode.GetString(System.Convert.FromBase64String(this.pInfo.username));
                         }
                         catch (Exception ex)
                         {

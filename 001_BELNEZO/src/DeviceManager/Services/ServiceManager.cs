@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using BELNEZO.DeviceManager.Services.Messages;
 
 namespace BELNEZO.DeviceManager.Services
 {

@@ -1,19 +1,10 @@
 using System;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Infragistics.Win;
-using Infragistics.Win.UltraWinStatusBar;
-using Infragistics.Win.UltraWinToolbars;
-using Infragistics.Win.UltraWinTree;
-using ZipForge;
 
 using BELNEZO.Configaration;
-using BELNEZO.Forms.Controls;
-using BELNEZO.Forms.Properties;
 using BELNEZO.DeviceManager.Communication;
 using BELNEZO.DeviceManager.Services;
-using BELNEZO.Plugin;
-using SS = BELNEZO.Forms.Ss.SsSetting;
 
 namespace BELNEZO.Forms.Pads
 {
