@@ -1,10 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Infragistics.Win;
-using Infragistics.Win.UltraWinStatusBar;
-using Infragistics.Win.UltraWinToolbars;
-using Infragistics.Win.UltraWinTree;
 
 using BELNEZO.Configaration;
 using BELNEZO.DeviceManager.Communication;
