@@ -6,7 +6,6 @@ namespace BELNEZO.DeviceManager.Forms
     using System.IO;
     using System.Windows.Forms;
 
-    using CommonInterfaces;
     using BELNEZO.Configaration;
     using BELNEZO.DeviceManager.Services;
     using System.Reflection;

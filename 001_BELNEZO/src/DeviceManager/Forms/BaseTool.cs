@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using BELNEZO.Communication.ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 
 using BELNEZO.DeviceManager.Services;
 using BELNEZO.DeviceManager.Forms.Tools;
@@ -174,7 +174,7 @@ namespace BELNEZO.DeviceManager.Forms
 				// The settings section is keyed by the runtime type name, so each derived tool has
 				// its own section. With no section, nothing is loaded. Errors are logged and not
 				// rethrown.
-				var xmlsTool = BELNEZO.Configaration.ConfigurationManager.GetUserSetting(GetType().Name);
+				var xmlsTool = SS.GetUserSetting(GetType().Name);
 				if (xmlsTool != null)
 				{
 					LoadToolSettingsInternal(xmlsTool);
@@ -194,7 +194,7 @@ namespace BELNEZO.DeviceManager.Forms
 		{
 			try
 			{
-				var xmlsTool = BELNEZO.Configaration.ConfigurationManager.GetUserSetting(GetType().Name);
+				var xmlsTool = SS.GetUserSetting(GetType().Name);
 				if (xmlsTool != null)
 				{
 					// The section is emptied before the derived tool writes, so entries it no

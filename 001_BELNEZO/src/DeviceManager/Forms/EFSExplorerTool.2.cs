@@ -6,7 +6,6 @@ using Microsoft.Win32;
 using Infragistics.Win.UltraWinToolbars;
 using BELNEZO.DeviceManager.Properties;
 
-using EFT = BELNEZO.DeviceManager.Components.EFSExplorerTool;
 #endregion
 namespace BELNEZO.DeviceManager.Forms
 {

@@ -13,12 +13,10 @@ namespace BELNEZO.DeviceManager.Forms
     using Infragistics.Win.UltraWinToolbars;
     using Infragistics.Win.UltraWinTree;
     using BELNEZO.Communication;
-    using BELNEZO.Communication.ComProxyNative;
+    using static BELNEZO.Communication.ComProxyNative;
     using BELNEZO.Communication.Messages;
-    using BELNEZO.Communication.MsgHandle;
     using BELNEZO.Configaration;
     using BELNEZO.Core.EFS;
-    using BELNEZO.DeviceManager.Common;
     using BELNEZO.DeviceManager.Services;
     using BELNEZO.Forms;
     using BELNEZO.Forms.Dialogs;

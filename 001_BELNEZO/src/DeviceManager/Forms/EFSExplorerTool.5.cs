@@ -9,23 +9,17 @@ using BELNEZO.Forms.Dialogs;
 using System.Drawing;
 using BELNEZO.Communication;
 using BELNEZO.DeviceManager.Forms.Tools;
-using BELNEZO.Communication.Phone;
-using BELNEZO.Communication.Phone.Commands.EFS;
 using BELNEZO.Forms.Pads;
 using Infragistics.Win.UltraWinToolbars;
-using BELNEZO.Core.IO;
 using BELNEZO.Core.EFS;
-using BELNEZO.Core.Boot;
 using BELNEZO.Core;
-using BELNEZO.Communication.Phone.Commands.UI;
 using BELNEZO.DeviceManager;
 using System.Windows;
 using BELNEZO.Forms;
-using BELNEZO.Core.Classes;
 
 namespace BELNEZO.DeviceManager.Forms
 {
-    public partial class EFSExplorerTool : BELNEZO.Forms.BaseTool
+    public partial class EFSExplorerTool : BaseTool
     {
         // Option 1: ListView Path Selected > Action
         #region EFS Folder Operations
@@ -375,8 +369,8 @@ namespace BELNEZO.DeviceManager.Forms
                             // is also reached through another selected folder.
                             if (!foldersToCreate.ContainsKey(dir))
                             {
-                                destination = Core.EFS.EFSPath.GetEFSPath(destFolder, root, dir);
-                                if (Core.EFS.EFSPath.IsPathLengthCorrect(destination, maxEFSPathLength))
+                                destination = global::BELNEZO.Core.EFS.EFSPath.GetEFSPath(destFolder, root, dir);
+                                if (global::BELNEZO.Core.EFS.EFSPath.IsPathLengthCorrect(destination, maxEFSPathLength))
                                 {
                                     foldersToCreate.Add(dir, destination);
                                 }
@@ -417,8 +411,8 @@ namespace BELNEZO.DeviceManager.Forms
                         {
                             if (!filesToCopy.ContainsKey(file))
                             {
-                                destination = Core.EFS.EFSPath.GetEFSPath(destFolder, root, file);
-                                if (Core.EFS.EFSPath.IsPathLengthCorrect(destination, maxEFSPathLength))
+                                destination = global::BELNEZO.Core.EFS.EFSPath.GetEFSPath(destFolder, root, file);
+                                if (global::BELNEZO.Core.EFS.EFSPath.IsPathLengthCorrect(destination, maxEFSPathLength))
                                 {
                                     filesToCopy.Add(file, destination);
                                 }
@@ -599,7 +593,7 @@ namespace BELNEZO.DeviceManager.Forms
                     }
                     else
                     {
-                        source = Core.EFS.EFSPath.Combine(efsNode.Parent, efsNode.Name);
+                        source = global::BELNEZO.Core.EFS.EFSPath.Combine(efsNode.Parent, efsNode.Name);
                         if (!filesToCopy.ContainsKey(source))
                         {
                             destination = Path.Combine(destFolder, EFSPath.FixPCPath(efsNode.Name));

@@ -18,10 +18,8 @@ using BELNEZO.Forms.Pads;
 using BELNEZO.Core;
 using BELNEZO.Core.EFS;
 using BELNEZO.Communication;
-using BELNEZO.Communication.ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 using BELNEZO.Communication.Messages;
-using BELNEZO.Core.CommandLine;
-using BELNEZO.Core.Resources;
 
 namespace BELNEZO.DeviceManager.Forms
 {
@@ -286,7 +284,7 @@ namespace BELNEZO.DeviceManager.Forms
 				dcp_efs_info msg = (dcp_efs_info)e.Message.Message;
 				// A reported name length of zero means no limit was given, so the standard EFS
 				// maximum path length is used instead.
-				SetMaxEFSPathLength((msg.name_len > 0) ? Convert.ToInt32(msg.name_len) : EFSPath.MAX_PATH);
+				SetMaxEFSPathLength((msg.name_len > 0) ? System.Convert.ToInt32(msg.name_len) : EFSPath.MAX_PATH);
 
 				// The root node uses the separator as its name and all-ones values in both numeric
 				// fields.

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using BELNEZO.Framework;
 using BELNEZO.Communication;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;

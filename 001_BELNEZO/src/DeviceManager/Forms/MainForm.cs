@@ -7,8 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
-using BELNEZO.Communication.ComProxyNative;
-using BELNEZO.Communication.InterfaceAccess;
+using static BELNEZO.Communication.ComProxyNative;
 using BELNEZO.DeviceManager.Forms.Tools;
 using BELNEZO.DeviceManager.IO;
 using BELNEZO.DeviceManager.Properties;
@@ -144,6 +143,17 @@ namespace BELNEZO.DeviceManager.Forms
 			{
 				UpdateInterfaceLabel("Unknown");
 			}
+		}
+
+		private void OnServerDisconnected(object sender, ServerDisconnectedEventArgs e)
+		{
+			// A client that leaves drops the state back to Connected, as the server listens on; on
+			// a shutdown the state is left to the code that stopped the server.
+			if (!e.IsSutdown)
+			{
+				globalNewState = GlobalState.Connected;
+			}
+			UpdateInterfaceLabel(string.Empty);
 		}
 
 		protected override void OnResize(EventArgs e)

@@ -3,13 +3,12 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using BELNEZO.Communication;
-using BELNEZO.Communication.ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinToolbars;
 using BELNEZO.DeviceManager.Services;
 using BELNEZO.Configaration;
-using BELNEZO.Framework;
 using BELNEZO.DeviceManager.Forms.Tools;
 
 namespace BELNEZO.DeviceManager.Forms
@@ -98,8 +97,6 @@ namespace BELNEZO.DeviceManager.Forms
         private IPhone selectedPhone = null;
 
         private PhoneService phoneService = null;
-
-        public ValueChangedEventArgs<IPhone> SelectedPhoneChanged;
 
         /// <summary>
         /// Phone used for AT commands testing

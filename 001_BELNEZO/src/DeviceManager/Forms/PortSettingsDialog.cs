@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using BELNEZO.Communication.ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 using SCP = BELNEZO.Communication.ComProxyNative;
 
 namespace BELNEZO.DeviceManager.Forms

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Net;
 
-using BELNEZO.DeviceManager.Controls;
 using BELNEZO.DeviceManager.Forms.Tools;
 using BELNEZO.DeviceManager.Services;
 using BELNEZO.DeviceManager.Communication;

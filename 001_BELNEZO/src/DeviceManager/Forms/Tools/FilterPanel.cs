@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using BELNEZO.Log;
-using BELNEZO.DeviceManager.Common;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.Misc;
 

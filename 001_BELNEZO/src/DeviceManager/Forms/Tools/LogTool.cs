@@ -14,12 +14,11 @@ using BELNEZO.Forms;
 using BELNEZO.Forms.Pads;
 using BELNEZO.Forms.Dialogs;
 using BELNEZO.Log;
-using BELNEZO.Log.QXDMDatabase;
+using static BELNEZO.Log.QXDMDatabase;
 using BELNEZO.Communication;
 using BELNEZO.Configaration;
 using BELNEZO.Communication.Messages;
-using BELNEZO.Communication.ComProxyNative;
-using BELNEZO.DeviceManager.Core.Connection;
+using static BELNEZO.Communication.ComProxyNative;
 using BELNEZO.DeviceManager.KDWP;
 using BELNEZO.DeviceManager.KDWP.Processor;
 using BELNEZO.DeviceManager.Core.Log;
@@ -785,7 +784,7 @@ namespace BELNEZO.DeviceManager.Forms.Tools
                 LogStream stream;
                 try
                 {
-                    stream = logMessage.info.stream_id;
+                    stream = (LogStream)logMessage.info.stream_id;
                 }
                 catch
                 {
@@ -794,7 +793,7 @@ namespace BELNEZO.DeviceManager.Forms.Tools
                 LogStreamLevel level;
                 try
                 {
-                    level = logMessage.info.level;
+                    level = (LogStreamLevel)logMessage.info.level;
                 }
                 catch
                 {

@@ -212,7 +212,7 @@ namespace BELNEZO.DeviceManager.Forms.Tools
             this.toolbarsManager.AlwaysShowMenusExpanded = Infragistics.Win.DefaultableBoolean.True;
             this.toolbarsManager.DesignerFlags = 1;
             this.toolbarsManager.DockWithinContainer = this;
-            this.toolbarsManager.DockWithinContainerBaseType = typeof(BELNEZO.DeviceManager.Forms.Tools.BaseTool);
+            this.toolbarsManager.DockWithinContainerBaseType = typeof(BELNEZO.DeviceManager.Forms.BaseTool);
             this.toolbarsManager.LockToolbars = true;
             this.toolbarsManager.ShowFullMenusDelay = 500;
             this.toolbarsManager.ShowQuickCustomizeButton = false;

@@ -8,7 +8,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinToolbars;
 using BELNEZO.Communication;
-using BELNEZO.Communication.ComProxyNative;
+using static BELNEZO.Communication.ComProxyNative;
 using BELNEZO.Configaration;
 using BELNEZO.DeviceManager.Communication;
 using BELNEZO.DeviceManager.Services;
@@ -533,7 +533,7 @@ namespace BELNEZO.DeviceManager.Forms.Tools
 
             // The state is a bit set, so EXEC is tested with a mask while proc and cond must match
             // exactly.
-            if ((e.CpStat.proc == CP_PROC.CP_PROC_INIT) && ((e.CpStat.state & CP_STATE.CP_STATE_EXEC) == CP_STATE.CP_STATE_EXEC))
+            if ((e.CpStat.proc == CP_PROC.CP_PROC_INIT) && ((e.CpStat.state & CP_DEVICE.CP_STATE_EXEC) == CP_DEVICE.CP_STATE_EXEC))
             {
                 status = "Accessed";
                 description = e.CpStat.cond == CP_COND.CP_COND_DONE ? "OK" : "Failed";
@@ -667,8 +667,8 @@ namespace BELNEZO.DeviceManager.Forms.Tools
         private static bool IsConnected(cp_stat cpStat)
         {
             // Both the CPOK and EXLD bits must be set, and an accept step must have completed.
-            return ((cpStat.state & CP_STATE.CP_STATE_CPOK) != 0) &&
-                   ((cpStat.state & CP_STATE.CP_STATE_EXLD) != 0) &&
+            return ((cpStat.state & CP_DEVICE.CP_STATE_CPOK) != 0) &&
+                   ((cpStat.state & CP_DEVICE.CP_STATE_EXLD) != 0) &&
                    (cpStat.proc == CP_PROC.CP_PROC_ACCEPT) &&
                    (cpStat.cond == CP_COND.CP_COND_DONE);
         }
@@ -678,7 +678,7 @@ namespace BELNEZO.DeviceManager.Forms.Tools
         {
             // A close that ended with KILL while CPOK is still set counts as the connection being
             // lost.
-            return ((cpStat.state & CP_STATE.CP_STATE_CPOK) == CP_STATE.CP_STATE_CPOK) &&
+            return ((cpStat.state & CP_DEVICE.CP_STATE_CPOK) == CP_DEVICE.CP_STATE_CPOK) &&
                    (cpStat.proc == CP_PROC.CP_PROC_CLOSE) &&
                    (cpStat.cond == CP_COND.CP_COND_KILL);
         }
