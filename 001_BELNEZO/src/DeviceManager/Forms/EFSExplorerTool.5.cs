@@ -9,23 +9,17 @@ using BELNEZO.Forms.Dialogs;
 using System.Drawing;
 using BELNEZO.Communication;
 using BELNEZO.DeviceManager.Forms.Tools;
-using BELNEZO.Communication.Phone;
-using BELNEZO.Communication.Phone.Commands.EFS;
 using BELNEZO.Forms.Pads;
 using Infragistics.Win.UltraWinToolbars;
-using BELNEZO.Core.IO;
 using BELNEZO.Core.EFS;
-using BELNEZO.Core.Boot;
 using BELNEZO.Core;
-using BELNEZO.Communication.Phone.Commands.UI;
 using BELNEZO.DeviceManager;
 using System.Windows;
 using BELNEZO.Forms;
-using BELNEZO.Core.Classes;
 
 namespace BELNEZO.DeviceManager.Forms
 {
-    public partial class EFSExplorerTool : BELNEZO.Forms.BaseTool
+    public partial class EFSExplorerTool : BaseTool
     {
         // Option 1: ListView Path Selected > Action
         #region EFS Folder Operations
