@@ -1,5 +1,4 @@
 using System;
-using BELNEZO.Forms.Dialog;
 using BELNEZO.DeviceManager;
 using BELNEZO.DeviceManager.Dialog;
 using System.Diagnostics;
@@ -7,7 +6,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Threading;
 using BELNEZO.DeviceManager.Properties;
-using BELNEZO.Core.UnhandledException;
 using BELNEZO.DeviceManager.Forms;
 
 namespace BELNEZO.DeviceManager.Services
