@@ -1,0 +1,136 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Channels;
+using System.Threading;
+using System.Windows.Forms;
+using BELNEZO.DeviceManager;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DeviceManager.Tests
+{
+    /// <summary>
+    /// Starts the Device Manager through its own ApplicationManager.Main on a UI thread of its own,
+    /// against the comproxy stand-in and a simulated phone in a temporary folder. Tests drive it
+    /// through the main window's menus and the program's tools, on the UI thread.
+    /// </summary>
+    public sealed class DeviceManagerFixture : IDisposable
+    {
+        public readonly string Home = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "dm-" + Guid.NewGuid().ToString("N"))).FullName;
+        public readonly string PhoneDir;
+        private readonly Thread ui;
+        private static Exception failure;
+
+        public DeviceManagerFixture()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Home, "data"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, "config"));
+            PhoneDir = Path.Combine(Home, "phone");
+            Directory.CreateDirectory(Path.Combine(PhoneDir, "efs", "docs"));
+            File.WriteAllText(Path.Combine(PhoneDir, "device-info.txt"), "model = TestPhone 100\nsw_ver = 1.2.3\nmanufacturer = Example\n");
+            File.WriteAllText(Path.Combine(PhoneDir, "efs", "docs", "readme.txt"), "hello phone");
+            Environment.SetEnvironmentVariable("COMPROXY_PHONE_DIR", PhoneDir);
+
+            ui = new Thread(() =>
+            {
+                // Run as the program's own start, so that it is this domain's entry assembly.
+                try { AppDomain.CurrentDomain.ExecuteAssembly(typeof(ApplicationManager).Assembly.Location); }
+                catch (Exception ex) { failure = ex; }
+            }) { IsBackground = true, Name = "Device Manager UI" };
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            WaitFor(() => ApplicationManager.Context != null && ApplicationManager.Context.MainForm != null
+                && ApplicationManager.Context.MainForm.IsHandleCreated, "the main window");
+            WaitFor(() => OnUi(() => MainForm.Visible), "the main window to show");
+        }
+
+        public Form MainForm
+        {
+            get { return ApplicationManager.Context.MainForm; }
+        }
+
+        /// <summary>Runs f on the program's UI thread and returns its result.</summary>
+        public T OnUi<T>(Func<T> f)
+        {
+            return (T)MainForm.Invoke(f);
+        }
+
+        public void OnUi(Action a)
+        {
+            MainForm.Invoke(a);
+        }
+
+        public static void WaitFor(Func<bool> condition, string what, int seconds = 20)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                if (failure != null)
+                    throw new InvalidOperationException("The Device Manager failed", failure);
+                if (DateTime.Now > end)
+                    throw new TimeoutException("Timed out waiting for " + what);
+                Thread.Sleep(50);
+            }
+        }
+
+        /// <summary>The menu or toolbar item of the main window whose tool has this key.</summary>
+        public ToolStripItem MenuItem(string key)
+        {
+            return OnUi(() => MainForm.Controls.OfType<Control>().SelectMany(Strips).SelectMany(s => Items(s.Items))
+                .FirstOrDefault(i => i.Tag is Infragistics.Win.UltraWinToolbars.ToolBase && ((Infragistics.Win.UltraWinToolbars.ToolBase)i.Tag).Key == key));
+        }
+
+        /// <summary>Clicks the main window's menu item for key as a user would. The click is posted,
+        /// so a modal window that it opens does not block the caller.</summary>
+        public void Click(string key)
+        {
+            ToolStripItem item = MenuItem(key);
+            Assert.NotNull(item);
+            MainForm.BeginInvoke(new Action(item.PerformClick));
+        }
+
+        /// <summary>Waits for an open window of type T and returns it.</summary>
+        public T WaitForForm<T>() where T : Form
+        {
+            T form = null;
+            WaitFor(() => (form = OnUi(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible))) != null, typeof(T).Name);
+            return form;
+        }
+
+        private static System.Collections.Generic.IEnumerable<ToolStrip> Strips(Control control)
+        {
+            if (control is ToolStrip)
+                yield return (ToolStrip)control;
+            foreach (Control child in control.Controls)
+                foreach (ToolStrip strip in Strips(child))
+                    yield return strip;
+        }
+
+        private static System.Collections.Generic.IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                yield return item;
+                if (item is ToolStripDropDownItem)
+                    foreach (ToolStripItem child in Items(((ToolStripDropDownItem)item).DropDownItems))
+                        yield return child;
+            }
+        }
+
+        public void Dispose()
+        {
+            OnUi(() => Application.Exit());
+            ui.Join(20000);
+            foreach (IChannel channel in ChannelServices.RegisteredChannels)
+                ChannelServices.UnregisterChannel(channel);
+        }
+    }
+
+    [CollectionDefinition("Device Manager")]
+    public class DeviceManagerCollection : ICollectionFixture<DeviceManagerFixture>
+    {
+    }
+}

@@ -1,0 +1,68 @@
+using System.Linq;
+using System.Windows.Forms;
+using BELNEZO.DeviceManager;
+using BELNEZO.DeviceManager.Forms;
+using BELNEZO.DeviceManager.Forms.Tools;
+using BELNEZO.DeviceManager.Services;
+using BELNEZO.Forms.Pads;
+using Xunit;
+
+namespace DeviceManager.Tests
+{
+    [Collection("Device Manager")]
+    public class MainWindowTests
+    {
+        private readonly DeviceManagerFixture dm;
+
+        public MainWindowTests(DeviceManagerFixture dm)
+        {
+            this.dm = dm;
+        }
+
+        [Fact]
+        public void ServicesAndToolsComeUp()
+        {
+            Assert.NotNull(ApplicationManager.GetService<CommunicationService>());
+            Assert.NotNull(ApplicationManager.GetService<PhoneService>());
+            Assert.NotNull(ApplicationManager.GetService<RegistrationService>());
+            foreach (ITool tool in new ITool[] {
+                ApplicationManager.Tools.GetTool<VirtualKeypadTool>(), ApplicationManager.Tools.GetTool<VirtualScreenTool>(),
+                ApplicationManager.Tools.GetTool<EFSExplorerTool>(), ApplicationManager.Tools.GetTool<DeviceInfoTool>(),
+                ApplicationManager.Tools.GetTool<TerminalTool>(), ApplicationManager.Tools.GetTool<RemoteAccessTool>(),
+                ApplicationManager.Tools.GetTool<LogTool>(), ApplicationManager.Tools.GetTool<SettingsTool>() })
+            {
+                Assert.True(tool.IsInitialized, tool.GetType().Name);
+                Assert.Same(dm.MainForm, tool.ParentForm);
+            }
+            // Before a phone is connected, the View menu's tools are off, and Remote Access is on.
+            Assert.False(dm.OnUi(() => dm.MenuItem("FS_EXPLORER").Enabled));
+            Assert.False(dm.OnUi(() => dm.MenuItem("DEVICE_INFO").Enabled));
+            Assert.True(dm.OnUi(() => dm.MenuItem("TOOL_REMOTE_ACCESS").Enabled));
+        }
+
+        [Fact]
+        public void SettingsAndAboutOpenFromTheMenus()
+        {
+            dm.Click("SETTINGS");
+            SettingsTool settings = dm.WaitForForm<SettingsTool>();
+            dm.OnUi(() => settings.Close());
+            DeviceManagerFixture.WaitFor(() => !dm.OnUi(() => settings.Visible), "Settings to close");
+
+            dm.Click("ABOUT");
+            AboutDialog about = dm.WaitForForm<AboutDialog>();
+            string text = dm.OnUi(() => string.Join("\n", Controls(about).Select(c => c.Text)));
+            dm.OnUi(() => about.Close());
+            Assert.Contains("demo", text.ToLowerInvariant());
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Controls(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in Controls(child))
+                    yield return grandChild;
+            }
+        }
+    }
+}
