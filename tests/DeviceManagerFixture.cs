@@ -5,7 +5,12 @@ using System.Reflection;
 using System.Runtime.Remoting.Channels;
 using System.Threading;
 using System.Windows.Forms;
+using BELNEZO.Communication;
 using BELNEZO.DeviceManager;
+using BELNEZO.DeviceManager.Communication;
+using BELNEZO.DeviceManager.Forms;
+using BELNEZO.DeviceManager.Services;
+using Infragistics.Win.UltraWinEditors;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -90,6 +95,41 @@ namespace DeviceManager.Tests
             ToolStripItem item = MenuItem(key);
             Assert.NotNull(item);
             MainForm.BeginInvoke(new Action(item.PerformClick));
+        }
+
+        /// <summary>
+        /// Makes the simulated phone the target in File → Settings (adding it to the phone list as
+        /// the phone dialog would, if it is not there yet), then connects through File → Connect and
+        /// waits until the View menu's tools are on.
+        /// </summary>
+        public void Connect()
+        {
+            OnUi(() =>
+            {
+                PhoneService phones = ApplicationManager.GetService<PhoneService>();
+                if (phones.GetPhoneByAddress(3, 4) == null)
+                    phones.AddPhone(new SerialPhone(ComProxyNative.CP_COMM.CP_COMM_USB, 3, 4));
+            });
+            Click("SETTINGS");
+            SettingsTool settings = WaitForForm<SettingsTool>();
+            OnUi(() =>
+            {
+                UltraComboEditor phone = (UltraComboEditor)settings.Controls.Find("ucePhone", true)[0];
+                phone.SelectedIndex = 0;
+                settings.AcceptButton.PerformClick();
+            });
+            WaitFor(() => !OnUi(() => settings.Visible), "Settings to close");
+            Click("CONNECT");
+            WaitFor(() => OnUi(() => MenuItem("FS_EXPLORER").Enabled), "the phone to connect");
+        }
+
+        /// <summary>Disconnects through File → Disconnect when a phone is connected.</summary>
+        public void Disconnect()
+        {
+            if (!OnUi(() => MenuItem("DISCONNECT").Enabled))
+                return;
+            Click("DISCONNECT");
+            WaitFor(() => !OnUi(() => MenuItem("FS_EXPLORER").Enabled), "the phone to disconnect");
         }
 
         /// <summary>Waits for an open window of type T and returns it.</summary>

@@ -22,6 +22,7 @@ namespace DeviceManager.Tests
         [Fact]
         public void ServicesAndToolsComeUp()
         {
+            dm.Disconnect();
             Assert.NotNull(ApplicationManager.GetService<CommunicationService>());
             Assert.NotNull(ApplicationManager.GetService<PhoneService>());
             Assert.NotNull(ApplicationManager.GetService<RegistrationService>());
