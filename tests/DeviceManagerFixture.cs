@@ -104,6 +104,8 @@ namespace DeviceManager.Tests
         /// </summary>
         public void Connect()
         {
+            if (OnUi(() => MenuItem("FS_EXPLORER").Enabled))
+                return;
             OnUi(() =>
             {
                 PhoneService phones = ApplicationManager.GetService<PhoneService>();
