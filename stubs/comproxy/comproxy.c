@@ -19,6 +19,17 @@
  * manufacturer, imei (AT answers), modem_port, data_port (COM numbers; 0 = none),
  * keys_standard, keys_extended (key bit masks), user_keys (comma-separated names).
  *
+ * Java debugging (DCP JAVA_KDWPPKT, 0xA0): the phone's VM is a real JVM's JDWP agent on this machine,
+ * at the address that the environment variable COMPROXY_JDWP_ADDRESS gives (host:port, or port on
+ * 127.0.0.1); the run or test starts that JVM itself, e.g.
+ *   java -agentlib:jdwp=transport=dt_socket,server=y,suspend=y,address=127.0.0.1:PORT -cp app.jar Main
+ * Chunks from the program (12-byte big-endian header u32 pktn, u32 size, u16 seqn, u16 plen, then
+ * plen bytes) are joined by pktn until seqn 0xFFFF. Vendor commands (command set 128) are answered
+ * here: 128/1 handshake (string id, byte major, byte minor) gets string id + int optional-command
+ * bits; other 128/x get NOT_IMPLEMENTED. Every other packet goes to the JVM, which is connected
+ * (JDWP-Handshake done here) on first need; each packet from the JVM goes back as chunks of at most
+ * 500 bytes with a new pktn per packet. Without the JVM, commands get the error VM_DEAD.
+ *
  * Threading (what the program needs): CP_* calls copy their arguments, queue a job and return;
  * the stand-in's own thread does the work and calls notify with no lock held. Nothing is sent
  * for an address after CP_CloseDevice, nor after CP_DoneModule.
@@ -38,6 +49,8 @@
 #include <stdlib.h>
 #include <string.h>
 #include <strings.h>
+#include <netdb.h>
+#include <sys/socket.h>
 #include <sys/stat.h>
 #include <sys/statvfs.h>
 #include <time.h>
@@ -106,7 +119,8 @@ enum {
     DCP_EFS_DIRDELETE = 0x74, DCP_EFS_DIRRENAME = 0x75, DCP_EFS_FILELIST = 0x76, DCP_EFS_FILEINFO = 0x77,
     DCP_EFS_FILEDELETE = 0x78, DCP_EFS_FILEMOVE = 0x79, DCP_EFS_FILEGET = 0x7B, DCP_EFS_FILEPUT = 0x7C,
     DCP_EFS_FILEACK = 0x7D, DCP_EFS_FILEDATA = 0x7E, DCP_EFS_FILEABORT = 0x7F, DCP_EFS_DIRENTRY = 0x90,
-    DCP_EFS_FILEENTRY = 0x91, DCP_LCD_INFO = 0x81, DCP_LCD_CAPTURE = 0x84, DCP_LCD_POINTING = 0x85
+    DCP_EFS_FILEENTRY = 0x91, DCP_LCD_INFO = 0x81, DCP_LCD_CAPTURE = 0x84, DCP_LCD_POINTING = 0x85,
+    DCP_JAVA_KDWPPKT = 0xA0
 };
 #define DCP_MSG_MAX_LENGTH 1024
 #define DCP_MSG_LAST 0xFFFF
@@ -119,9 +133,14 @@ enum {
 /* severity bits (DCP_LOG_SEVERITY_LEVEL) */
 enum { LVL_WARNING = 0x04, LVL_NOTICE = 0x08, LVL_INFO = 0x10, LVL_DEBUG = 0x20 };
 /* subsystems named in DIAGEXT log lines */
-enum { SYS_KEYPAD = 1, SYS_LCD = 2, SYS_EFS = 3 };
+enum { SYS_KEYPAD = 1, SYS_LCD = 2, SYS_EFS = 3, SYS_JAVA = 4 };
 
 /* ---- module state ---- */
+typedef struct {
+    uint8_t *p;
+    size_t n, cap;
+} buf;
+
 typedef struct transfer {
     uint32_t handle;
     int fd, upload;
@@ -137,10 +156,15 @@ typedef struct conn {             /* one link (address) the program uses */
     unsigned session;             /* bumped by CP_CloseDevice: older jobs and replies are dropped */
     uint16_t log_mask[4];         /* LOG_SETUP level mask per stream 1..3 */
     transfer *transfers;
+    buf kdwp_in;                  /* the JDWP packet being joined from 0xA0 chunks */
+    uint32_t kdwp_pktn, kdwp_size;
+    int kdwp_open;
+    struct jvm_link *jvm;         /* the JVM's JDWP connection, or NULL */
+    uint32_t jvm_caps;            /* optional-command bits for the vendor handshake */
     struct conn *next;
 } conn;
 
-enum { JOB_OPEN, JOB_CLOSE, JOB_ENUM, JOB_CONNECT, JOB_RESTART, JOB_PROBE, JOB_TEST, JOB_SEND };
+enum { JOB_OPEN, JOB_CLOSE, JOB_ENUM, JOB_CONNECT, JOB_RESTART, JOB_PROBE, JOB_TEST, JOB_SEND, JOB_RELAY };
 
 typedef struct job {
     int kind;
@@ -164,16 +188,13 @@ typedef struct module {
     uint32_t seqn;
     uint8_t *fb;                  /* display content taken by the last LCD_CAPTURE */
     uint32_t fb_len;
+    unsigned gen;                 /* tells this module from later ones */
 } module;
 
 static pthread_mutex_t g_lock = PTHREAD_MUTEX_INITIALIZER;
 static module *g_mod;
 
 /* ---- byte buffers, big-endian fields ---- */
-typedef struct {
-    uint8_t *p;
-    size_t n, cap;
-} buf;
 
 static void b_need(buf *b, size_t k)
 {
@@ -1162,6 +1183,370 @@ static void h_efs_direntry(module *m, job *j)
     free(files.names.p);
 }
 
+/* ---- Java debugging: JAVA_KDWPPKT chunks, the vendor commands, the JVM's JDWP agent ---- */
+#define KDWP_CHUNK 500                /* payload bytes per 0xA0 chunk at most */
+#define JDWP_HEADER 11
+#define JDWP_MAX (1024 * 1024)
+#define JDWP_REPLY 0x80
+#define JDWP_OWN_ID 0x80000001u       /* this side's own command to the JVM; the debugger counts from 1 */
+enum { JDWP_NOT_IMPLEMENTED = 99, JDWP_VM_DEAD = 112 };
+enum { KDWP_VENDOR = 128, KDWP_HANDSHAKE = 1 };
+static const char jdwp_handshake[14] = "JDWP-Handshake";
+
+typedef struct jvm_link {         /* one connection to the JVM; the worker and its reader each hold it */
+    int fd, refs, eof;
+} jvm_link;
+
+typedef struct {
+    jvm_link *l;
+    conn *c;
+    unsigned gen, session;
+} jvm_reader_arg;
+
+static uint32_t g_pktn;           /* pktn of the packets sent to the program; never repeats in a process */
+static unsigned g_gen;
+
+static void jvm_release(jvm_link *l)
+{
+    pthread_mutex_lock(&g_lock);
+    int last = --l->refs == 0;
+    pthread_mutex_unlock(&g_lock);
+    if (last) {
+        close(l->fd);
+        free(l);
+    }
+}
+
+static void jvm_drop(conn *c)     /* worker only: ends the JVM connection; the reader sees its end */
+{
+    if (!c->jvm)
+        return;
+    shutdown(c->jvm->fd, SHUT_RDWR);
+    jvm_release(c->jvm);
+    c->jvm = NULL;
+}
+
+static int send_all(int fd, const uint8_t *p, size_t n)
+{
+    while (n) {
+        ssize_t k = send(fd, p, n, MSG_NOSIGNAL);
+        if (k <= 0) {
+            if (k < 0 && errno == EINTR)
+                continue;
+            return -1;
+        }
+        p += k;
+        n -= (size_t)k;
+    }
+    return 0;
+}
+
+static int recv_all(int fd, uint8_t *p, size_t n)
+{
+    while (n) {
+        ssize_t k = recv(fd, p, n, 0);
+        if (k <= 0) {
+            if (k < 0 && errno == EINTR)
+                continue;
+            return -1;
+        }
+        p += k;
+        n -= (size_t)k;
+    }
+    return 0;
+}
+
+/* One whole JDWP packet, its length prefix included; NULL at the end or on a bad length. */
+static uint8_t *jdwp_read(int fd, uint32_t *len)
+{
+    uint8_t h[4];
+    if (recv_all(fd, h, 4))
+        return NULL;
+    uint32_t n = get_be32(h);
+    if (n < JDWP_HEADER || n > JDWP_MAX)
+        return NULL;
+    uint8_t *p = malloc(n);
+    if (!p)
+        return NULL;
+    memcpy(p, h, 4);
+    if (recv_all(fd, p + 4, n - 4)) {
+        free(p);
+        return NULL;
+    }
+    *len = n;
+    return p;
+}
+
+/* Queues a packet from the JVM for the worker; 0 when its module or session is gone. */
+static int post_relay(unsigned gen, conn *c, unsigned session, uint8_t *p, uint32_t n)
+{
+    job *j = calloc(1, sizeof *j);
+    if (!j)
+        return 0;
+    pthread_mutex_lock(&g_lock);
+    module *m = g_mod;
+    if (!m || m->gen != gen || c->session != session || !(c->state & DEV_CONNECTED)) {
+        pthread_mutex_unlock(&g_lock);
+        free(j);
+        return 0;
+    }
+    j->kind = JOB_RELAY;
+    j->addr = c->addr;
+    j->c = c;
+    j->session = session;
+    j->data = p;
+    j->len = (int32_t)n;
+    if (m->tail)
+        m->tail->next = j;
+    else
+        m->head = j;
+    m->tail = j;
+    pthread_cond_signal(&m->cond);
+    pthread_mutex_unlock(&g_lock);
+    return 1;
+}
+
+static void *jvm_reader(void *arg)
+{
+    jvm_reader_arg *r = arg;
+    uint8_t *p;
+    uint32_t n;
+    while ((p = jdwp_read(r->l->fd, &n)))
+        if (!post_relay(r->gen, r->c, r->session, p, n)) {
+            free(p);
+            break;
+        }
+    pthread_mutex_lock(&g_lock);
+    r->l->eof = 1;
+    pthread_mutex_unlock(&g_lock);
+    jvm_release(r->l);
+    free(r);
+    return NULL;
+}
+
+/* One JDWP packet to the program: chunks of at most 500 bytes under one new pktn, the last seqn 0xFFFF. */
+static void kdwp_send(module *m, job *j, const uint8_t *p, uint32_t n)
+{
+    uint32_t pktn;
+    do      /* the program's "no packet yet" value is 0xFFFFFFFF: never use it */
+        pktn = __atomic_fetch_add(&g_pktn, 1, __ATOMIC_RELAXED);
+    while (pktn == 0xFFFFFFFFu);
+    uint32_t off = 0, chunks = 0;
+    do {
+        uint32_t k = n - off > KDWP_CHUNK ? KDWP_CHUNK : n - off;
+        buf b = { 0 };
+        b_be32(&b, pktn);
+        b_be32(&b, n);
+        b_be16(&b, off + k == n ? DCP_MSG_LAST : (uint16_t)chunks);
+        b_be16(&b, (uint16_t)k);
+        b_put(&b, p + off, k);
+        reply(m, j, DCP_JAVA_KDWPPKT, &b);
+        free(b.p);
+        off += k;
+        chunks++;
+    } while (off < n);
+    if (p[8] & JDWP_REPLY)
+        phone_event(m, 0, 0, "", "KDWP reply id %u error %u, %u bytes in %u chunks", get_be32(p + 4),
+                    get_be16(p + 9), n, chunks);
+    else
+        phone_event(m, 0, 0, "", "KDWP command %u/%u id %u, %u bytes in %u chunks", p[9], p[10], get_be32(p + 4),
+                    n, chunks);
+}
+
+static void kdwp_reply(module *m, job *j, uint32_t id, uint16_t error, const buf *data)
+{
+    buf b = { 0 };
+    b_be32(&b, JDWP_HEADER + (uint32_t)(data ? data->n : 0));
+    b_be32(&b, id);
+    b_u8(&b, JDWP_REPLY);
+    b_be16(&b, error);
+    if (data)
+        b_put(&b, data->p, data->n);
+    kdwp_send(m, j, b.p, (uint32_t)b.n);
+    free(b.p);
+}
+
+static int jvm_socket(const char *spec)
+{
+    char host[256] = "127.0.0.1", port[16];
+    const char *colon = strrchr(spec, ':');
+    if (colon) {
+        snprintf(host, sizeof host, "%.*s", (int)(colon - spec), spec);
+        snprintf(port, sizeof port, "%s", colon + 1);
+    } else
+        snprintf(port, sizeof port, "%s", spec);
+    struct addrinfo hints = { 0 }, *res, *a;
+    hints.ai_socktype = SOCK_STREAM;
+    if (getaddrinfo(host, port, &hints, &res))
+        return -1;
+    int fd = -1;
+    for (a = res; a && fd < 0; a = a->ai_next) {
+        fd = socket(a->ai_family, a->ai_socktype | SOCK_CLOEXEC, a->ai_protocol);
+        if (fd >= 0 && connect(fd, a->ai_addr, a->ai_addrlen)) {
+            close(fd);
+            fd = -1;
+        }
+    }
+    freeaddrinfo(res);
+    return fd;
+}
+
+/* Connects to the JVM on first need: JDWP-Handshake, then VirtualMachine.Capabilities for the
+ * handshake bits. Packets the JVM sends meanwhile (its VM_START event) are queued for the program. */
+static int jvm_open(module *m, job *j)
+{
+    conn *c = j->c;
+    if (c->jvm) {
+        pthread_mutex_lock(&g_lock);
+        int eof = c->jvm->eof;
+        pthread_mutex_unlock(&g_lock);
+        if (!eof)
+            return 0;
+        jvm_drop(c);
+        phone_event(m, 0, 0, "", "Java VM closed its debug connection");
+    }
+    const char *spec = getenv("COMPROXY_JDWP_ADDRESS");
+    if (!spec || !*spec) {
+        phone_event(m, LVL_WARNING, SYS_JAVA, "java", "Java VM: no COMPROXY_JDWP_ADDRESS set");
+        return -1;
+    }
+    int fd = jvm_socket(spec);
+    struct timeval tv = { 10, 0 };
+    uint8_t hs[sizeof jdwp_handshake], caps[JDWP_HEADER] = { 0, 0, 0, JDWP_HEADER, 0x80, 0, 0, 1, 0, 1, 12 };
+    if (fd < 0 || setsockopt(fd, SOL_SOCKET, SO_RCVTIMEO, &tv, sizeof tv) ||
+        send_all(fd, (const uint8_t *)jdwp_handshake, sizeof hs) || recv_all(fd, hs, sizeof hs) ||
+        memcmp(hs, jdwp_handshake, sizeof hs) || send_all(fd, caps, sizeof caps)) {
+        phone_event(m, LVL_WARNING, SYS_JAVA, "java", "Java VM at %s not reachable", spec);
+        if (fd >= 0)
+            close(fd);
+        return -1;
+    }
+    uint8_t *p, *early[16];
+    uint32_t n, nearly = 0, early_len[16];
+    while ((p = jdwp_read(fd, &n)) && !((p[8] & JDWP_REPLY) && get_be32(p + 4) == JDWP_OWN_ID)) {
+        if (nearly < 16) {
+            early[nearly] = p;
+            early_len[nearly++] = n;
+        } else
+            free(p);
+    }
+    tv.tv_sec = 0;
+    jvm_link *l = calloc(1, sizeof *l);
+    jvm_reader_arg *r = calloc(1, sizeof *r);
+    pthread_t t;
+    pthread_attr_t attr;
+    pthread_attr_init(&attr);
+    pthread_attr_setdetachstate(&attr, PTHREAD_CREATE_DETACHED);
+    int ok = p && l && r && get_be16(p + 9) == 0 && setsockopt(fd, SOL_SOCKET, SO_RCVTIMEO, &tv, sizeof tv) == 0;
+    if (ok) {
+        /* every JDWP event kind, field watches as the JVM can, bit 14: the VM keeps its own breakpoints */
+        c->jvm_caps = 0x4FFFu | (n > JDWP_HEADER + 1 && p[JDWP_HEADER + 1] ? 1u << 12 : 0) |
+                      (n > JDWP_HEADER && p[JDWP_HEADER] ? 1u << 13 : 0);
+        *l = (jvm_link){ fd, 2, 0 };
+        *r = (jvm_reader_arg){ l, c, m->gen, j->session };
+        ok = pthread_create(&t, &attr, jvm_reader, r) == 0;
+    }
+    pthread_attr_destroy(&attr);
+    free(p);
+    if (!ok) {
+        free(l);
+        free(r);
+        close(fd);
+        for (uint32_t i = 0; i < nearly; i++)
+            free(early[i]);
+        phone_event(m, LVL_WARNING, SYS_JAVA, "java", "Java VM at %s: debug connection failed", spec);
+        return -1;
+    }
+    c->jvm = l;
+    phone_event(m, 0, 0, "", "Java VM at %s connected, optional commands 0x%04X", spec, c->jvm_caps);
+    for (uint32_t i = 0; i < nearly; i++)
+        if (!post_relay(m->gen, c, j->session, early[i], early_len[i]))
+            free(early[i]);
+    return 0;
+}
+
+/* 128/1: string id, byte major, byte minor -> string id, int optional-command bits */
+static void kdwp_vendor(module *m, job *j, uint32_t id, uint8_t cmd, const uint8_t *d, uint32_t n)
+{
+    if (cmd != KDWP_HANDSHAKE) {
+        phone_event(m, 0, 0, "", "KDWP vendor command 128/%u not implemented", cmd);
+        kdwp_reply(m, j, id, JDWP_NOT_IMPLEMENTED, NULL);
+        return;
+    }
+    uint32_t k = n >= 4 ? get_be32(d) : 0;
+    if (n < 4 || k > n - 4 || n - 4 - k < 2) {
+        phone_event(m, LVL_WARNING, SYS_JAVA, "java", "KDWP handshake malformed");
+        kdwp_reply(m, j, id, JDWP_NOT_IMPLEMENTED, NULL);
+        return;
+    }
+    phone_event(m, 0, 0, "", "KDWP handshake from \"%.*s\" %u.%u", (int)k, (const char *)d + 4, d[4 + k], d[5 + k]);
+    if (jvm_open(m, j)) {
+        kdwp_reply(m, j, id, JDWP_VM_DEAD, NULL);
+        return;
+    }
+    const char *spec = getenv("COMPROXY_JDWP_ADDRESS");
+    char name[300];
+    snprintf(name, sizeof name, "Stand-in phone VM: JDWP relay to %s", spec ? spec : "");
+    buf b = { 0 };
+    b_be32(&b, (uint32_t)strlen(name));
+    b_put(&b, name, strlen(name));
+    b_be32(&b, j->c->jvm_caps);
+    kdwp_reply(m, j, id, 0, &b);
+    free(b.p);
+}
+
+/* A whole packet from the program: vendor commands are answered here, the rest goes to the JVM. */
+static void kdwp_from_host(module *m, job *j, const uint8_t *p, uint32_t n)
+{
+    if (n < JDWP_HEADER || get_be32(p) != n) {
+        phone_event(m, LVL_WARNING, SYS_JAVA, "java", "KDWP packet of %u bytes malformed, dropped", n);
+        return;
+    }
+    uint32_t id = get_be32(p + 4);
+    int command = !(p[8] & JDWP_REPLY);
+    if (command && p[9] == KDWP_VENDOR) {
+        kdwp_vendor(m, j, id, p[10], p + JDWP_HEADER, n - JDWP_HEADER);
+        return;
+    }
+    if (command)
+        phone_event(m, 0, 0, "", "KDWP command %u/%u id %u to the VM", p[9], p[10], id);
+    if (jvm_open(m, j) || send_all(j->c->jvm->fd, p, n)) {
+        phone_event(m, LVL_WARNING, SYS_JAVA, "java", "KDWP packet id %u not delivered: no Java VM", id);
+        if (command)
+            kdwp_reply(m, j, id, JDWP_VM_DEAD, NULL);
+    }
+}
+
+/* JAVA_KDWPPKT: chunks are joined by pktn; seqn 0xFFFF ends the packet, whose length must be size. */
+static void h_java_kdwppkt(module *m, job *j)
+{
+    conn *c = j->c;
+    if (j->len < 12)
+        return;
+    uint32_t pktn = get_be32(j->data), size = get_be32(j->data + 4);
+    uint16_t seqn = get_be16(j->data + 8), plen = get_be16(j->data + 10);
+    if (!c->kdwp_open || c->kdwp_pktn != pktn) {
+        c->kdwp_open = 1;
+        c->kdwp_pktn = pktn;
+        c->kdwp_size = size;
+        c->kdwp_in.n = 0;
+    }
+    if (plen > (uint32_t)j->len - 12 || c->kdwp_in.n + plen > c->kdwp_size || size > JDWP_MAX) {
+        phone_event(m, LVL_WARNING, SYS_JAVA, "java", "KDWP chunk %u of packet %u does not fit, packet dropped", seqn, pktn);
+        c->kdwp_open = 0;
+        return;
+    }
+    b_put(&c->kdwp_in, j->data + 12, plen);
+    if (seqn != DCP_MSG_LAST)
+        return;
+    c->kdwp_open = 0;
+    if (c->kdwp_in.n != c->kdwp_size)
+        phone_event(m, LVL_WARNING, SYS_JAVA, "java", "KDWP packet %u has %u of %u bytes, dropped", pktn,
+                    (uint32_t)c->kdwp_in.n, c->kdwp_size);
+    else
+        kdwp_from_host(m, j, c->kdwp_in.p, (uint32_t)c->kdwp_in.n);
+}
+
 /* One entry per DCP request code the phone serves; add a code here to serve it. */
 typedef void (*handler)(module *, job *);
 static const struct {
@@ -1180,6 +1565,7 @@ static const struct {
     { DCP_EFS_FILEDATA, h_efs_filedata }, { DCP_EFS_FILEABORT, h_efs_fileabort },
     { DCP_EFS_DIRENTRY, h_efs_direntry }, { DCP_LCD_INFO, h_lcd_info },
     { DCP_LCD_CAPTURE, h_lcd_capture },   { DCP_LCD_POINTING, h_lcd_pointing },
+    { DCP_JAVA_KDWPPKT, h_java_kdwppkt },
 };
 
 static void h_message(module *m, job *j)
@@ -1333,6 +1719,8 @@ static void handle(module *m, job *j)
         while (c->transfers)
             end_transfer(m, c, c->transfers, "aborted: link closed", c->transfers->upload);
         memset(c->log_mask, 0, sizeof c->log_mask);
+        jvm_drop(c);
+        c->kdwp_open = 0;
         report(m, j, DEV_CLOSING, PROC_CLOSE, COND_OK, NULL);
         phone_event(m, 0, 0, "", "link closed (%s)", link_name(&j->addr, name, sizeof name));
         report(m, j, DEV_CLOSED, PROC_CLOSE, COND_OK, NULL);
@@ -1361,6 +1749,9 @@ static void handle(module *m, job *j)
     case JOB_SEND:
         h_message(m, j);
         break;
+    case JOB_RELAY:
+        kdwp_send(m, j, j->data, (uint32_t)j->len);
+        break;
     }
 }
 
@@ -1387,6 +1778,8 @@ static void free_module(module *m)
             close(t->fd);
             free(t);
         }
+        jvm_drop(c);
+        free(c->kdwp_in.p);
         free(c);
     }
     pthread_cond_destroy(&m->cond);
@@ -1501,6 +1894,7 @@ EXPORT int CP_InitModule(cp_data *data, cp_prot *info)
         return 0;
     m->user = data->user;
     m->notify = data->notify;
+    m->gen = __atomic_add_fetch(&g_gen, 1, __ATOMIC_RELAXED);
     pthread_cond_init(&m->cond, NULL);
     const char *dir = getenv("COMPROXY_PHONE_DIR");
     Dl_info dl;
