@@ -825,7 +825,7 @@ namespace BELNEZO.DeviceManager.Forms
         internal void OnServerConnected(object sender, EventArgs e)
         {
             MethodInvoker del = null;
-            if (InvokeRequired)
+            if (InvokeRequired && IsHandleCreated)
             {
                 Invoke(del ?? (del = delegate { uneRemotePort.Enabled= false; }));
             } else
@@ -837,7 +837,7 @@ namespace BELNEZO.DeviceManager.Forms
         internal void OnServerDisconnected(object sender, EventArgs e)
         {
             MethodInvoker del = null;
-            if (InvokeRequired)
+            if (InvokeRequired && IsHandleCreated)
             {
                 Invoke(del ?? (del = delegate { uneRemotePort.Enabled=true; }));
             }
