@@ -1626,7 +1626,7 @@ namespace BELNEZO.DeviceManager.Forms.Tools
                     IProcessor processor = PacketFactory.GetProcessors(command.Key, command.Value).Value;
                     // A fresh processor of the same type is created for each reply, so the
                     // factory's instance is never shared between packets.
-                    processor = (IProcessor)Activator.CreateInstance(processor.GetType());
+                    processor = processor == null ? null : (IProcessor)Activator.CreateInstance(processor.GetType());
                     if (processor != null)
                     {
                         replyPacket.DataProcessor = processor;
