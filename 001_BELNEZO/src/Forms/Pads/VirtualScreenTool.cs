@@ -350,6 +350,8 @@ namespace BELNEZO.Forms.Pads
 
                 imagePanel.Location = new Point(dX, dY);// 将截屏位置设置为左边、上边的值
             }
+            // Unlocking repaints the locked window on Windows only; elsewhere the picture is repainted here.
+            imagePanel.Invalidate();
         }
 
         /// <summary>
