@@ -429,12 +429,14 @@ namespace DeviceManager.Tests
             turned.RotateFlip(RotateFlipType.Rotate90FlipNone);
             WaitShown(tool, turned, 2);
 
-            // Landscape swaps the display's sides and drops the portrait capture.
+            // Landscape swaps the display's sides and drops the portrait capture, which can then
+            // no longer be copied.
             UltraCheckEditor portrait = Find<UltraCheckEditor>(tool, "orientationCheckEditor");
             Control panel = Find<Control>(tool, "imagePanel");
             Raise(portrait, "OnClick", EventArgs.Empty);
             Assert.Equal("W 30, H 20, 40 x 60", dm.OnUi(() => string.Format("W {0}, H {1}, {2} x {3}", Find<Control>(tool, "widthLabel").Text,
                 Find<Control>(tool, "heightLabel").Text, panel.ClientSize.Width, panel.ClientSize.Height)));
+            Assert.False(dm.OnUi(() => Item(tool, "TOOL_COPY_SCREEN").Enabled));
             Raise(portrait, "OnClick", EventArgs.Empty);
             Hide(tool);
         }

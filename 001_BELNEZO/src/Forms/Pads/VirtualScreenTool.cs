@@ -1307,6 +1307,7 @@ namespace BELNEZO.Forms.Pads
             }
             currentLCD.imageBuffer = null;
             ShowCapture(false);
+            SetToolsEnabled(true); // the dropped picture can no longer be copied or saved
         }
 
         /// <summary>
