@@ -350,6 +350,8 @@ namespace BELNEZO.Forms.Pads
 
                 imagePanel.Location = new Point(dX, dY);// 将截屏位置设置为左边、上边的值
             }
+            // Unlocking repaints the locked window on Windows only; elsewhere the picture is repainted here.
+            imagePanel.Invalidate();
         }
 
         /// <summary>
@@ -1305,6 +1307,7 @@ namespace BELNEZO.Forms.Pads
             }
             currentLCD.imageBuffer = null;
             ShowCapture(false);
+            SetToolsEnabled(true); // the dropped picture can no longer be copied or saved
         }
 
         /// <summary>
