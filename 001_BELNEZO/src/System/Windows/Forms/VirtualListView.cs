@@ -53,6 +53,7 @@ namespace System.Windows.Forms
         {
             this.View = View.Details;
             this.Sorting = SortOrder.None;
+            this.VirtualMode = true;
             this.SetStyle(ControlStyles.OptimizedDoubleBuffer | ControlStyles.DoubleBuffer |
                 ControlStyles.AllPaintingInWmPaint, true);
         }
@@ -187,8 +188,7 @@ namespace System.Windows.Forms
             if (NoScroll)
                 Flags |= Win32Native.ListViewStylesICF.LVSICF_NOSCROLL;
 
-            Win32Native.User32.SendMessage(this.Handle, (int)Win32Native.ListViewMessages.LVM_SETITEMCOUNT,
-                this.itemCount, (int)Flags);
+            this.VirtualListSize = this.itemCount;
         }
         #endregion Virtual Item Count Handling
 
@@ -318,6 +318,39 @@ namespace System.Windows.Forms
 
         #region Query Handling
         /// <summary>
+        /// Gives WinForms' virtual mode the row asked for, from the QueryItemText (one call
+        /// per column), QueryItemImage and QueryItemIndent events.
+        /// </summary>
+        /// <param name="e"></param>
+        protected override void OnRetrieveVirtualItem(RetrieveVirtualItemEventArgs e)
+        {
+            ListViewItem item = new ListViewItem();
+            for (int subItem = 0; subItem < Math.Max(1, this.Columns.Count); subItem++)
+            {
+                string itemtext = null;
+                if (this.QueryItemText != null)
+                    this.QueryItemText(e.ItemIndex, subItem, out itemtext);
+                if (subItem == 0)
+                    item.Text = itemtext;
+                else
+                    item.SubItems.Add(itemtext);
+            }
+
+            int itemimage = -1;
+            if (this.QueryItemImage != null)
+                this.QueryItemImage(e.ItemIndex, 0, out itemimage);
+            item.ImageIndex = itemimage;
+
+            int itemindent = 0;
+            if (this.QueryItemIndent != null)
+                this.QueryItemIndent(e.ItemIndex, out itemindent);
+            item.IndentCount = itemindent;
+
+            e.Item = item;
+            base.OnRetrieveVirtualItem(e);
+        }
+
+        /// <summary>
         /// Gets the ListView item at the given index.
         /// </summary>
         /// <param name="idx">Index.</param>
@@ -380,13 +413,10 @@ namespace System.Windows.Forms
 
         /// <summary>
         /// Update the total number of items in the virtual ListView.
-        /// This should be prefered over setting ListView.VirtualListSize
-        /// property as it avoids flickering as it passes specific flags to the
-        /// windows SetItemCount() method.
+        /// It sets ListView.VirtualListSize; the SetItemCount() flags are not passed on.
         /// </summary>
         /// <param name="NewCount">The number of items in the virtual ListView.</param>
-        /// <param name="NoScroll">If true, the control will preserve its current
-        /// scroll position.</param>
+        /// <param name="NoScroll">Unused: the flag for the windows SetItemCount() method.</param>
         public void UpdateItemCount(int NewCount, bool NoScroll)
         {
             this.itemCount = NewCount;
@@ -404,8 +434,7 @@ namespace System.Windows.Forms
 
             if (this.Visible == true && this.IsHandleCreated == true)
             {
-                Win32Native.User32.SendMessage(this.Handle, (int)Win32Native.ListViewMessages.LVM_ENSUREVISIBLE,
-                    index, 0);
+                base.EnsureVisible(index);
             }
         }
         #endregion Public methods
