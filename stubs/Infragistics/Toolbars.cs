@@ -315,7 +315,8 @@ namespace Infragistics.Win.UltraWinToolbars
         }
     }
 
-    /// <summary>A drop-down button that shows a control of the form, found by its name.</summary>
+    /// <summary>A drop-down button that shows a control of the form, found by its name; the
+    /// control is hidden on the form.</summary>
     public class PopupControlContainerTool : ToolBase
     {
         public PopupControlContainerTool(string key) : base(key) { }
@@ -666,6 +667,7 @@ namespace Infragistics.Win.UltraWinToolbars
             {
                 ToolStripDropDownButton button = new ToolStripDropDownButton { ShowDropDownArrow = container.DropDownArrowStyle != DropDownArrowStyle.None };
                 ToolStripDropDown dropDown = new ToolStripDropDown();
+                container.FindControl()?.Hide();    // the control is seen only in the drop-down
                 dropDown.Opening += (sender, e) =>
                 {
                     Control control = container.FindControl();
