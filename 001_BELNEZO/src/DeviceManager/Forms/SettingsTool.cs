@@ -629,7 +629,7 @@ namespace BELNEZO.DeviceManager.Forms
             logProperties.LimitViewLines = xmlsTool.GetSettingValue("LimitViewLines", true);
             logProperties.MaxViewLinesCount = xmlsTool.GetSettingValue("MaxViewLinesCount", 1000);
             logProperties.ClearViewLines = (ClearViewLinesEvent) (object) xmlsTool.GetSettingValue("ClearViewLines", (Enum) ClearViewLinesEvent.HandsetConnection);
-            logProperties.OutputFolder = xmlsTool.GetSettingValue("OutputFolder", @"C:\TEMP");
+            logProperties.OutputFolder = xmlsTool.GetSettingValue("OutputFolder", Path.GetTempPath());
             logProperties.FileName = xmlsTool.GetSettingValue("FileName", "dm_msg.log");
             logProperties.UseFilePostfixName = xmlsTool.GetSettingValue("UseFilePostfixName", true);
             logProperties.FilePostfixName = xmlsTool.GetSettingValue("FilePostfixName", "_yyMMdd_HHmmss");

@@ -19,7 +19,7 @@ namespace BELNEZO.DeviceManager.Core.Log
         /// can carry a timestamp such as "_240131_235959".
         /// </summary>
         const string DefaultFilePostfixName = "_yyMMdd_HHmmss";
-        const string DefaultOutputFolder = "C:\\TEMP";
+        static readonly string DefaultOutputFolder = System.IO.Path.GetTempPath();
         const bool DefaultUseFilePostfixName = true;
         const AutoSaveEvent DefaultAutoSave = AutoSaveEvent.HandsetConnectionDisconnection;
         const bool DefaultAutoSaveEnabled = false;
