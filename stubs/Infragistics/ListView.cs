@@ -542,8 +542,8 @@ namespace Infragistics.Win.UltraWinListView
         public void PerformAction(UltraListViewAction action, bool shift, bool control)
         {
             if (Items.Count == 0) return;
-            if (action == UltraListViewAction.ScrollToBegin)
-                Items[0].ViewItem.EnsureVisible();
+            if (action == UltraListViewAction.ScrollToBegin)    // the active row is shown from its start
+                (ActiveItem ?? Items[0]).ViewItem.EnsureVisible();
             else
             {
                 SelectedItems.Clear();

@@ -91,7 +91,9 @@ enum {
 /* CP_PROC, CP_COND (0 = none: the idle report after connecting) */
 enum { PROC_NULL = 0, PROC_OPEN = 1, PROC_TEST = 2, PROC_PROBE = 3, PROC_CONNECT = 4, PROC_CLOSE = 5,
        PROC_RESTART = 6, PROC_ENUM = 12 };
-enum { COND_NONE = 0, COND_OK = 1, COND_FAILED = 3 };
+enum { COND_NONE = 0, COND_OK = 1, COND_FAILED = 3, COND_DISCONNECTED = 4 };
+/* CP_PORT of the remote access server's reports */
+enum { PORT_TS = 3 };
 /* CP_DEVINFO, CPDI_PROP, REG */
 enum { DEVINFO_ADDED = 1 };
 enum { PN_SERVICE = 0, PN_CLASS, PN_CLASSGUID, PN_DESC, PN_DRIVER, PN_HWID, PN_HWLOC, PN_ENUMERATOR,
@@ -344,6 +346,19 @@ static void report(module *m, job *j, int32_t state, int32_t proc, int32_t cond,
     cp_stat st = { state, proc, cond, text ? text : "" };
     set_state(j->c, state);
     emit(m, j, ET_STAT, 0, &st, sizeof st);
+}
+
+/* The remote access server's report of a link (CP_PORT_TS, the client being this machine), which
+ * RemoteAccessTool lists. It carries the link's state unchanged, so a context it reaches sees no
+ * change. */
+static void report_ts(module *m, job *j, int32_t proc, int32_t cond)
+{
+    cp_addr a = j->addr;
+    cp_stat st = { j->c->state, proc, cond, "" };
+    a.type = PORT_TS;
+    if (!a.remoteAddr)
+        a.remoteAddr = 0x7F000001u;
+    emit_to(m, j->c, j->session, &a, ET_STAT, 0, &st, sizeof st);
 }
 
 static void push_log(module *m, int level, int sysid, const char *src, const char *text)
@@ -1305,6 +1320,7 @@ static void handle(module *m, job *j)
         }
         phone_event(m, 0, 0, "", "link opened (%s)", link_name(&j->addr, name, sizeof name));
         report(m, j, DEV_OPENED, PROC_OPEN, COND_OK, NULL);
+        report_ts(m, j, PROC_OPEN, COND_OK);
         break;
     case JOB_ENUM:
         report(m, j, DEV_ENUM | DEV_OPENING, PROC_ENUM, COND_OK, NULL);
@@ -1327,6 +1343,7 @@ static void handle(module *m, job *j)
         report(m, j, DEV_OPENED | DEV_CONNECTING, PROC_CONNECT, COND_OK, NULL);
         phone_event(m, 0, 0, "", "link connected (%s)", link_name(&j->addr, name, sizeof name));
         report(m, j, DEV_OPENED | DEV_CONNECTED, PROC_CONNECT, COND_OK, NULL);
+        report_ts(m, j, PROC_CONNECT, COND_OK);
         report(m, j, DEV_OPENED | DEV_CONNECTED, PROC_NULL, COND_NONE, NULL);
         break;
     case JOB_CLOSE:
@@ -1336,6 +1353,7 @@ static void handle(module *m, job *j)
         report(m, j, DEV_CLOSING, PROC_CLOSE, COND_OK, NULL);
         phone_event(m, 0, 0, "", "link closed (%s)", link_name(&j->addr, name, sizeof name));
         report(m, j, DEV_CLOSED, PROC_CLOSE, COND_OK, NULL);
+        report_ts(m, j, PROC_CLOSE, COND_DISCONNECTED);
         break;
     case JOB_RESTART:
         phone_event(m, 0, 0, "", "restart");
