@@ -50,6 +50,8 @@ namespace DeviceManager.Tests
             WaitFor(() => ApplicationManager.Context != null && ApplicationManager.Context.MainForm != null
                 && ApplicationManager.Context.MainForm.IsHandleCreated, "the main window");
             WaitFor(() => OnUi(() => MainForm.Visible), "the main window to show");
+            // Until its first idle pass the main window shows the designer's states: all tools on.
+            WaitFor(() => !OnUi(() => MenuItem("DISCONNECT").Enabled), "the main window's first update");
         }
 
         public Form MainForm
