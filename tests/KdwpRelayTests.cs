@@ -1,4 +1,6 @@
 using System;
+using BELNEZO.DeviceManager.Forms.Tools;
+using System.Windows.Forms;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -102,6 +104,7 @@ namespace DeviceManager.Tests
         public void VirtualMachineVersionReplyReachesTheAgent()
         {
             dm.Connect();
+            dm.Click("LOG");
             byte[] reply = Ask(7, 1, 1, new byte[0]);
             Assert.Equal(0, reply[9] << 8 | reply[10]);
             int at = 11 + 4 + Int(reply, 11);   // description, then jdwpMajor, jdwpMinor, vmVersion, vmName
@@ -109,6 +112,13 @@ namespace DeviceManager.Tests
             at += 8;
             at += 4 + Int(reply, at);
             Assert.Contains("VM", Encoding.UTF8.GetString(reply, at + 4, Int(reply, at)));
+            // The open Log view lists the command (which has no description) and its decoded reply.
+            LogTool log = ApplicationManager.Tools.GetTool<LogTool>();
+            ListView list = dm.OnUi(() => (ListView)log.Controls.Find("listView", true)[0]);
+            foreach (string row in new[] { "Command Set: Unknown (1), Command: Unknown (1)", "Error Code: NONE" })
+                DeviceManagerFixture.WaitFor(() => dm.OnUi(() => Enumerable.Range(0, list.VirtualListSize)
+                    .Any(i => list.Items[i].SubItems[2].Text == row)), "the Log view's row " + row);
+            dm.OnUi(() => log.Hide());
         }
 
         [Fact]
