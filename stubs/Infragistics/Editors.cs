@@ -212,6 +212,8 @@ namespace Infragistics.Win.UltraWinEditors
             PlaceButtons();
         }
 
+        // Changing the list raises no ValueChanged: callers that drop the selected item pick the
+        // next value themselves.
         private void SyncItems()
         {
             ValueListItem selected = SelectedItem;
@@ -230,8 +232,6 @@ namespace Infragistics.Win.UltraWinEditors
             {
                 syncing = false;
             }
-            if (selected != null && SelectedItem != selected)
-                OnValueChanged();
         }
 
         protected override void OnSelectedIndexChanged(EventArgs e)
@@ -374,10 +374,12 @@ namespace Infragistics.Win.UltraWinMaskedEdit
     public enum MaskMode { Raw, IncludeLiterals }
 
     /// <summary>A text box that takes only what its input mask allows: 'n' a digit, any other
-    /// mask character (after '\' or not) itself. Value is the text.</summary>
-    public class UltraMaskedEdit : MaskedTextBox
+    /// mask character (after '\' or not) itself. Value is the text. A plain TextBox: Mono's
+    /// MaskedTextBox without a Mask takes no typing.</summary>
+    public class UltraMaskedEdit : TextBox
     {
         public EditAsType EditAs { get; set; }
+        public char PromptChar { get; set; }
         public string InputMask { get; set; }
         public bool Nullable { get; set; } = true;
         public string NullText { get; set; }
