@@ -340,8 +340,7 @@ namespace BELNEZO.DeviceManager.Forms
         }
 
         /// <summary>
-        /// All column check states are set on; these do not drive column visibility directly, which
-        /// is changed only in the tool click handler.
+        /// The column check states mirror the visibility ResetListView sets: all on but Information.
         /// </summary>
         private void ResetToolbarsManager()
         {
@@ -352,7 +351,7 @@ namespace BELNEZO.DeviceManager.Forms
                 ((StateButtonTool)utmPhones.Tools[TOOL_PORTS]).Checked = true;
                 ((StateButtonTool)utmPhones.Tools[TOOL_LOCATION]).Checked = true;
                 ((StateButtonTool)utmPhones.Tools[TOOL_STATUS]).Checked = true;
-                ((StateButtonTool)utmPhones.Tools[TOOL_INFORMATION]).Checked = true;
+                ((StateButtonTool)utmPhones.Tools[TOOL_INFORMATION]).Checked = false;
             }
             finally
             {

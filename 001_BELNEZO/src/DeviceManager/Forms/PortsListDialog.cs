@@ -1052,7 +1052,7 @@ namespace BELNEZO.DeviceManager.Forms {
           this.ulvPorts.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
                               | System.Windows.Forms.AnchorStyles.Left)
                               | System.Windows.Forms.AnchorStyles.Right)));
-          this.utmPorts.SetContextMenuUltra(this.ulvPorts, "DEVICE");
+          this.utmPorts.SetContextMenuUltra(this.ulvPorts, TOOL_CONTEXT);
           this.helpProvider.SetHelpString(this.ulvPorts, "Ports list");
           this.ulvPorts.ItemSettings.HideSelection = false;
           this.ulvPorts.ItemSettings.SelectionType = Infragistics.Win.UltraWinListView.SelectionType.Single;
