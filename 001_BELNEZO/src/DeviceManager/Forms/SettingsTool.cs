@@ -135,8 +135,9 @@ namespace BELNEZO.DeviceManager.Forms
 
             var entryAssembly = Assembly.GetEntryAssembly();
             var baseDirPath = Path.GetDirectoryName(entryAssembly.Location);
-            pathToDeviceDirectory = Path.Combine(baseDirPath, @"..\OnDeviceDebug\devices\");
-            pathToDeviceListProperties = Path.Combine(baseDirPath, @"..\OnDeviceDebug\devices\devicesList.properties");
+            // The relative paths are written with '\', which only Windows takes as a separator.
+            pathToDeviceDirectory = Path.Combine(baseDirPath, @"..\OnDeviceDebug\devices\".Replace('\\', Path.DirectorySeparatorChar));
+            pathToDeviceListProperties = Path.Combine(baseDirPath, @"..\OnDeviceDebug\devices\devicesList.properties".Replace('\\', Path.DirectorySeparatorChar));
 
             PopulateInstalledPhones();
         }
@@ -1783,7 +1784,12 @@ namespace BELNEZO.DeviceManager.Forms
                 request.Timeout = ImageRequestTimeout;
                 request.ReadWriteTimeout = ImageRequestReadWriteTimeout;
                 var response = (HttpWebResponse) request.GetResponse();
-                image = Image.FromStream(response.GetResponseStream());
+                // The response is read and closed here: left open, each picture holds one of the
+                // few connections to the server, and the package downloads that follow wait.
+                var content = new MemoryStream();
+                response.GetResponseStream().CopyTo(content);
+                response.Close();
+                image = Image.FromStream(content);
             }
             catch (Exception)
             {
