@@ -108,7 +108,9 @@ namespace System.Windows.Forms
                     assembliesinfo += "Version: " + name.Version.ToString() + System.Environment.NewLine;
                 }
                 assembliesinfo += "ImageRuntimeVersion: " + a.ImageRuntimeVersion + System.Environment.NewLine;
-                assembliesinfo += "CodeBase:" + a.CodeBase + System.Environment.NewLine;
+                // An assembly built in memory (Mono makes some at run time) has no CodeBase and
+                // throws on reading it.
+                assembliesinfo += "CodeBase:" + (a.IsDynamic ? string.Empty : a.CodeBase) + System.Environment.NewLine;
             }
             return assembliesinfo;
         }
