@@ -69,6 +69,17 @@ namespace BELNEZO.DeviceManager {
 			string appContext = "Test";
 			int tcpChannelPort = Math.Abs(appContext.GetHashCode() / 2) % 31743 + 1024;
 			Mutex = new Mutex(true, appContext, out ok); 
+			// Mono keeps a named mutex to its own process, so the remoting port tells whether
+			// another instance runs: it does when something listens there.
+			try
+			{
+				new System.Net.Sockets.TcpClient("localhost", tcpChannelPort).Close();
+				ok = false;
+			}
+			catch (System.Net.Sockets.SocketException)
+			{
+				ok = true;
+			}
 			if( !ok )
 			{
 				string objectUri = string.Format(System.Globalization.CultureInfo.InvariantCulture,	                                             

@@ -74,10 +74,15 @@ namespace BELNEZO.DeviceManager
 
 		private void Activate()
 		{	
-			((Control)context.MainForm).Show();
-			
 			// A minimized window stays minimized when activated, so the state is restored first.
+			// Mono learns the new state from the window manager a little later; shown before that,
+			// the window is hidden again by MainForm.OnResize.
 			context.MainForm.WindowState = FormWindowState.Normal;
+			while (context.MainForm.WindowState == FormWindowState.Minimized)
+			{
+				Application.DoEvents();
+			}
+			((Control)context.MainForm).Show();
 			context.MainForm.Activate();
 		}
 	}

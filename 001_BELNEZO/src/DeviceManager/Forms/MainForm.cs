@@ -477,8 +477,14 @@ namespace BELNEZO.DeviceManager.Forms
 
 		private void OnShowMainWindow()
 		{
-			Show();
+			// Restored before it is shown: Mono learns the new state from the window manager a
+			// little later, and shown before that, the window is hidden again by OnResize.
 			WindowState = FormWindowState.Normal;
+			while (WindowState == FormWindowState.Minimized)
+			{
+				Application.DoEvents();
+			}
+			Show();
 			Activate();
 		}
 
@@ -545,6 +551,9 @@ namespace BELNEZO.DeviceManager.Forms
 
 		private void OnExit()
 		{
+			// The tray icon is taken down while the display is still open: under Mono its
+			// finalizer does it otherwise, after the display has closed, and throws.
+			notifyIcon.Visible = false;
 			Application.Exit();
 		}
 
