@@ -86,8 +86,9 @@ namespace BELNEZO.Core.EFS
 		{
 			string path = pcPath;
 			// Any '/' in the PC path becomes '_' first, so it cannot be taken for a separator
-			// after the backslashes are converted.
-			path = path.Replace(DirectorySeparatorChar, '_');
+			// after the backslashes are converted; where '/' is the PC separator it stays one.
+			if (System.IO.Path.DirectorySeparatorChar != DirectorySeparatorChar)
+				path = path.Replace(DirectorySeparatorChar, '_');
 			// Assumes pcPath starts with pcRootPath; a shorter pcPath throws.
 			path = path.Substring(pcRootPath.Length);
 
