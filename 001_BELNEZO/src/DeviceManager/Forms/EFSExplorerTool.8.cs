@@ -303,8 +303,9 @@ namespace BELNEZO.DeviceManager.Forms
 				{
 					// Only the first dropped path is checked. A path that starts with the handset
 					// directory separator is taken as coming from the device itself, so the drop
-					// is refused and nothing is copied back onto the handset.
-					if (!sourceFolderFiles[0].StartsWith(BELNEZO.Core.EFS.EFSPath.DirectorySeparatorChar.ToString()))
+					// is refused and nothing is copied back onto the handset, unless it names a
+					// file or folder on the PC, as every PC path does where '/' starts it.
+					if (!sourceFolderFiles[0].StartsWith(BELNEZO.Core.EFS.EFSPath.DirectorySeparatorChar.ToString()) || System.IO.File.Exists(sourceFolderFiles[0]) || System.IO.Directory.Exists(sourceFolderFiles[0]))
 					{
 						e.Effect = DragDropEffects.Copy; 
 					}
@@ -321,7 +322,7 @@ namespace BELNEZO.DeviceManager.Forms
 				string[] sourceFolderFiles = e.Data.GetData(DataFormats.FileDrop, false) as string[];
 				if (sourceFolderFiles != null && sourceFolderFiles.Length > 0)
 				{
-					if (!sourceFolderFiles[0].StartsWith(BELNEZO.Core.EFS.EFSPath.DirectorySeparatorChar.ToString()))
+					if (!sourceFolderFiles[0].StartsWith(BELNEZO.Core.EFS.EFSPath.DirectorySeparatorChar.ToString()) || System.IO.File.Exists(sourceFolderFiles[0]) || System.IO.Directory.Exists(sourceFolderFiles[0]))
 					{
 						Point pt = utTree.PointToClient(new Point(e.X, e.Y));
 						UltraTreeNode node = utTree.GetNodeFromPoint(pt);
@@ -357,7 +358,7 @@ namespace BELNEZO.DeviceManager.Forms
 				string[] sourceFolderFiles = e.Data.GetData(DataFormats.FileDrop, false) as string[];
 				if (sourceFolderFiles != null && sourceFolderFiles.Length > 0)
 				{
-					if (!sourceFolderFiles[0].StartsWith(BELNEZO.Core.EFS.EFSPath.DirectorySeparatorChar.ToString()))
+					if (!sourceFolderFiles[0].StartsWith(BELNEZO.Core.EFS.EFSPath.DirectorySeparatorChar.ToString()) || System.IO.File.Exists(sourceFolderFiles[0]) || System.IO.Directory.Exists(sourceFolderFiles[0]))
 					{
 						Point p = utTree.PointToClient(new Point(e.X, e.Y));
 						UltraTreeNode node = utTree.GetNodeFromPoint(p);
@@ -577,7 +578,7 @@ namespace BELNEZO.DeviceManager.Forms
 				string[] sourceFolderFiles = e.Data.GetData(DataFormats.FileDrop, false) as string[];
 				if (sourceFolderFiles != null && sourceFolderFiles.Length > 0)
 				{
-					if (!sourceFolderFiles[0].StartsWith(BELNEZO.Core.EFS.EFSPath.DirectorySeparatorChar.ToString()))
+					if (!sourceFolderFiles[0].StartsWith(BELNEZO.Core.EFS.EFSPath.DirectorySeparatorChar.ToString()) || System.IO.File.Exists(sourceFolderFiles[0]) || System.IO.Directory.Exists(sourceFolderFiles[0]))
 					{
 						e.Effect = DragDropEffects.Copy; 
 					}
@@ -594,7 +595,7 @@ namespace BELNEZO.DeviceManager.Forms
 				string[] sourceFolderFiles = e.Data.GetData(DataFormats.FileDrop, false) as string[];
 				if (sourceFolderFiles != null && sourceFolderFiles.Length > 0)
 				{
-					if (!sourceFolderFiles[0].StartsWith(BELNEZO.Core.EFS.EFSPath.DirectorySeparatorChar.ToString()))
+					if (!sourceFolderFiles[0].StartsWith(BELNEZO.Core.EFS.EFSPath.DirectorySeparatorChar.ToString()) || System.IO.File.Exists(sourceFolderFiles[0]) || System.IO.Directory.Exists(sourceFolderFiles[0]))
 					{
 						Point p = ulvList.PointToClient(new Point(e.X, e.Y));
 						ListViewItem lvi = ulvList.GetItemAt(p.X, p.Y);
