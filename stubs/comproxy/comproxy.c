@@ -83,6 +83,8 @@ _Static_assert(sizeof(cp_prot) == 1312, "cp_prot is 1312 bytes");
 
 /* CP_EVENT */
 enum { ET_STAT = 3, ET_MESS = 4, ET_DEVINFO = 5 };
+/* CP_PORT: a link on the PC's own COM ports */
+enum { PORT_LOCAL = 1 };
 /* CP_DEVICE bits */
 enum {
     DEV_CLOSING = 0x1, DEV_CLOSED = 0x2, DEV_OPENING = 0x4, DEV_OPENED = 0x8, DEV_PROBING = 0x20,
@@ -1080,7 +1082,8 @@ static void h_efs_fileabort(module *m, job *j)
         end_transfer(m, j->c, t, "aborted by the program", t->upload);
 }
 
-/* DIRENTRY: the folder and everything below it, named from the folder's parent; "" ends the list. */
+/* DIRENTRY: the folder and everything below it, named by their paths from the file system's root
+ * ("docs/sub/a.txt"); "" ends the list. */
 typedef struct {
     buf names;                    /* NUL-separated */
     int count;
@@ -1147,10 +1150,10 @@ static void h_efs_direntry(module *m, job *j)
         return;
     }
     namelist dirs = { { 0 }, 0 }, files = { { 0 }, 0 };
-    char tmp[PATH_MAX], *base = "";
+    char root[PATH_MAX], *base = "";
     if (!is_root(dev)) {
-        snprintf(tmp, sizeof tmp, "%s", path);
-        base = basename(tmp);
+        efs_path(m, "/", root);
+        base = path + strlen(root) + 1;
         b_put(&dirs.names, base, strlen(base) + 1);
         dirs.count++;
     }
@@ -1291,6 +1294,18 @@ static const char *link_name(const cp_addr *a, char *s, size_t n)
     return s;
 }
 
+/* A local link reaches the phone only on its own COM ports (device-info modem_port, data_port);
+ * on other ports nothing answers the connect handshake. */
+static int on_phone_port(const module *m, const cp_addr *a)
+{
+    info_t in;
+    info_load(m, &in);
+    int modem = (int)info_u(&in, "modem_port", 3), data = (int)info_u(&in, "data_port", 4);
+    info_free(&in);
+    return a->type != PORT_LOCAL || (a->modemPort.line && a->modemPort.line == modem) ||
+           (a->dataPort.line && a->dataPort.line == data);
+}
+
 static void handle(module *m, job *j)
 {
     conn *c = j->c;
@@ -1325,6 +1340,10 @@ static void handle(module *m, job *j)
             return;
         }
         report(m, j, DEV_OPENED | DEV_CONNECTING, PROC_CONNECT, COND_OK, NULL);
+        if (!on_phone_port(m, &j->addr)) {
+            phone_event(m, 0, 0, "", "no answer on the link (%s)", link_name(&j->addr, name, sizeof name));
+            return;
+        }
         phone_event(m, 0, 0, "", "link connected (%s)", link_name(&j->addr, name, sizeof name));
         report(m, j, DEV_OPENED | DEV_CONNECTED, PROC_CONNECT, COND_OK, NULL);
         report(m, j, DEV_OPENED | DEV_CONNECTED, PROC_NULL, COND_NONE, NULL);

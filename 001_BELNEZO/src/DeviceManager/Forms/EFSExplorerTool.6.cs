@@ -516,7 +516,8 @@ namespace BELNEZO.DeviceManager.Forms
         }
         /// <summary>
         /// Same teardown as a cancel, but reports the given error instead of a user cancel. It does
-        /// not stop the timer itself.
+        /// not stop the timer itself. The phone's events are unhooked only after its context is
+        /// destroyed, so its change back to disconnected still reaches the main window.
         /// </summary>
         protected virtual void FailureConnection(Exception error)
         {
@@ -524,8 +525,8 @@ namespace BELNEZO.DeviceManager.Forms
             {
                 UnhookConnectionEvents(Phone.Connection);
                 Phone.Connection.CloseDevice();
-                UnhookPhoneEvents(Phone);
                 communicationService.DestroyConnectionCtx(Phone);
+                UnhookPhoneEvents(Phone);
                 OnPhoneConnectingFailed(error);
 
             }
