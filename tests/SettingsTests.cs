@@ -39,21 +39,14 @@ namespace DeviceManager.Tests
             this.dm = dm;
         }
 
-        /// <summary>Closes what a failed test left open, the topmost window first, so that the
+        /// <summary>Cancels what a failed test left open, the topmost window first, so that the
         /// program stays usable for the next test.</summary>
         public void Dispose()
         {
             Form open;
             while ((open = dm.OnUi(() => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && (f.Modal || f.GetType().Name == "MessageBoxForm")))) != null)
             {
-                // The Settings tool lives on; the dialogs it opens are made afresh each time.
-                Post(() =>
-                {
-                    if (open is SettingsTool)
-                        open.Close();
-                    else
-                        open.Dispose();
-                });
+                Post(() => open.DialogResult = DialogResult.Cancel);
                 DeviceManagerFixture.WaitFor(() => !dm.OnUi(() => open.Visible), open.Name + " to close");
             }
         }
@@ -193,6 +186,8 @@ namespace DeviceManager.Tests
             {
                 ClickCell(view, "COM3", 1);
                 ClickCell(view, "COM4", 2);
+                // Opened from the keyboard, the menu has the mouse off the list: no row is under it.
+                Cursor.Position = view.PointToScreen(new Point(-5, -5));
                 ClickMenuTool(view, "REFRESH");
                 // A right click on a row makes it the one that Copy copies.
                 view.ResetActiveItem();

@@ -524,7 +524,7 @@ namespace Infragistics.Win.UltraWinListView
             }
         }
 
-        public UIElement UIElement => new UIElement(this, point => new UIElement(HitTest(point).Item?.Tag, null));
+        public UIElement UIElement => new UIElement(this, point => ClientRectangle.Contains(point) ? new UIElement(HitTest(point).Item?.Tag, null) : null);
 
         public void ResetActiveItem() { activeItem = null; }
 
