@@ -54,6 +54,10 @@ namespace DeviceManager.Tests
             string text = dm.OnUi(() => string.Join("\n", Controls(about).Select(c => c.Text)));
             dm.OnUi(() => about.Close());
             Assert.Contains("demo", text.ToLowerInvariant());
+            // The product and version come from the program's assembly attributes.
+            System.Reflection.Assembly program = typeof(ApplicationManager).Assembly;
+            Assert.Contains(program.GetCustomAttributes(false).OfType<System.Reflection.AssemblyProductAttribute>().Single().Product, text);
+            Assert.Contains("Version " + program.GetName().Version, text);
         }
 
         private static System.Collections.Generic.IEnumerable<Control> Controls(Control control)
