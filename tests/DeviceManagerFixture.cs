@@ -167,7 +167,10 @@ namespace DeviceManager.Tests
         public void Dispose()
         {
             OnUi(() => Application.Exit());
-            ui.Join(20000);
+            // Should the program still run, its comproxy module is ended here: the stand-in's thread
+            // then leaves, else this domain's unload at the end of the run waits for it forever.
+            if (!ui.Join(20000))
+                ComProxyNative.CP_DoneModule();
             foreach (IChannel channel in ChannelServices.RegisteredChannels)
                 ChannelServices.UnregisterChannel(channel);
         }

@@ -223,7 +223,9 @@ namespace DeviceManager.Tests
                             modal.Close();
                         Application.Exit();
                     }));
-                ui.Join(30000);
+                // As in the shared fixture: a program that still runs has its comproxy module ended.
+                if (!ui.Join(30000))
+                    BELNEZO.Communication.ComProxyNative.CP_DoneModule();
                 foreach (IChannel channel in ChannelServices.RegisteredChannels)
                     ChannelServices.UnregisterChannel(channel);
                 AppDomain.CurrentDomain.SetData("result", result);

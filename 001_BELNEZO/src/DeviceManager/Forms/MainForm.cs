@@ -547,12 +547,6 @@ namespace BELNEZO.DeviceManager.Forms
 				e.Cancel = true;
 				WindowState = FormWindowState.Minimized;
 			}
-			// Mono posts the quit message of Application.Exit to the main window after closing it, and
-			// drops it when that window is already gone; with no main window it posts it to its own.
-			else if (ApplicationManager.Context != null)
-			{
-				ApplicationManager.Context.MainForm = null;
-			}
 		}
 
 		private void OnExit()
