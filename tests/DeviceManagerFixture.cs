@@ -166,7 +166,7 @@ namespace DeviceManager.Tests
 
         public void Dispose()
         {
-            OnUi(() => Application.Exit());
+            MainForm.BeginInvoke(new Action(Application.Exit));
             // Should the program still run, its comproxy module is ended here: the stand-in's thread
             // then leaves, else this domain's unload at the end of the run waits for it forever.
             if (!ui.Join(20000))
