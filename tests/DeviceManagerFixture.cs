@@ -153,7 +153,7 @@ namespace DeviceManager.Tests
                     yield return strip;
         }
 
-        private static System.Collections.Generic.IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
+        internal static System.Collections.Generic.IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
         {
             foreach (ToolStripItem item in items)
             {

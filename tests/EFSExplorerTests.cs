@@ -395,7 +395,7 @@ namespace DeviceManager.Tests
                 if (target != null)
                     list.FocusedItem = target;
                 list.ContextMenuStrip.Show(list, p);
-                ToolStripItem item = Items(list.ContextMenuStrip.Items).First(i => Key(i) == key);
+                ToolStripItem item = DeviceManagerFixture.Items(list.ContextMenuStrip.Items).First(i => Key(i) == key);
                 Assert.True(item.Enabled, key);
                 if (then == null)
                 {
@@ -462,19 +462,9 @@ namespace DeviceManager.Tests
 
         private static IEnumerable<ToolStripItem> Items(Control control)
         {
-            return Controls(control).OfType<ToolStrip>().SelectMany(s => Items(s.Items));
+            return Controls(control).OfType<ToolStrip>().SelectMany(s => DeviceManagerFixture.Items(s.Items));
         }
 
-        private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
-        {
-            foreach (ToolStripItem item in items)
-            {
-                yield return item;
-                if (item is ToolStripDropDownItem)
-                    foreach (ToolStripItem child in Items(((ToolStripDropDownItem)item).DropDownItems))
-                        yield return child;
-            }
-        }
 
         internal static IEnumerable<Control> Controls(Control control)
         {

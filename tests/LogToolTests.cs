@@ -29,7 +29,7 @@ namespace DeviceManager.Tests
 
         public static ToolStripItem Item(Control window, string key)
         {
-            return Strips(window).SelectMany(strip => Items(strip.Items)).FirstOrDefault(item => item.Tag is ToolBase && ((ToolBase)item.Tag).Key == key);
+            return Strips(window).SelectMany(strip => DeviceManagerFixture.Items(strip.Items)).FirstOrDefault(item => item.Tag is ToolBase && ((ToolBase)item.Tag).Key == key);
         }
 
         private static IEnumerable<ToolStrip> Strips(Control control)
@@ -43,16 +43,6 @@ namespace DeviceManager.Tests
                     yield return strip;
         }
 
-        private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
-        {
-            foreach (ToolStripItem item in items)
-            {
-                yield return item;
-                if (item is ToolStripDropDownItem)
-                    foreach (ToolStripItem child in Items(((ToolStripDropDownItem)item).DropDownItems))
-                        yield return child;
-            }
-        }
     }
 
     [Collection("Device Manager")]

@@ -538,21 +538,11 @@ namespace DeviceManager.Tests
         {
             ContextMenuStrip menu = control.ContextMenuStrip;
             menu.Show(control, new Point(1, 1));
-            ToolStripItem item = Items(menu.Items).First(i => i.Tag is ToolBase && ((ToolBase)i.Tag).Key == key);
+            ToolStripItem item = DeviceManagerFixture.Items(menu.Items).First(i => i.Tag is ToolBase && ((ToolBase)i.Tag).Key == key);
             item.PerformClick();
             menu.Close();
         }
 
-        private static System.Collections.Generic.IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
-        {
-            foreach (ToolStripItem item in items)
-            {
-                yield return item;
-                if (item is ToolStripDropDownItem)
-                    foreach (ToolStripItem child in Items(((ToolStripDropDownItem)item).DropDownItems))
-                        yield return child;
-            }
-        }
 
         private static ListViewItem Row(UltraListView view, string port)
         {
