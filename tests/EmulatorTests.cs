@@ -92,6 +92,17 @@ namespace DeviceManager.Tests
             Assert.Contains("dd660.bootclasspath:" + devices + "lib/cldc.jar, " + devices + "lib/midp.jar\n", stdout);
         }
 
+        [Fact]
+        public void QueryWithADeviceListsOnlyItsProperties()
+        {
+            string other = Directory.CreateDirectory(Path.Combine(home, "Devices", "dd770")).FullName;
+            File.WriteAllText(Path.Combine(other, "dd770.properties"), "dd770.kdpclass: kdp.Other\n");
+            string stdout, stderr;
+            Assert.Equal(0, Run("-Xquery -Xdevice:dd770", out stdout, out stderr));
+            Assert.Contains("dd770.kdpclass:kdp.Other\n", stdout);
+            Assert.DoesNotContain("dd660.", stdout);
+        }
+
         [Theory]
         [InlineData("transport=dt_shmem,address=8000", "The debugging transport \"dt_shmem\" is not supported.")]
         [InlineData("server=yes,address=8000", "Debugging parameter 'server=yes' not recognized")]

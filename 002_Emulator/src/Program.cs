@@ -443,7 +443,7 @@ namespace Emulator {
 
     /// <summary>
     /// Writes the query output as key:value lines: the device list, the supported arguments, then
-    /// each device's properties.
+    /// each device's properties, or only those of the -Xdevice one when it is given.
     /// </summary>
     private static void ProcessQueryOption() {
       string thisExePath = Path.GetDirectoryName(Application.ExecutablePath);
@@ -475,6 +475,7 @@ namespace Emulator {
       Console.Out.WriteLine("# Properties for devices:");
       if(validDevices != null){
         foreach(string dvname in validDevices){
+          if(DeviceName != string.Empty && dvname != DeviceName) continue;
           string devicePath = devicesDirectoryPath  + Path.DirectorySeparatorChar + dvname;;
           string prop = devicesDirectoryPath + Path.DirectorySeparatorChar + dvname  + Path.DirectorySeparatorChar + dvname + ".properties";
           FileStream stream = null;
