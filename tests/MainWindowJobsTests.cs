@@ -7,8 +7,11 @@ using System.Reflection;
 using System.Runtime.Remoting.Channels;
 using System.Threading;
 using System.Windows.Forms;
+using BELNEZO.Communication;
 using BELNEZO.DeviceManager;
+using BELNEZO.DeviceManager.Communication;
 using BELNEZO.DeviceManager.Dialog;
+using BELNEZO.DeviceManager.Forms;
 using BELNEZO.DeviceManager.Services;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
@@ -146,14 +149,27 @@ namespace DeviceManager.Tests
             Assert.Equal("ended", Run("exit"));
         }
 
-        private static string Run(string job)
+        [Fact]
+        public void TheTargetPhoneChosenInSettingsIsTheTargetAfterARestart()
+        {
+            // The two starts share their settings (XDG_DATA_HOME), not their log file.
+            string data = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "dm-" + Guid.NewGuid().ToString("N"))).FullName;
+            Assert.Equal("ended", Run("choose", data));
+            Assert.Equal("Second", Run("chosen", data));
+            Directory.Delete(data, true);
+        }
+
+        private static string Run(string job, string data = null)
         {
             string home = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "dm-" + Guid.NewGuid().ToString("N"))).FullName;
             string[] names = { "XDG_DATA_HOME", "XDG_CONFIG_HOME" };
             string[] saved = names.Select(Environment.GetEnvironmentVariable).ToArray();
             foreach (string name in names)
                 Environment.SetEnvironmentVariable(name, Path.Combine(home, name));
-            AppDomain domain = AppDomain.CreateDomain(job, null, AppDomain.CurrentDomain.SetupInformation);
+            if (data != null)
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
+            // Mono's user.config folder is named after the domain, so every start has the same name.
+            AppDomain domain = AppDomain.CreateDomain("DeviceManager", null, AppDomain.CurrentDomain.SetupInformation);
             try
             {
                 domain.SetData("job", job);
@@ -206,6 +222,19 @@ namespace DeviceManager.Tests
                 }
                 else
                 {
+                    // Two phones, and the one after the first in the Settings list is the target.
+                    UltraComboEditor phone = (UltraComboEditor)main.Invoke(new Func<UltraComboEditor>(() =>
+                        SettingsTests.Find<UltraComboEditor>(ApplicationManager.GetTool<SettingsTool>(), "ucePhone")));
+                    if ((string)AppDomain.CurrentDomain.GetData("job") == "choose")
+                        main.Invoke(new Action(() =>
+                        {
+                            PhoneService phones = ApplicationManager.GetService<PhoneService>();
+                            phones.AddPhone(new SerialPhone(ComProxyNative.CP_COMM.CP_COMM_USB, 3, 4) { Model = "First" });
+                            phones.AddPhone(new SerialPhone(ComProxyNative.CP_COMM.CP_COMM_USB, 5, 6) { Model = "Second" });
+                            phone.SelectedIndex = 1;
+                        }));
+                    else if ((string)AppDomain.CurrentDomain.GetData("job") == "chosen")
+                        ended = (string)main.Invoke(new Func<string>(() => ApplicationManager.GetTool<SettingsTool>().Phone.Model));
                     NotifyIcon icon = (NotifyIcon)SettingsTests.Field(main, "notifyIcon");
                     main.BeginInvoke(new Action(() => MainWindowJobsTests.ClickTrayTool(icon, "EXIT")));
                 }

@@ -192,6 +192,7 @@ namespace DeviceManager.Tests
                 // A right click on a row makes it the one that Copy copies.
                 view.ResetActiveItem();
                 Cursor.Position = view.PointToScreen(Center(Row(view, "COM4").Bounds));
+                RightClick(view);
                 ClickMenuTool(view, "COPY");
             });
             Assert.Contains("COM4", dm.OnUi(() => Clipboard.GetText()));
@@ -354,6 +355,9 @@ namespace DeviceManager.Tests
             ShowTab(settings, "Log View");
             UltraTextEditor outputFolder = Find<UltraTextEditor>(settings, "defOutpuFolderUTE");
             Assert.Equal("Length of a output folder name must be longer then 3.", Error(settings, outputFolder, () => outputFolder.Text = "ab"));
+            // OK with the rejected folder keeps the dialog open.
+            dm.OnUi(() => settings.AcceptButton.PerformClick());
+            Assert.True(dm.OnUi(() => settings.Visible));
             dm.OnUi(() =>
             {
                 Find<UltraNumericEditor>(settings, "maxViewLinesCountUNE").Value = 50;
@@ -552,6 +556,17 @@ namespace DeviceManager.Tests
         private static Point Center(Rectangle bounds)
         {
             return new Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2);
+        }
+
+        /// <summary>Presses and releases the right button at the cursor through the list's own mouse
+        /// handling, which Mono's ListView does in a child control.</summary>
+        private static void RightClick(UltraListView view)
+        {
+            Control rows = (Control)typeof(ListView).GetField("item_control", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+            Point point = rows.PointToClient(Cursor.Position);
+            foreach (string on in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(rows, new object[] { new MouseEventArgs(MouseButtons.Right, 1, point.X, point.Y, 0) });
         }
 
         /// <summary>Clicks the cell in column (0 = the main column) of the row whose port is port.</summary>

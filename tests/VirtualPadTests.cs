@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using BELNEZO.DeviceManager;
 using BELNEZO.Forms.Dialogs;
 using BELNEZO.Forms.Pads;
 using Infragistics.Win.Misc;
@@ -183,12 +184,16 @@ namespace DeviceManager.Tests
             VirtualKeypadTool pad = Pad();
             UltraListView history = Find<UltraListView>(pad, "ultraListView");
             Click(pad, "TOOL_CLEAR_EVENT");
+            ToolStripComboBox mode = (ToolStripComboBox)Item(ApplicationManager.GetTool<VirtualScreenTool>(), "TOOL_CAPTURE_MODE");
+            dm.OnUi(() => mode.SelectedIndex = 1);
             int mark = Log().Length;
 
             Press(pad, "key_5_Btn");
 
-            // The phone logs the key down and up, and a key release takes a one-shot capture.
+            // The phone logs the key down and up, and in the "On Event" mode a key release takes a
+            // capture.
             WaitForLog(mark, "key down KEY_5 (0x05)", "key up KEY_5 (0x05)", "screen capture display 1");
+            dm.OnUi(() => mode.SelectedIndex = 0);
             DeviceManagerFixture.WaitFor(() => History(history).Length == 2, "the history");
             Assert.Equal("DCP_KEY_5 (down); 10 ms; Virtual", History(history)[0]);
             Assert.Matches(@"^DCP_KEY_5 \(up\); \d+ ms; Virtual$", History(history)[1]);

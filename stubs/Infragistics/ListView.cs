@@ -472,6 +472,7 @@ namespace Infragistics.Win.UltraWinListView
     public class UltraListView : ListView, ISupportInitialize
     {
         private UltraListViewItem activeItem;
+        private bool rightButtonDown;
         private int initCount;
         internal List<UltraListViewSubItemColumn> DisplayColumns = new List<UltraListViewSubItemColumn>();
 
@@ -586,12 +587,26 @@ namespace Infragistics.Win.UltraWinListView
             EndUpdate();
         }
 
+        /// <summary>WinForms selects the row under a right-button press; Infragistics leaves the
+        /// active row alone then, so that the context menu's handlers decide it.</summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            rightButtonDown = e.Button == MouseButtons.Right;
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            rightButtonDown = false;
+            base.OnMouseUp(e);
+        }
+
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
             ListViewItem focused = FocusedItem != null && FocusedItem.Selected ? FocusedItem
                 : base.SelectedItems.Count > 0 ? base.SelectedItems[0] : null;
-            if (focused != null) ActiveItem = focused.Tag as UltraListViewItem;
+            if (focused != null && !rightButtonDown) ActiveItem = focused.Tag as UltraListViewItem;
         }
 
         protected override void OnItemCheck(ItemCheckEventArgs e)

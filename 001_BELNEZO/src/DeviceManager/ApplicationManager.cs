@@ -91,6 +91,7 @@ namespace BELNEZO.DeviceManager {
 			}
 
             LoadSettings();
+            UnhandledExceptionService.Instance.LoadServiceSettings();
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
@@ -123,6 +124,9 @@ namespace BELNEZO.DeviceManager {
 			Application.ApplicationExit	+= new EventHandler( Application_ApplicationExit );            
                   
             Services.InitializeServices();
+            // The main window made SettingsTool before the phones were there: its saved target
+            // phone is chosen among them now.
+            Tools.GetTool<DeviceManager.Forms.SettingsTool>().LoadToolSettings();
 
             Tools.InitializeTools();
 			

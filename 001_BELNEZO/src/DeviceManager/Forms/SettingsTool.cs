@@ -820,7 +820,8 @@ namespace BELNEZO.DeviceManager.Forms
             {
                 Application.UseWaitCursor = false;
             }
-            base.OnClosing(e);
+            if (!e.Cancel)
+                base.OnClosing(e);
         }
 
         internal void OnServerConnected(object sender, EventArgs e)

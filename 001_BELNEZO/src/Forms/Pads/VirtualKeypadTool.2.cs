@@ -542,8 +542,8 @@ namespace BELNEZO.Forms.Pads
             // 마지막 이벤트 선택
             ultraListView.ActiveItem = item;
 
-            // A screen capture is taken after every key release that is logged, including releases
-            // from host presses.
+            // In the "On Event" capture mode, a screen capture is taken after every key release that
+            // is logged, including releases from host presses.
             if (newEventData.eventType == EventType.KeyUp)
                 ApplicationManager.Tools.GetTool<VirtualScreenTool>().GetCapture();
         }

@@ -666,7 +666,7 @@ namespace BELNEZO.Forms.Pads
 
         public void GetCapture()
         {
-            if (captureMode == CaptureMode.OneShot)
+            if (captureMode == CaptureMode.OnEvent)
             {
                 SendGetCaptureMessage();
             }
