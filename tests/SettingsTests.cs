@@ -170,6 +170,38 @@ namespace DeviceManager.Tests
         }
 
         [Fact]
+        public void ThePhoneDialogsTestOpensTheLinkOnceAndTheNewPhoneConnectsAtOnce()
+        {
+            dm.Disconnect();
+            IPhone[] before = Phones();
+            string log = Path.Combine(dm.PhoneDir, "phone.log");
+            int seen = File.Exists(log) ? File.ReadAllLines(log).Length : 0;
+            SettingsTool settings = OpenSettings();
+            PhonesListDialog list = OpenPhonesList(settings);
+            PhoneDialog dialog = OpenPhoneDialog(list);
+            dm.OnUi(() =>
+            {
+                Find<UltraComboEditor>(dialog, "uceModemPort").Value = 3;
+                Find<UltraComboEditor>(dialog, "uceDataPort").Value = 4;
+                Find<UltraButton>(dialog, "ubTest").PerformClick();
+            });
+            Assert.StartsWith("Information: Device TestPhone 100 found.", CloseMessageBox());
+            Ok(dialog);
+            IPhone added = Phones().Except(before).Single();
+            dm.OnUi(() => Find<UltraListView>(list, "ulvPhones").Items.Cast<UltraListViewItem>().First(i => i.Tag == added).Activate());
+            Ok(list);
+            Ok(settings);
+            // The test's link is opened, connected and closed once; the dialogs leave none open.
+            Assert.Equal(new[] { "opened", "connected", "closed" }, File.ReadAllLines(log).Skip(seen)
+                .Where(l => l.Contains(" link ")).Select(l => l.Split(' ')[3]).ToArray());
+
+            dm.Click("CONNECT");
+            DeviceManagerFixture.WaitFor(() => dm.OnUi(() => EFSExplorerTests.Get<Control>(dm.MainForm, "labelStatus").Text) == "Connected", "the phone to connect");
+            dm.Disconnect();
+            RemovePhone(added);
+        }
+
+        [Fact]
         public void ThePortsListShowsThePresentPortsAndGivesTheChosenOnes()
         {
             dm.Disconnect();

@@ -123,16 +123,6 @@ namespace BELNEZO.DeviceManager.Communication
                             base.SetPhoneAddress(addressInfo);
                             // Base assignment may carry another port type, so remote is restored.
                             PhoneAddress.type = ComProxyNative.CP_PORT.CP_PORT_REMOTE;
-                        
-                            // recreate connection
-                            CommunicationService commSvc =
-                                ApplicationManager.GetService<CommunicationService>();
-                            // Open is attempted only when a new connection context was actually
-                            // created.
-                            if (commSvc != null && commSvc.CreateConnectionCtx(this) != null)
-                            {
-                                Connection.OpenDevice();
-                            }
                         }
                     }
                     else

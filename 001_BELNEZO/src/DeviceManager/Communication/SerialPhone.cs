@@ -124,13 +124,6 @@ namespace BELNEZO.DeviceManager.Communication
                             base.SetPhoneAddress(addressInfo);
                             this.PhoneAddress.type = CP_PORT.CP_PORT_COM;
 
-                            // create new connection context and open
-                            CommunicationService communicationService = ApplicationManager.GetService<CommunicationService>();
-                            if (communicationService != null && communicationService.CreateConnectionCtx(this) != null)
-                            {
-                                Connection.OpenDevice();
-                            }
-
                             return;
                         }
                     }
