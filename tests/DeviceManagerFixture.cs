@@ -173,6 +173,14 @@ namespace DeviceManager.Tests
                 ComProxyNative.CP_DoneModule();
             foreach (IChannel channel in ChannelServices.RegisteredChannels)
                 ChannelServices.UnregisterChannel(channel);
+            LetGoOfTheInstanceMutex();
+        }
+
+        /// <summary>The program keeps its named mutex to the end: it is let go of here, so that
+        /// the next start in this process finds no other instance.</summary>
+        internal static void LetGoOfTheInstanceMutex()
+        {
+            ((Mutex)typeof(ApplicationManager).GetField("Mutex", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))?.Close();
         }
     }
 

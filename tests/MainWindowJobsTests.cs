@@ -257,6 +257,7 @@ namespace DeviceManager.Tests
                     BELNEZO.Communication.ComProxyNative.CP_DoneModule();
                 foreach (IChannel channel in ChannelServices.RegisteredChannels)
                     ChannelServices.UnregisterChannel(channel);
+                DeviceManagerFixture.LetGoOfTheInstanceMutex();
                 AppDomain.CurrentDomain.SetData("result", result);
             }
         }

@@ -69,7 +69,7 @@ namespace BELNEZO.DeviceManager {
 			string appContext = "Test";
 			int tcpChannelPort = Math.Abs(appContext.GetHashCode() / 2) % 31743 + 1024;
 			Mutex = new Mutex(true, appContext, out ok); 
-			// Mono keeps a named mutex to its own process, so the remoting port tells whether
+			// Mono keeps a named mutex to its own process, so the remoting port also tells whether
 			// another instance runs: it does when something listens there.
 			try
 			{
@@ -78,7 +78,6 @@ namespace BELNEZO.DeviceManager {
 			}
 			catch (System.Net.Sockets.SocketException)
 			{
-				ok = true;
 			}
 			if( !ok )
 			{
