@@ -2269,9 +2269,28 @@ namespace BELNEZO.Communication
             /// Key codes from 0x40 up are left for user-defined keys in dcp_sys_keymap.
             /// </summary>
             DCP_KEY_USER_BASE = 0x40,
-            DCP_KEY_USER0 = DCP_KEY_USER_BASE, DCP_KEY_USER1, DCP_KEY_USER2, DCP_KEY_USER3, DCP_KEY_USER4, DCP_KEY_USER5, DCP_KEY_USER6,
-            DCP_KEY_USER7, DCP_KEY_USER8, DCP_KEY_USER9, DCP_KEY_USER10, DCP_KEY_USER11, DCP_KEY_USER12, DCP_KEY_USER13, DCP_KEY_USER14,
-            DCP_KEY_USER15, DCP_KEY_USER16, DCP_KEY_USER17, DCP_KEY_USER18, DCP_KEY_USER19, DCP_KEY_USER20, DCP_KEY_USER21,
+            DCP_KEY_USER0 = DCP_KEY_USER_BASE,
+            DCP_KEY_USER1,
+            DCP_KEY_USER2,
+            DCP_KEY_USER3,
+            DCP_KEY_USER4,
+            DCP_KEY_USER5,
+            DCP_KEY_USER6,
+            DCP_KEY_USER7,
+            DCP_KEY_USER8,
+            DCP_KEY_USER9,
+            DCP_KEY_USER10,
+            DCP_KEY_USER11,
+            DCP_KEY_USER12,
+            DCP_KEY_USER13,
+            DCP_KEY_USER14,
+            DCP_KEY_USER15,
+            DCP_KEY_USER16,
+            DCP_KEY_USER17,
+            DCP_KEY_USER18,
+            DCP_KEY_USER19,
+            DCP_KEY_USER20,
+            DCP_KEY_USER21,
 
             /// <summary>
             /// 0xFF means no key.
@@ -2348,9 +2367,18 @@ namespace BELNEZO.Communication
             /// <summary>
             /// Names the callers use. NULL (no operation) and CHECK (link check) have no number above.
             /// </summary>
-            CP_PROC_NULL = 0, CP_PROC_CHECK = 13,
-            CP_PROC_OPEN = Open, CP_PROC_TEST = Test, CP_PROC_PROBE = Probe, CP_PROC_CONNECT = Connect, CP_PROC_CLOSE = Close, CP_PROC_RESTART = Restart, CP_PROC_ENUM = Enum,
-            CP_PROC_INIT = Access, CP_PROC_ACCEPT = Connect, CP_PROC_REOPEN = Restart,
+            CP_PROC_NULL = 0,
+            CP_PROC_CHECK = 13,
+            CP_PROC_OPEN = Open,
+            CP_PROC_TEST = Test,
+            CP_PROC_PROBE = Probe,
+            CP_PROC_CONNECT = Connect,
+            CP_PROC_CLOSE = Close,
+            CP_PROC_RESTART = Restart,
+            CP_PROC_ENUM = Enum,
+            CP_PROC_INIT = Access,
+            CP_PROC_ACCEPT = Connect,
+            CP_PROC_REOPEN = Restart,
         }
 
         /// <summary>
@@ -2369,8 +2397,14 @@ namespace BELNEZO.Communication
             /// Link and network kinds the callers use. They have no counterpart above and take numbers of their own.
             /// </summary>
             CP_COMM_UNKNOWN = NONE,
-            CP_COMM_GSM = 0x10, CP_COMM_IS95 = 0x11, CP_COMM_EVDO = 0x12, CP_COMM_WCDMA = 0x13, CP_COMM_CDMA1X = 0x14,
-            CP_COMM_USB = 0x20, CP_COMM_TCP = 0x21, CPC_LOCAL = 0x22,
+            CP_COMM_GSM = 0x10,
+            CP_COMM_IS95 = 0x11,
+            CP_COMM_EVDO = 0x12,
+            CP_COMM_WCDMA = 0x13,
+            CP_COMM_CDMA1X = 0x14,
+            CP_COMM_USB = 0x20,
+            CP_COMM_TCP = 0x21,
+            CPC_LOCAL = 0x22,
         }
 
         /// <summary>
@@ -2381,8 +2415,10 @@ namespace BELNEZO.Communication
         : int {
             DEVICEADDED = 1,
             DEVICEREMOVED = 2,
-            CPDI_NEW = DEVICEADDED, CP_DEVINFO_INSERT = DEVICEADDED,
-            CPDI_DELETE = DEVICEREMOVED, CP_DEVINFO_DELETE = DEVICEREMOVED,
+            CPDI_NEW = DEVICEADDED,
+            CP_DEVINFO_INSERT = DEVICEADDED,
+            CPDI_DELETE = DEVICEREMOVED,
+            CP_DEVINFO_DELETE = DEVICEREMOVED,
         }
 
         /// <summary>
@@ -2397,7 +2433,9 @@ namespace BELNEZO.Communication
             OnStateChanged = 3,
             DeviceMessage = 4,
             DevInfoUpdated = 5,
-            ET_STAT = OnStateChanged, ET_MESS = DeviceMessage, ET_DEVINFO = DevInfoUpdated,
+            ET_STAT = OnStateChanged,
+            ET_MESS = DeviceMessage,
+            ET_DEVINFO = DevInfoUpdated,
         }
 
         #region PortInfo
@@ -2419,11 +2457,15 @@ namespace BELNEZO.Communication
             /// </summary>
             QUEUES = 0x0008, // Protocol ONLY
             TIMEOUTS = 0x0010, // Protocol ONLY
-            CP_CTRLBITS_NONE = NONE, CP_CTRLBITS_DTRorDSR = DTRDSR, CP_CTRLBITS_TRSorCTS = RTSCTS, CP_CTRLBITS_XONorXOFF = XONXOFF,
+            CP_CTRLBITS_NONE = NONE,
+            CP_CTRLBITS_DTRorDSR = DTRDSR,
+            CP_CTRLBITS_TRSorCTS = RTSCTS,
+            CP_CTRLBITS_XONorXOFF = XONXOFF,
             /// <summary>
             /// Set for every normal COM port; no counterpart above.
             /// </summary>
-            CP_CTRLBITS_ASCII = 0x0020, CP_CTRLBITS_RAW = 0x0040,
+            CP_CTRLBITS_ASCII = 0x0020,
+            CP_CTRLBITS_RAW = 0x0040,
         }
 
         /// <summary>
@@ -2439,7 +2481,10 @@ namespace BELNEZO.Communication
             SIX = 1,
             SEVEN = 2,
             EIGHT = 3,
-            CP_DATABITS_5 = FIVE, CP_DATABITS_6 = SIX, CP_DATABITS_7 = SEVEN, CP_DATABITS_8 = EIGHT,
+            CP_DATABITS_5 = FIVE,
+            CP_DATABITS_6 = SIX,
+            CP_DATABITS_7 = SEVEN,
+            CP_DATABITS_8 = EIGHT,
         }
 
         /// <summary>
@@ -2451,7 +2496,9 @@ namespace BELNEZO.Communication
             ONE = 0,
             ONEANDHALF = 1,
             TWO = 2,
-            CP_STOPBITS_1 = ONE, CP_STOPBITS_15 = ONEANDHALF, CP_STOPBITS_2 = TWO,
+            CP_STOPBITS_1 = ONE,
+            CP_STOPBITS_15 = ONEANDHALF,
+            CP_STOPBITS_2 = TWO,
         }
 
         /// <summary>
@@ -2465,7 +2512,11 @@ namespace BELNEZO.Communication
             MARK = 2,
             ODD = 3,
             SPACE = 4,
-            CP_PARITY_NONE = NONE, CP_PARITY_EVEN = EVEN, CP_PARITY_MARK = MARK, CP_PARITY_ODD = ODD, CP_PARITY_SPACE = SPACE,
+            CP_PARITY_NONE = NONE,
+            CP_PARITY_EVEN = EVEN,
+            CP_PARITY_MARK = MARK,
+            CP_PARITY_ODD = ODD,
+            CP_PARITY_SPACE = SPACE,
         }
 
         /// <summary>
@@ -2494,11 +2545,23 @@ namespace BELNEZO.Communication
             BAUDRATE_230400,
             BAUDRATE_460800,
             BAUDRATE_921600,
-            CP_BAUDRATE_AUTO = BAUDRATE_NONE, CP_BAUDRATE_MA = BAUDRATE_NONE, CP_BAUDRATE_110 = BAUDRATE_110, CP_BAUDRATE_300 = BAUDRATE_300,
-            CP_BAUDRATE_600 = BAUDRATE_600, CP_BAUDRATE_1200 = BAUDRATE_1200, CP_BAUDRATE_2400 = BAUDRATE_2400, CP_BAUDRATE_4800 = BAUDRATE_4800,
-            CP_BAUDRATE_9600 = BAUDRATE_9600, CP_BAUDRATE_14400 = BAUDRATE_14400, CP_BAUDRATE_19200 = BAUDRATE_19200, CP_BAUDRATE_38400 = BAUDRATE_38400,
-            CP_BAUDRATE_57600 = BAUDRATE_57600, CP_BAUDRATE_115200 = BAUDRATE_115200, CP_BAUDRATE_230400 = BAUDRATE_230400,
-            CP_BAUDRATE_460800 = BAUDRATE_460800, CP_BAUDRATE_921600 = BAUDRATE_921600,
+            CP_BAUDRATE_AUTO = BAUDRATE_NONE,
+            CP_BAUDRATE_MA = BAUDRATE_NONE,
+            CP_BAUDRATE_110 = BAUDRATE_110,
+            CP_BAUDRATE_300 = BAUDRATE_300,
+            CP_BAUDRATE_600 = BAUDRATE_600,
+            CP_BAUDRATE_1200 = BAUDRATE_1200,
+            CP_BAUDRATE_2400 = BAUDRATE_2400,
+            CP_BAUDRATE_4800 = BAUDRATE_4800,
+            CP_BAUDRATE_9600 = BAUDRATE_9600,
+            CP_BAUDRATE_14400 = BAUDRATE_14400,
+            CP_BAUDRATE_19200 = BAUDRATE_19200,
+            CP_BAUDRATE_38400 = BAUDRATE_38400,
+            CP_BAUDRATE_57600 = BAUDRATE_57600,
+            CP_BAUDRATE_115200 = BAUDRATE_115200,
+            CP_BAUDRATE_230400 = BAUDRATE_230400,
+            CP_BAUDRATE_460800 = BAUDRATE_460800,
+            CP_BAUDRATE_921600 = BAUDRATE_921600,
         }
         #endregion
 
@@ -2524,10 +2587,25 @@ namespace BELNEZO.Communication
             PortName           = 11, 
             DeviceName         = 12, 
             InstanceID         = 13, 
-            CPDI_Class = Class, CPDI_EnumeratorName = Enumerator, CPDI_PortName = PortName, CPDI_MFG = Manufacturer, CPDI_DEVDESC = Description,
-            PN_SERVICE = ServiceName, PN_CLASSNAME = Class, PN_CLASSGUID = ClassGUID, PN_DEV_DESC = Description, PN_DRIVER = Driver,
-            PN_HARDWAREID = HardwareID, PN_LOCATION = HWLocation, PN_ENUMERATOR = Enumerator, PN_DEVOBJ_NAME = DevObjName, PN_MFG = Manufacturer,
-            PN_FRIENDLYNAME = FriendlyName, PN_PORT_NAME = PortName, PN_DEVICE_NAME = DeviceName, PN_INSTALL = InstanceID,
+            CPDI_Class = Class,
+            CPDI_EnumeratorName = Enumerator,
+            CPDI_PortName = PortName,
+            CPDI_MFG = Manufacturer,
+            CPDI_DEVDESC = Description,
+            PN_SERVICE = ServiceName,
+            PN_CLASSNAME = Class,
+            PN_CLASSGUID = ClassGUID,
+            PN_DEV_DESC = Description,
+            PN_DRIVER = Driver,
+            PN_HARDWAREID = HardwareID,
+            PN_LOCATION = HWLocation,
+            PN_ENUMERATOR = Enumerator,
+            PN_DEVOBJ_NAME = DevObjName,
+            PN_MFG = Manufacturer,
+            PN_FRIENDLYNAME = FriendlyName,
+            PN_PORT_NAME = PortName,
+            PN_DEVICE_NAME = DeviceName,
+            PN_INSTALL = InstanceID,
         }
 
         [Serializable]
@@ -2571,8 +2649,17 @@ namespace BELNEZO.Communication
             Local = 0x01,
             Remote = 0x02,
             Proxy = 0x03,
-            CP_PORT_COM = Local, CP_PORT_SERIAL = Local, COM_PORT = Local, PH_MDM = Local, CP_PORT_IL = Local,
-            CP_PORT_REMOTE = Remote, CP_PORT_TCP = Remote, SOCKET_PORT = Remote, PH_USB = Remote, CP_PORT_IE = Remote, CPP_ANY = Remote,
+            CP_PORT_COM = Local,
+            CP_PORT_SERIAL = Local,
+            COM_PORT = Local,
+            PH_MDM = Local,
+            CP_PORT_IL = Local,
+            CP_PORT_REMOTE = Remote,
+            CP_PORT_TCP = Remote,
+            SOCKET_PORT = Remote,
+            PH_USB = Remote,
+            CP_PORT_IE = Remote,
+            CPP_ANY = Remote,
             CP_PORT_TS = Proxy
         }
 
@@ -2593,7 +2680,11 @@ namespace BELNEZO.Communication
             /// Names the callers use. NONE (no condition pending) has no number above.
             /// </summary>
             CP_COND_NONE = 0,
-            CP_COND_OK = Ok, CP_COND_DONE = Ok, CP_COND_ANSWER_ERROR = Error, CP_COND_END = Disconnected, CP_COND_KILL = Disconnected,
+            CP_COND_OK = Ok,
+            CP_COND_DONE = Ok,
+            CP_COND_ANSWER_ERROR = Error,
+            CP_COND_END = Disconnected,
+            CP_COND_KILL = Disconnected,
         }
         #endregion
 
@@ -2680,7 +2771,9 @@ namespace BELNEZO.Communication
             UP = 0x01,
             MOVE = 0x02,
             LONG = 0x03,
-            DCP_LCD_POINTING_TOUCH_DOWN = DOWN, DCP_LCD_POINTING_TOUCH_UP = UP, DCP_LCD_POINTING_TOUCH_MOVE = MOVE
+            DCP_LCD_POINTING_TOUCH_DOWN = DOWN,
+            DCP_LCD_POINTING_TOUCH_UP = UP,
+            DCP_LCD_POINTING_TOUCH_MOVE = MOVE
         }
         #endregion
 
@@ -2954,11 +3047,23 @@ namespace BELNEZO.Communication
 
             JAVA_KDWPPKT = 0xA0,
 
-            DCP_EFS_INFO = EFS_INFO, DCP_EFS_STATUS = EFS_STATUS, DCP_EFS_GET_DIR_LIST = EFS_DIRLIST, DCP_EFS_MKDIR = EFS_DIRCREATE,
-            DCP_EFS_RMDIR = EFS_DIRDELETE, DCP_EFS_RENAME_DIR = EFS_DIRRENAME, DCP_EFS_GET_FILE_LIST = EFS_FILELIST,
-            DCP_EFS_GET_FILE_INFO = EFS_FILEINFO, DCP_EFS_RM_FILE = EFS_FILEDELETE, DCP_EFS_RENAME_FILE = EFS_FILEMOVE,
-            DCP_EFS_COPY_FILE = EFS_FILECOPY, DCP_EFS_GET_FILE = EFS_FILEGET, DCP_EFS_PUT_FILE = EFS_FILEPUT, DCP_EFS_ACK_FILE = EFS_FILEACK,
-            DCP_EFS_FILE_DATA = EFS_FILEDATA, DCP_EFS_ABORT_FILE = EFS_FILEABORT, DCP_EFS_GET_DIR_ENTRY = DCP_EFS_DIRENTRY,
+            DCP_EFS_INFO = EFS_INFO,
+            DCP_EFS_STATUS = EFS_STATUS,
+            DCP_EFS_GET_DIR_LIST = EFS_DIRLIST,
+            DCP_EFS_MKDIR = EFS_DIRCREATE,
+            DCP_EFS_RMDIR = EFS_DIRDELETE,
+            DCP_EFS_RENAME_DIR = EFS_DIRRENAME,
+            DCP_EFS_GET_FILE_LIST = EFS_FILELIST,
+            DCP_EFS_GET_FILE_INFO = EFS_FILEINFO,
+            DCP_EFS_RM_FILE = EFS_FILEDELETE,
+            DCP_EFS_RENAME_FILE = EFS_FILEMOVE,
+            DCP_EFS_COPY_FILE = EFS_FILECOPY,
+            DCP_EFS_GET_FILE = EFS_FILEGET,
+            DCP_EFS_PUT_FILE = EFS_FILEPUT,
+            DCP_EFS_ACK_FILE = EFS_FILEACK,
+            DCP_EFS_FILE_DATA = EFS_FILEDATA,
+            DCP_EFS_ABORT_FILE = EFS_FILEABORT,
+            DCP_EFS_GET_DIR_ENTRY = DCP_EFS_DIRENTRY,
             DCP_EFS_GET_DIR_FILE_ENTRY = DCP_EFS_FILEENTRY,
         }
         #endregion
@@ -3099,21 +3204,50 @@ namespace BELNEZO.Communication
             /// Names the callers use for the bits above.
             /// </summary>
             CP_DEVICE_CLOSING = Closing,
-            CP_DEVICE_CLOSED = Closed, CP_DISCONNECTED = Closed, CPD_CLOSED = Closed, CPD_IDLE = Closed, CPDEVICE_CLOSED = Closed, CPS_INITIALIZED = Closed, CP_STATE_NOT_INITED = Closed,
-            CP_DEVICE_OPENING = Opening, CP_OPENING = Opening, CPD_OPENING = Opening, CPDEVICE_OPENNING = Opening, CPS_CONNECTING = Opening,
-            CP_DEVICE_OPENED = Opened, CP_OPEN = Opened, CPD_OPENED = Opened, CPDEVICE_OPENED = Opened, CP_STATE_OPENED = Opened,
-            CP_DEVICE_PROBING = Probing, CP_PROBING = Probing, CP_PINGED = Probed,
-            CP_DEVICE_CONNECTING = Connecting, CPD_CONNECTING = Connecting, CPDEVICE_CONNECTING = Connecting,
-            CP_DEVICE_CONNECTED = Connected, CP_CONNECTED = Connected, CPD_CONNECTED = Connected, CPDEVICE_CONNECTED = Connected, CPS_EXISTED_ACTIVE = Connected, CP_ON_OR_READY = Connected,
-            CP_DEVICE_ENUM = Enuming, CPD_ENUMERATING = Enuming,
+            CP_DEVICE_CLOSED = Closed,
+            CP_DISCONNECTED = Closed,
+            CPD_CLOSED = Closed,
+            CPD_IDLE = Closed,
+            CPDEVICE_CLOSED = Closed,
+            CPS_INITIALIZED = Closed,
+            CP_STATE_NOT_INITED = Closed,
+            CP_DEVICE_OPENING = Opening,
+            CP_OPENING = Opening,
+            CPD_OPENING = Opening,
+            CPDEVICE_OPENNING = Opening,
+            CPS_CONNECTING = Opening,
+            CP_DEVICE_OPENED = Opened,
+            CP_OPEN = Opened,
+            CPD_OPENED = Opened,
+            CPDEVICE_OPENED = Opened,
+            CP_STATE_OPENED = Opened,
+            CP_DEVICE_PROBING = Probing,
+            CP_PROBING = Probing,
+            CP_PINGED = Probed,
+            CP_DEVICE_CONNECTING = Connecting,
+            CPD_CONNECTING = Connecting,
+            CPDEVICE_CONNECTING = Connecting,
+            CP_DEVICE_CONNECTED = Connected,
+            CP_CONNECTED = Connected,
+            CPD_CONNECTED = Connected,
+            CPDEVICE_CONNECTED = Connected,
+            CPS_EXISTED_ACTIVE = Connected,
+            CP_ON_OR_READY = Connected,
+            CP_DEVICE_ENUM = Enuming,
+            CPD_ENUMERATING = Enuming,
             /// <summary>
             /// State bits of the remote access server, seen in its CP_PORT_TS reports.
             /// </summary>
-            CP_STATE_EXEC = 0x0400, CP_STATE_CPOK = 0x0800, CP_STATE_EXLD = 0x1000,
+            CP_STATE_EXEC = 0x0400,
+            CP_STATE_CPOK = 0x0800,
+            CP_STATE_EXLD = 0x1000,
             /// <summary>
             /// Phone states of the user interface that comproxy never reports.
             /// </summary>
-            CPDEVICE_BLOCK = 0x10000, CPD_FAILED = 0x20000, CPS_EXISTED_SLEEP = 0x40000, CPS_DEADCOMP = 0x80000
+            CPDEVICE_BLOCK = 0x10000,
+            CPD_FAILED = 0x20000,
+            CPS_EXISTED_SLEEP = 0x40000,
+            CPS_DEADCOMP = 0x80000
         }
 
         [Serializable]
