@@ -15,6 +15,16 @@ namespace BELNEZO.DeviceManager.Forms
 {
 	public partial class EFSExplorerTool : BaseTool
 	{
+		/// <summary>
+		/// Whether a dropped path comes from the PC: one that starts with the handset directory
+		/// separator comes from the handset itself, unless it names a file or folder on the PC, as
+		/// every PC path does where '/' starts it.
+		/// </summary>
+		private static bool IsDropFromPC(string path)
+		{
+			return !path.StartsWith(BELNEZO.Core.EFS.EFSPath.DirectorySeparatorChar.ToString()) || System.IO.File.Exists(path) || System.IO.Directory.Exists(path);
+		}
+
 		#region Event Handlers
 
 		/// <summary>
@@ -303,9 +313,8 @@ namespace BELNEZO.DeviceManager.Forms
 				{
 					// Only the first dropped path is checked. A path that starts with the handset
 					// directory separator is taken as coming from the device itself, so the drop
-					// is refused and nothing is copied back onto the handset, unless it names a
-					// file or folder on the PC, as every PC path does where '/' starts it.
-					if (!sourceFolderFiles[0].StartsWith(BELNEZO.Core.EFS.EFSPath.DirectorySeparatorChar.ToString()) || System.IO.File.Exists(sourceFolderFiles[0]) || System.IO.Directory.Exists(sourceFolderFiles[0]))
+					// is refused and nothing is copied back onto the handset (see IsDropFromPC).
+					if (IsDropFromPC(sourceFolderFiles[0]))
 					{
 						e.Effect = DragDropEffects.Copy; 
 					}
@@ -322,7 +331,7 @@ namespace BELNEZO.DeviceManager.Forms
 				string[] sourceFolderFiles = e.Data.GetData(DataFormats.FileDrop, false) as string[];
 				if (sourceFolderFiles != null && sourceFolderFiles.Length > 0)
 				{
-					if (!sourceFolderFiles[0].StartsWith(BELNEZO.Core.EFS.EFSPath.DirectorySeparatorChar.ToString()) || System.IO.File.Exists(sourceFolderFiles[0]) || System.IO.Directory.Exists(sourceFolderFiles[0]))
+					if (IsDropFromPC(sourceFolderFiles[0]))
 					{
 						Point pt = utTree.PointToClient(new Point(e.X, e.Y));
 						UltraTreeNode node = utTree.GetNodeFromPoint(pt);
@@ -358,7 +367,7 @@ namespace BELNEZO.DeviceManager.Forms
 				string[] sourceFolderFiles = e.Data.GetData(DataFormats.FileDrop, false) as string[];
 				if (sourceFolderFiles != null && sourceFolderFiles.Length > 0)
 				{
-					if (!sourceFolderFiles[0].StartsWith(BELNEZO.Core.EFS.EFSPath.DirectorySeparatorChar.ToString()) || System.IO.File.Exists(sourceFolderFiles[0]) || System.IO.Directory.Exists(sourceFolderFiles[0]))
+					if (IsDropFromPC(sourceFolderFiles[0]))
 					{
 						Point p = utTree.PointToClient(new Point(e.X, e.Y));
 						UltraTreeNode node = utTree.GetNodeFromPoint(p);
@@ -578,7 +587,7 @@ namespace BELNEZO.DeviceManager.Forms
 				string[] sourceFolderFiles = e.Data.GetData(DataFormats.FileDrop, false) as string[];
 				if (sourceFolderFiles != null && sourceFolderFiles.Length > 0)
 				{
-					if (!sourceFolderFiles[0].StartsWith(BELNEZO.Core.EFS.EFSPath.DirectorySeparatorChar.ToString()) || System.IO.File.Exists(sourceFolderFiles[0]) || System.IO.Directory.Exists(sourceFolderFiles[0]))
+					if (IsDropFromPC(sourceFolderFiles[0]))
 					{
 						e.Effect = DragDropEffects.Copy; 
 					}
@@ -595,7 +604,7 @@ namespace BELNEZO.DeviceManager.Forms
 				string[] sourceFolderFiles = e.Data.GetData(DataFormats.FileDrop, false) as string[];
 				if (sourceFolderFiles != null && sourceFolderFiles.Length > 0)
 				{
-					if (!sourceFolderFiles[0].StartsWith(BELNEZO.Core.EFS.EFSPath.DirectorySeparatorChar.ToString()) || System.IO.File.Exists(sourceFolderFiles[0]) || System.IO.Directory.Exists(sourceFolderFiles[0]))
+					if (IsDropFromPC(sourceFolderFiles[0]))
 					{
 						Point p = ulvList.PointToClient(new Point(e.X, e.Y));
 						ListViewItem lvi = ulvList.GetItemAt(p.X, p.Y);

@@ -34,7 +34,7 @@ namespace BELNEZO.DeviceManager.Forms
                     // Only the first name is checked; a name starting with the handset separator
                     // marks a drop that began in this tool, so it is ignored instead of being
                     // copied back to the handset, unless it names a file or folder on the PC.
-                    if (fileNames.Length > 0 && (!fileNames[0].StartsWith(EFSPath.DirectorySeparatorChar.ToString()) || File.Exists(fileNames[0]) || Directory.Exists(fileNames[0])))
+                    if (fileNames.Length > 0 && IsDropFromPC(fileNames[0]))
                     {
                         // Drag coordinates arrive in screen space and must be converted before
                         // hit-testing the list.
