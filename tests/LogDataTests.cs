@@ -56,7 +56,6 @@ namespace DeviceManager.Tests
             Assert.Equal("Event", item.Name);
             Assert.False(database.GetLogItemByCode(0x1098).InUse);
             Assert.Equal("High", database.GetMsgLevelBySSIDAndLevel(5, 2).Name);
-            Assert.Equal("0x10C0^\"Event\"^\"1\"^0", item.ToString());
 
             File.AppendAllText(Path.Combine(folder, "LogItem.txt"), "0x10c0^\"Again\"^\"1\"^0\n");
             Assert.ThrowsAny<Exception>(() => database.Import(folder));

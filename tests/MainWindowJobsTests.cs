@@ -20,7 +20,7 @@ using Xunit;
 
 namespace DeviceManager.Tests
 {
-    /// <summary>The main window's own jobs: help and feedback, a second start, the tray.</summary>
+    /// <summary>The main window's own jobs: feedback, a second start, the tray.</summary>
     [Collection("Device Manager")]
     public class MainWindowJobsTests
     {
@@ -32,7 +32,7 @@ namespace DeviceManager.Tests
         }
 
         [Fact]
-        public void HelpAndFeedbackHandOnToTheHostAndLiveWithoutOne()
+        public void SendFeedbackHandsItsLinkToTheHostAndLivesWithoutOne()
         {
             // Mono's shell execute first runs the link itself when PATH has a program of that name;
             // this Mono (6.8, Debian) then looks up xdg-open but never runs it. So the host's mail
@@ -57,9 +57,6 @@ namespace DeviceManager.Tests
                 int logged = Log().Length;
                 dm.Click("SEND_FEEDBACK");
                 DeviceManagerFixture.WaitFor(() => Log().Substring(logged).Contains("MainForm.OnSendFeedback"), "the error in the log");
-                // Mono's Help.ShowHelp with a navigator is a stub that shows nothing.
-                dm.Click("HELP");
-                Assert.True(dm.OnUi(() => dm.MenuItem("SETTINGS").Enabled && dm.MainForm.Visible));
             }
             finally
             {

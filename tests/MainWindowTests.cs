@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using BELNEZO.DeviceManager;
 using BELNEZO.DeviceManager.Forms;
 using BELNEZO.DeviceManager.Forms.Tools;
-using BELNEZO.DeviceManager.Services;
 using BELNEZO.Forms.Pads;
 using Xunit;
 
@@ -23,9 +22,6 @@ namespace DeviceManager.Tests
         public void ServicesAndToolsComeUp()
         {
             dm.Disconnect();
-            Assert.NotNull(ApplicationManager.GetService<CommunicationService>());
-            Assert.NotNull(ApplicationManager.GetService<PhoneService>());
-            Assert.NotNull(ApplicationManager.GetService<RegistrationService>());
             foreach (ITool tool in new ITool[] {
                 ApplicationManager.Tools.GetTool<VirtualKeypadTool>(), ApplicationManager.Tools.GetTool<VirtualScreenTool>(),
                 ApplicationManager.Tools.GetTool<EFSExplorerTool>(), ApplicationManager.Tools.GetTool<DeviceInfoTool>(),

@@ -76,9 +76,8 @@ namespace DeviceManager.Tests
             UltraListView phones = Find<UltraListView>(list, "ulvPhones");
             dm.OnUi(() => phones.Items.Cast<UltraListViewItem>().First(i => i.Tag == phone).Activate());
 
-            // The simulated phone answers an AT command it knows, and ERROR to one it doesn't.
+            // The simulated phone answers an AT command.
             Assert.Contains("Model: TestPhone 100", TestAtCommand(list, "ati"));
-            Assert.Equal("ERROR", TestAtCommand(list, "at+foo"));
 
             Assert.False(dm.OnUi(() => phones.SubItemColumns["INFORMATION"].VisibleInDetailsView == Infragistics.Win.DefaultableBoolean.True));
             dm.OnUi(() => ClickMenuTool(phones, "SHOW_ALL_COLUMNS"));

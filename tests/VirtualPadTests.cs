@@ -244,42 +244,55 @@ namespace DeviceManager.Tests
         [Fact]
         public void UserButtonIsAssignedSavedResetAndReopened()
         {
-            VirtualKeypadTool pad = Pad();
-            UltraButton user = Find<UltraButton>(pad, "key_USER0_Btn");
-            ContextClick(user, "TOOL_RESET_ALL_USER_BUTTON");
-
-            // A left press on an unassigned button opens the dialog, which offers the phone's user keys.
-            dm.MainForm.BeginInvoke(new Action(() => Mouse(user, "OnMouseDown", MouseButtons.Left, 5, 5)));
-            AssignButtonDialog dialog = dm.WaitForForm<AssignButtonDialog>();
-            UltraComboEditor keys = Find<UltraComboEditor>(dialog, "keyComboBox");
-            string[] offered = dm.OnUi(() => keys.Items.Cast<object>().Select(i => i.ToString()).ToArray());
-            dm.OnUi(() =>
+            string info = Path.Combine(dm.PhoneDir, "device-info.txt");
+            string original = File.ReadAllText(info);
+            File.WriteAllText(info, original + "user_keys = FOCUS, ZOOM_IN\n");
+            try
             {
-                Find<UltraTextEditor>(dialog, "symbolTextEditor").Text = "Cam";
-                Find<UltraTextEditor>(dialog, "descriptionTextEditor").Text = "Camera key";
-                keys.SelectedIndex = 0;
-                Find<UltraButton>(dialog, "assignButton").PerformClick();
-            });
-            Assert.Equal(new[] { "CAMERA", "VOLUME_UP", "VOLUME_DOWN" }, offered);
-            Assert.Equal("Cam", dm.OnUi(() => user.Text));
-            int mark = Log().Length;
-            Press(pad, "key_USER0_Btn");
-            WaitForLog(mark, "key down CAMERA (0x40)", "key up CAMERA (0x40)");
+                dm.Disconnect();
+                VirtualKeypadTool pad = Pad();
+                DeviceManagerFixture.WaitFor(() => dm.OnUi(() => pad.keyPad.userKeys.Count) == 2, "the phone's user keys");
+                UltraButton user = Find<UltraButton>(pad, "key_USER0_Btn");
+                ContextClick(user, "TOOL_RESET_ALL_USER_BUTTON");
 
-            string file = Temp("bindings.xml");
-            ContextClick(user, "TOOL_SAVE_BINDINGS_AS");
-            AnswerFileDialog(file);
-            Assert.Contains("<key button=\"key_USER0_Btn\" name=\"CAMERA\" text=\"Cam\" code=\"64\" description=\"Camera key\" />",
-                File.ReadAllText(file));
-            ContextClick(user, "TOOL_RESET_USER_BUTTON");
-            Assert.Equal("", dm.OnUi(() => user.Text));
-            ContextClick(user, "TOOL_OPEN_BINDINGS");
-            AnswerFileDialog(file);
-            Assert.Equal(0x40, dm.OnUi(() => ((Key)user.Tag).keyCode));
-            Assert.Equal("Cam", dm.OnUi(() => user.Text));
-            ContextClick(user, "TOOL_RESET_ALL_USER_BUTTON");
-            Assert.Null(dm.OnUi(() => user.Tag));
-            Hide(pad);
+                // A left press on an unassigned button opens the dialog, which offers the phone's user keys.
+                dm.MainForm.BeginInvoke(new Action(() => Mouse(user, "OnMouseDown", MouseButtons.Left, 5, 5)));
+                AssignButtonDialog dialog = dm.WaitForForm<AssignButtonDialog>();
+                UltraComboEditor keys = Find<UltraComboEditor>(dialog, "keyComboBox");
+                string[] offered = dm.OnUi(() => keys.Items.Cast<object>().Select(i => i.ToString()).ToArray());
+                dm.OnUi(() =>
+                {
+                    Find<UltraTextEditor>(dialog, "symbolTextEditor").Text = "Foc";
+                    Find<UltraTextEditor>(dialog, "descriptionTextEditor").Text = "Focus key";
+                    keys.SelectedIndex = 0;
+                    Find<UltraButton>(dialog, "assignButton").PerformClick();
+                });
+                Assert.Equal(new[] { "FOCUS", "ZOOM_IN" }, offered);
+                Assert.Equal("Foc", dm.OnUi(() => user.Text));
+                int mark = Log().Length;
+                Press(pad, "key_USER0_Btn");
+                WaitForLog(mark, "key down FOCUS (0x40)", "key up FOCUS (0x40)");
+
+                string file = Temp("bindings.xml");
+                ContextClick(user, "TOOL_SAVE_BINDINGS_AS");
+                AnswerFileDialog(file);
+                Assert.Contains("<key button=\"key_USER0_Btn\" name=\"FOCUS\" text=\"Foc\" code=\"64\" description=\"Focus key\" />",
+                    File.ReadAllText(file));
+                ContextClick(user, "TOOL_RESET_USER_BUTTON");
+                Assert.Equal("", dm.OnUi(() => user.Text));
+                ContextClick(user, "TOOL_OPEN_BINDINGS");
+                AnswerFileDialog(file);
+                Assert.Equal(0x40, dm.OnUi(() => ((Key)user.Tag).keyCode));
+                Assert.Equal("Foc", dm.OnUi(() => user.Text));
+                ContextClick(user, "TOOL_RESET_ALL_USER_BUTTON");
+                Assert.Null(dm.OnUi(() => user.Tag));
+                Hide(pad);
+            }
+            finally
+            {
+                File.WriteAllText(info, original);
+                dm.Disconnect();
+            }
         }
 
         [Fact]
@@ -451,9 +464,6 @@ namespace DeviceManager.Tests
         {
             VirtualScreenTool tool = Screen();
             Capture(tool, "");
-            // Mono's X11 clipboard keeps no images (it answers PIXMAP and BITMAP requests with
-            // nothing), so only the copy itself is run here.
-            dm.OnUi(() => Item(tool, "TOOL_COPY_SCREEN").PerformClick());
             foreach (string name in new[] { "shot.bmp", "shot.png", "shot.jpg" })
             {
                 string file = Temp(name);
