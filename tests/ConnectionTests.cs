@@ -45,7 +45,7 @@ namespace DeviceManager.Tests
             dm.Connect();
             dm.Click("DEVICE_INFO");
             DeviceInfoTool tool = dm.WaitForForm<DeviceInfoTool>();
-            ListView info = EFSExplorerTests.Get<ListView>(tool, "lvInfo");
+            ListView info = DeviceManagerFixture.Field<ListView>(tool, "lvInfo");
             Func<string, string> value = name => dm.OnUi(() => info.Items.Cast<ListViewItem>().Where(i => i.Text == name).Select(i => i.SubItems[1].Text).FirstOrDefault());
             DeviceManagerFixture.WaitFor(() => value("Model") == "TestPhone 100", "the model");
             Assert.Equal("1.2.3", value("Software version"));
@@ -72,7 +72,7 @@ namespace DeviceManager.Tests
             PhoneService phones = ApplicationManager.GetService<PhoneService>();
             IPhone silent = dm.OnUi(() => phones.AddPhone(new SerialPhone(ComProxyNative.CP_COMM.CP_COMM_USB, 7, 8)));
             EFSExplorerTool efs = ApplicationManager.Tools.GetTool<EFSExplorerTool>();
-            Timer timer = EFSExplorerTests.Get<Timer>(efs, "connectionTimer");
+            Timer timer = DeviceManagerFixture.Field<Timer>(efs, "connectionTimer");
             int interval = timer.Interval;
             try
             {
@@ -115,17 +115,17 @@ namespace DeviceManager.Tests
 
         private string Label(string name)
         {
-            return dm.OnUi(() => EFSExplorerTests.Get<Control>(dm.MainForm, name).Text);
+            return dm.OnUi(() => DeviceManagerFixture.Field<Control>(dm.MainForm, name).Text);
         }
 
         private string Tray()
         {
-            return dm.OnUi(() => EFSExplorerTests.Get<NotifyIcon>(dm.MainForm, "notifyIcon").Text);
+            return dm.OnUi(() => DeviceManagerFixture.Field<NotifyIcon>(dm.MainForm, "notifyIcon").Text);
         }
 
         private string Status(BaseTool tool)
         {
-            return dm.OnUi(() => EFSExplorerTests.Get<UltraStatusBar>(tool, "usbMain").Panels["STATUS"].Text);
+            return dm.OnUi(() => DeviceManagerFixture.Field<UltraStatusBar>(tool, "usbMain").Panels["STATUS"].Text);
         }
     }
 }

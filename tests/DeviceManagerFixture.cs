@@ -86,7 +86,7 @@ namespace DeviceManager.Tests
         /// <summary>The menu or toolbar item of the main window whose tool has this key.</summary>
         public ToolStripItem MenuItem(string key)
         {
-            return OnUi(() => MainForm.Controls.OfType<Control>().SelectMany(Strips).SelectMany(s => Items(s.Items))
+            return OnUi(() => Controls(MainForm).OfType<ToolStrip>().SelectMany(s => Items(s.Items))
                 .FirstOrDefault(i => i.Tag is Infragistics.Win.UltraWinToolbars.ToolBase && ((Infragistics.Win.UltraWinToolbars.ToolBase)i.Tag).Key == key));
         }
 
@@ -144,13 +144,35 @@ namespace DeviceManager.Tests
             return form;
         }
 
-        private static System.Collections.Generic.IEnumerable<ToolStrip> Strips(Control control)
+        /// <summary>Every control below control, depth first.</summary>
+        internal static System.Collections.Generic.IEnumerable<Control> Controls(Control control)
         {
-            if (control is ToolStrip)
-                yield return (ToolStrip)control;
             foreach (Control child in control.Controls)
-                foreach (ToolStrip strip in Strips(child))
-                    yield return strip;
+            {
+                yield return child;
+                foreach (Control grandChild in Controls(child))
+                    yield return grandChild;
+            }
+        }
+
+        /// <summary>The control with this name below root, looked up on root's thread.</summary>
+        internal static T Find<T>(Control root, string name) where T : Control
+        {
+            Func<Control> find = () => root.Controls.Find(name, true)[0];
+            return (T)(root.InvokeRequired ? root.Invoke(find) : find());
+        }
+
+        /// <summary>The value of target's field with this name, public or not, declared on its type
+        /// or a base type.</summary>
+        internal static T Field<T>(object target, string name)
+        {
+            for (Type type = target.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (field != null)
+                    return (T)field.GetValue(target);
+            }
+            throw new MissingFieldException(target.GetType().Name, name);
         }
 
         internal static System.Collections.Generic.IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)

@@ -10,6 +10,7 @@ using BELNEZO.Forms.Dialogs;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 using Xunit;
+using static DeviceManager.Tests.DeviceManagerFixture;
 
 namespace DeviceManager.Tests
 {
@@ -34,8 +35,8 @@ namespace DeviceManager.Tests
             Directory.CreateDirectory(Path.Combine(dir, "inner", "deep"));
             File.WriteAllBytes(Path.Combine(dir, "data.bin"), new byte[1234]);
             EFSExplorerTool efs = Explorer();
-            ListView list = Get<ListView>(efs, "ulvList");
-            UltraTree tree = Get<UltraTree>(efs, "utTree");
+            ListView list = Field<ListView>(efs, "ulvList");
+            UltraTree tree = Field<UltraTree>(efs, "utTree");
 
             Enter(efs, "browse");
             WaitForNames(list, "inner", "data.bin");
@@ -66,7 +67,7 @@ namespace DeviceManager.Tests
         {
             string dir = PhoneFolder("create");
             EFSExplorerTool efs = Explorer();
-            ListView list = Get<ListView>(efs, "ulvList");
+            ListView list = Field<ListView>(efs, "ulvList");
             Enter(efs, "create");
 
             ContextMenu(list, null, "LIST_FOLDER_NEW", () => Commit(list, "made"));
@@ -83,7 +84,7 @@ namespace DeviceManager.Tests
             Directory.CreateDirectory(Path.Combine(dir, "box"));
             File.WriteAllText(Path.Combine(dir, "old.txt"), "text");
             EFSExplorerTool efs = Explorer();
-            ListView list = Get<ListView>(efs, "ulvList");
+            ListView list = Field<ListView>(efs, "ulvList");
             Enter(efs, "rename");
             WaitForNames(list, "box", "old.txt");
 
@@ -112,7 +113,7 @@ namespace DeviceManager.Tests
             foreach (string name in new[] { "a.txt", "b.txt", "c.txt" })
                 File.WriteAllText(Path.Combine(dir, name), name);
             EFSExplorerTool efs = Explorer();
-            ListView list = Get<ListView>(efs, "ulvList");
+            ListView list = Field<ListView>(efs, "ulvList");
             Enter(efs, "delete");
             WaitForNames(list, "gone", "keep", "a.txt", "b.txt", "c.txt");
 
@@ -146,7 +147,7 @@ namespace DeviceManager.Tests
             string dir = PhoneFolder("props");
             File.WriteAllText(Path.Combine(dir, "p.txt"), "12345");
             EFSExplorerTool efs = Explorer();
-            ListView list = Get<ListView>(efs, "ulvList");
+            ListView list = Field<ListView>(efs, "ulvList");
             Enter(efs, "props");
             WaitForNames(list, "p.txt");
 
@@ -154,11 +155,11 @@ namespace DeviceManager.Tests
             EFSEntryPropertiesDialog dialog = dm.WaitForForm<EFSEntryPropertiesDialog>();
             dm.OnUi(() =>
             {
-                Assert.Equal("p.txt", Get<Control>(dialog, "ulNameValue").Text);
-                Assert.Equal("5 bytes", Get<Control>(dialog, "ulSizeValue").Text);
-                Assert.True(Get<RadioButton>(dialog, "fullAttrRb").Checked);
-                Get<RadioButton>(dialog, "readonlyAttrRb").Checked = true;
-                Get<IButtonControl>(dialog, "ubOk").PerformClick();
+                Assert.Equal("p.txt", Field<Control>(dialog, "ulNameValue").Text);
+                Assert.Equal("5 bytes", Field<Control>(dialog, "ulSizeValue").Text);
+                Assert.True(Field<RadioButton>(dialog, "fullAttrRb").Checked);
+                Field<RadioButton>(dialog, "readonlyAttrRb").Checked = true;
+                Field<IButtonControl>(dialog, "ubOk").PerformClick();
             });
 
             // The phone answers with the file's new attributes and mode.
@@ -179,11 +180,11 @@ namespace DeviceManager.Tests
             Directory.CreateDirectory(Path.Combine(local, "dropped"));
             File.WriteAllText(Path.Combine(local, "dropped", "c.txt"), "gamma");
             EFSExplorerTool efs = Explorer();
-            ListView list = Get<ListView>(efs, "ulvList");
+            ListView list = Field<ListView>(efs, "ulvList");
             Enter(efs, "upload");
 
             // The user opens the picker at the PC folder, picks two files and clicks Open.
-            dm.OnUi(() => Get<OpenFileDialog>(efs, "ofdUpload").InitialDirectory = local);
+            dm.OnUi(() => Field<OpenFileDialog>(efs, "ofdUpload").InitialDirectory = local);
             ContextMenu(list, null, "LIST_UPLOAD");
             Pick("Upload File", 3, string.Format("\"{0}\" \"{1}\"", Path.Combine(local, "a.txt"), Path.Combine(local, "big.bin")));
             EFSFileCopyProgressDialog progress = dm.WaitForForm<EFSFileCopyProgressDialog>();
@@ -221,7 +222,7 @@ namespace DeviceManager.Tests
                 Directory.Delete(local, true);
             Directory.CreateDirectory(local);
             EFSExplorerTool efs = Explorer();
-            ListView list = Get<ListView>(efs, "ulvList");
+            ListView list = Field<ListView>(efs, "ulvList");
             Enter(efs, "download");
             WaitForNames(list, "sub", "f.bin");
 
@@ -246,14 +247,14 @@ namespace DeviceManager.Tests
             if (File.Exists(copy))
                 File.Delete(copy);
             EFSExplorerTool efs = Explorer();
-            ListView list = Get<ListView>(efs, "ulvList");
+            ListView list = Field<ListView>(efs, "ulvList");
             Enter(efs, "cancel");
 
             ContextMenu(list, "huge.bin", "LIST_DOWNLOAD");
             PickFolder(efs, local);
             EFSFileCopyProgressDialog progress = dm.WaitForForm<EFSFileCopyProgressDialog>();
             DeviceManagerFixture.WaitFor(() => File.Exists(copy) && new FileInfo(copy).Length > 0, "the download to start");
-            dm.OnUi(() => Get<IButtonControl>(progress, "ubCancel").PerformClick());
+            dm.OnUi(() => Field<IButtonControl>(progress, "ubCancel").PerformClick());
 
             string log = Path.Combine(dm.PhoneDir, "phone.log");
             DeviceManagerFixture.WaitFor(() => File.ReadAllText(log).Contains("download //cancel/huge.bin aborted by the program"), "the phone to abort");
@@ -288,7 +289,7 @@ namespace DeviceManager.Tests
             dm.Connect();
             dm.Click("FS_EXPLORER");
             EFSExplorerTool efs = dm.WaitForForm<EFSExplorerTool>();
-            UltraTree tree = Get<UltraTree>(efs, "utTree");
+            UltraTree tree = Field<UltraTree>(efs, "utTree");
             DeviceManagerFixture.WaitFor(() => dm.OnUi(() => tree.Nodes.Count > 0), "the phone's root in the tree");
             return efs;
         }
@@ -297,8 +298,8 @@ namespace DeviceManager.Tests
         /// folder in the list, as the user would.</summary>
         private void Enter(EFSExplorerTool efs, string folder)
         {
-            ListView list = Get<ListView>(efs, "ulvList");
-            UltraTree tree = Get<UltraTree>(efs, "utTree");
+            ListView list = Field<ListView>(efs, "ulvList");
+            UltraTree tree = Field<UltraTree>(efs, "utTree");
             // One listing of the root at a time: a late one would rebuild the root's branches.
             if (dm.OnUi(() => tree.ActiveNode == tree.Nodes[0]))
                 Tool(efs, "LIST_FOLDER_REFRESH");
@@ -338,7 +339,7 @@ namespace DeviceManager.Tests
             DeviceManagerFixture.WaitFor(() => (form = dm.OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Browse For Folder" && f.Visible))) != null, "the folder picker");
             dm.OnUi(() =>
             {
-                Get<FolderBrowserDialog>(efs, "fbdDownload").SelectedPath = folder;
+                Field<FolderBrowserDialog>(efs, "fbdDownload").SelectedPath = folder;
                 ((IButtonControl)Controls(form).OfType<Button>().First(b => b.Text == "OK")).PerformClick();
             });
         }
@@ -349,7 +350,7 @@ namespace DeviceManager.Tests
         private static void Commit(ListView list, string text)
         {
             // Mono's ListView keeps its editor in its item area, out of the Controls collection.
-            TextBox box = Get<TextBox>(Get<Control>(list, "item_control"), "edit_text_box");
+            TextBox box = Field<TextBox>(Field<Control>(list, "item_control"), "edit_text_box");
             Assert.True(box.Visible, "the label editor");
             box.Text = text;
             Raise(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
@@ -416,7 +417,7 @@ namespace DeviceManager.Tests
             return dm.OnUi(() =>
             {
                 // Mono's MessageBox draws its message itself; it keeps it in msgbox_text.
-                string text = Get<string>(form, "msgbox_text");
+                string text = Field<string>(form, "msgbox_text");
                 ((IButtonControl)Controls(form).OfType<ButtonBase>().First(b => b.Text.Replace("&", "") == button)).PerformClick();
                 return text;
             });
@@ -437,17 +438,6 @@ namespace DeviceManager.Tests
             return list.Items.Cast<ListViewItem>().First(i => i.Text == name).SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray();
         }
 
-        internal static T Get<T>(object o, string field)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
-                if (f != null)
-                    return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(o.GetType().Name, field);
-        }
-
         /// <summary>Raises a control's event through its protected On... method, as the control
         /// does for the mouse or key input it stands for.</summary>
         private static void Raise(Control control, string method, EventArgs e)
@@ -465,15 +455,5 @@ namespace DeviceManager.Tests
             return Controls(control).OfType<ToolStrip>().SelectMany(s => DeviceManagerFixture.Items(s.Items));
         }
 
-
-        internal static IEnumerable<Control> Controls(Control control)
-        {
-            foreach (Control child in control.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in Controls(child))
-                    yield return grandChild;
-            }
-        }
     }
 }

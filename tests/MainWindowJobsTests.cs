@@ -80,7 +80,7 @@ namespace DeviceManager.Tests
         [Fact]
         public void TheTrayMenuAndADoubleClickOnTheTrayIconBringTheWindowBack()
         {
-            NotifyIcon icon = (NotifyIcon)SettingsTests.Field(dm.MainForm, "notifyIcon");
+            NotifyIcon icon = DeviceManagerFixture.Field<NotifyIcon>(dm.MainForm, "notifyIcon");
             ToTray();
             dm.OnUi(() => ClickTrayTool(icon, "SHOW_MAIN_WINDOW"));
             Assert.True(dm.OnUi(() => dm.MainForm.Visible && dm.MainForm.WindowState == FormWindowState.Normal));
@@ -106,7 +106,7 @@ namespace DeviceManager.Tests
         {
             string file = dm.OnUi(() =>
             {
-                FileLogTraceListener writer = ((Log)SettingsTests.Field(LogService.Instance, "log")).DefaultFileLogWriter;
+                FileLogTraceListener writer = DeviceManagerFixture.Field<Log>(LogService.Instance, "log").DefaultFileLogWriter;
                 writer.Flush();
                 return writer.FullLogFileName;
             });
@@ -206,8 +206,8 @@ namespace DeviceManager.Tests
                         Application.OpenForms.OfType<UnhandlerExceptionDialog>().FirstOrDefault(f => f.Visible)))) != null, "the crash dialog");
                     string message = (string)dialog.Invoke(new Func<string>(() =>
                     {
-                        SettingsTests.Find<UltraCheckEditor>(dialog, "uceRestart").Checked = false;
-                        return SettingsTests.Find<Control>(dialog, "ulMessage").Text;
+                        DeviceManagerFixture.Find<UltraCheckEditor>(dialog, "uceRestart").Checked = false;
+                        return DeviceManagerFixture.Find<Control>(dialog, "ulMessage").Text;
                     }));
                     // The report is written beside the test host, which other runs share: this run's
                     // is the one written since the crash that lists this program's assembly.
@@ -221,7 +221,7 @@ namespace DeviceManager.Tests
                 {
                     // Two phones, and the one after the first in the Settings list is the target.
                     UltraComboEditor phone = (UltraComboEditor)main.Invoke(new Func<UltraComboEditor>(() =>
-                        SettingsTests.Find<UltraComboEditor>(ApplicationManager.GetTool<SettingsTool>(), "ucePhone")));
+                        DeviceManagerFixture.Find<UltraComboEditor>(ApplicationManager.GetTool<SettingsTool>(), "ucePhone")));
                     if ((string)AppDomain.CurrentDomain.GetData("job") == "choose")
                         main.Invoke(new Action(() =>
                         {
@@ -232,7 +232,7 @@ namespace DeviceManager.Tests
                         }));
                     else if ((string)AppDomain.CurrentDomain.GetData("job") == "chosen")
                         ended = (string)main.Invoke(new Func<string>(() => ApplicationManager.GetTool<SettingsTool>().Phone.Model));
-                    NotifyIcon icon = (NotifyIcon)SettingsTests.Field(main, "notifyIcon");
+                    NotifyIcon icon = DeviceManagerFixture.Field<NotifyIcon>(main, "notifyIcon");
                     main.BeginInvoke(new Action(() => MainWindowJobsTests.ClickTrayTool(icon, "EXIT")));
                 }
                 if (ui.Join(30000))

@@ -47,7 +47,7 @@ namespace DeviceManager.Tests
 
             dm.Click("ABOUT");
             AboutDialog about = dm.WaitForForm<AboutDialog>();
-            string text = dm.OnUi(() => string.Join("\n", Controls(about).Select(c => c.Text)));
+            string text = dm.OnUi(() => string.Join("\n", DeviceManagerFixture.Controls(about).Select(c => c.Text)));
             dm.OnUi(() => about.Close());
             Assert.Contains("demo", text.ToLowerInvariant());
             // The product and version come from the program's assembly attributes.
@@ -56,14 +56,5 @@ namespace DeviceManager.Tests
             Assert.Contains("Version " + program.GetName().Version, text);
         }
 
-        private static System.Collections.Generic.IEnumerable<Control> Controls(Control control)
-        {
-            foreach (Control child in control.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in Controls(child))
-                    yield return grandChild;
-            }
-        }
     }
 }

@@ -23,6 +23,7 @@ using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinToolbars;
 using Microsoft.Win32;
 using Xunit;
+using static DeviceManager.Tests.DeviceManagerFixture;
 using static BELNEZO.Communication.ComProxyNative;
 
 namespace DeviceManager.Tests
@@ -195,7 +196,7 @@ namespace DeviceManager.Tests
                 .Where(l => l.Contains(" link ")).Select(l => l.Split(' ')[3]).ToArray());
 
             dm.Click("CONNECT");
-            DeviceManagerFixture.WaitFor(() => dm.OnUi(() => EFSExplorerTests.Get<Control>(dm.MainForm, "labelStatus").Text) == "Connected", "the phone to connect");
+            DeviceManagerFixture.WaitFor(() => dm.OnUi(() => Field<Control>(dm.MainForm, "labelStatus").Text) == "Connected", "the phone to connect");
             dm.Disconnect();
             RemovePhone(added);
         }
@@ -481,7 +482,7 @@ namespace DeviceManager.Tests
             {
                 set();
                 dialog.ValidateChildren();
-                return ((ErrorProvider)Field(dialog, "errorProvider")).GetError(control);
+                return Field<ErrorProvider>(dialog, "errorProvider").GetError(control);
             });
         }
 
@@ -546,25 +547,9 @@ namespace DeviceManager.Tests
         {
             Form box = null;
             DeviceManagerFixture.WaitFor(() => (box = dm.OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm"))) != null, "a message box");
-            string text = dm.OnUi(() => box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+            string text = dm.OnUi(() => box.Text + ": " + Field<string>(box, "msgbox_text"));
             dm.OnUi(() => box.Close());
             return text;
-        }
-
-        internal static T Find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true).Single();
-        }
-
-        internal static object Field(object target, string name)
-        {
-            for (Type type = target.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (field != null)
-                    return field.GetValue(target);
-            }
-            throw new MissingFieldException(target.GetType().Name, name);
         }
 
         /// <summary>Opens the control's context menu as a right click does and clicks the tool
@@ -593,7 +578,7 @@ namespace DeviceManager.Tests
         /// handling, which Mono's ListView does in a child control.</summary>
         private static void RightClick(UltraListView view)
         {
-            Control rows = (Control)typeof(ListView).GetField("item_control", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+            Control rows = Field<Control>(view, "item_control");
             Point point = rows.PointToClient(Cursor.Position);
             foreach (string on in new[] { "OnMouseDown", "OnMouseUp" })
                 typeof(Control).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance)

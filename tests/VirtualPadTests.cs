@@ -13,6 +13,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinToolbars;
 using Xunit;
+using static DeviceManager.Tests.DeviceManagerFixture;
 
 namespace DeviceManager.Tests
 {
@@ -33,11 +34,6 @@ namespace DeviceManager.Tests
             dm.Connect();
             dm.Click(key);
             return dm.WaitForForm<T>();
-        }
-
-        protected T Find<T>(Control form, string name) where T : Control
-        {
-            return (T)dm.OnUi(() => form.Controls.Find(name, true)[0]);
         }
 
         /// <summary>Clicks the tool window's toolbar item with this tool key (posted, so that a
@@ -88,7 +84,7 @@ namespace DeviceManager.Tests
                 .FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm"))) != null, "the file dialog");
             dm.OnUi(() =>
             {
-                Control[] all = All(dialog).ToArray();
+                Control[] all = Controls(dialog).ToArray();
                 all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 all.OfType<Button>().First(b => b.Text.Contains("Save") || b.Text.Contains("Open")).PerformClick();
             });
@@ -132,19 +128,9 @@ namespace DeviceManager.Tests
             dm.OnUi(() => form.Close());
         }
 
-        private static System.Collections.Generic.IEnumerable<Control> All(Control control)
-        {
-            foreach (Control child in control.Controls)
-            {
-                yield return child;
-                foreach (Control c in All(child))
-                    yield return c;
-            }
-        }
-
         private static System.Collections.Generic.IEnumerable<ToolStripItem> Items(Control form)
         {
-            foreach (ToolStrip strip in All(form).OfType<ToolStrip>())
+            foreach (ToolStrip strip in Controls(form).OfType<ToolStrip>())
                 foreach (ToolStripItem item in strip.Items)
                     yield return item;
         }
