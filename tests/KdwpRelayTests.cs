@@ -47,11 +47,63 @@ namespace DeviceManager.Tests
     }
 
     /// <summary>
-    /// Plays the KDP agent on the Device Manager's KDP port, as the agent that the Emulator starts
-    /// does: JDWP packets go through the program's own Server, MainForm and
-    /// EFSExplorerTool.SendToDevice to 0xA0 chunks, the comproxy stand-in hands them to the JVM,
-    /// and the reply comes back as chunks through JavaKDWPMessage, OnJavaKDWPMessageChanged (which
-    /// logs it in the Log tool) and Server.Send.
+    /// Plays the KDP agent on the Device Manager's KDP port: JDWP commands go through the program's
+    /// own Server, MainForm and EFSExplorerTool.SendToDevice (which logs them in the Log tool) to
+    /// 0xA0 chunks, and the replies come back through JavaKDWPMessage and
+    /// OnJavaKDWPMessageChanged (which logs them) to Server.Send.
+    /// </summary>
+    internal static class KdpAgent
+    {
+        public static byte[] Command(int id, byte set, byte command, byte[] data)
+        {
+            byte[] packet = new byte[11 + data.Length];
+            BitConverter.GetBytes(IPAddress.HostToNetworkOrder(packet.Length)).CopyTo(packet, 0);
+            BitConverter.GetBytes(IPAddress.HostToNetworkOrder(id)).CopyTo(packet, 4);
+            packet[9] = set;
+            packet[10] = command;
+            data.CopyTo(packet, 11);
+            return packet;
+        }
+
+        public static int Int(byte[] b, int at)
+        {
+            return IPAddress.NetworkToHostOrder(BitConverter.ToInt32(b, at));
+        }
+
+        /// <summary>Sends the command count times (ids id, id + 1, …) to the KDP port, each after the
+        /// reply to the one before, and returns the last reply; the VM's own events are skipped.</summary>
+        public static byte[] Ask(DeviceManagerFixture dm, int id, byte set, byte command, byte[] data, int count = 1)
+        {
+            int port = dm.OnUi(() => ApplicationManager.Tools.GetTool<SettingsTool>().KdpPort);
+            TcpClient agent = null;
+            DeviceManagerFixture.WaitFor(() => { try { agent = new TcpClient("127.0.0.1", port); } catch (SocketException) { } return agent != null; }, "the KDP server");
+            using (agent)
+            {
+                agent.ReceiveTimeout = 10000;
+                BinaryReader reader = new BinaryReader(agent.GetStream());
+                byte[] packet = null;
+                for (int last = id + count - 1; id <= last; id++)
+                {
+                    agent.GetStream().Write(Command(id, set, command, data), 0, 11 + data.Length);
+                    do
+                    {
+                        byte[] length = reader.ReadBytes(4);
+                        packet = length.Concat(reader.ReadBytes(Int(length, 0) - 4)).ToArray();
+                    }
+                    while (packet[8] != 0x80 || Int(packet, 4) != id);
+                    // The program builds each command (on the server's thread) in the same message
+                    // object that its UI thread fills with each reply after forwarding it, so the
+                    // next command waits until the UI thread is done with this reply.
+                    dm.OnUi(() => { });
+                }
+                return packet;
+            }
+        }
+    }
+
+    /// <summary>
+    /// The KDP agent's JDWP packets through the Device Manager to the phone: the comproxy stand-in
+    /// hands them to the JVM, and the replies come back to the agent.
     /// </summary>
     [Collection("Device Manager")]
     public class KdwpRelayTests : IClassFixture<LoopbackJvm>
@@ -63,55 +115,18 @@ namespace DeviceManager.Tests
             this.dm = dm;
         }
 
-        private static byte[] Command(int id, byte set, byte command, byte[] data)
-        {
-            byte[] packet = new byte[11 + data.Length];
-            BitConverter.GetBytes(IPAddress.HostToNetworkOrder(packet.Length)).CopyTo(packet, 0);
-            BitConverter.GetBytes(IPAddress.HostToNetworkOrder(id)).CopyTo(packet, 4);
-            packet[9] = set;
-            packet[10] = command;
-            data.CopyTo(packet, 11);
-            return packet;
-        }
-
-        private static int Int(byte[] b, int at)
-        {
-            return IPAddress.NetworkToHostOrder(BitConverter.ToInt32(b, at));
-        }
-
-        /// <summary>Sends a command to the KDP port and returns its reply; the VM's own events are skipped.</summary>
-        private byte[] Ask(int id, byte set, byte command, byte[] data)
-        {
-            int port = dm.OnUi(() => ApplicationManager.Tools.GetTool<SettingsTool>().KdpPort);
-            TcpClient agent = null;
-            DeviceManagerFixture.WaitFor(() => { try { agent = new TcpClient("127.0.0.1", port); } catch (SocketException) { } return agent != null; }, "the KDP server");
-            using (agent)
-            {
-                agent.ReceiveTimeout = 10000;
-                BinaryReader reader = new BinaryReader(agent.GetStream());
-                agent.GetStream().Write(Command(id, set, command, data), 0, 11 + data.Length);
-                for (;;)
-                {
-                    byte[] length = reader.ReadBytes(4);
-                    byte[] packet = length.Concat(reader.ReadBytes(Int(length, 0) - 4)).ToArray();
-                    if (packet[8] == 0x80 && Int(packet, 4) == id)
-                        return packet;
-                }
-            }
-        }
-
         [Fact]
         public void VirtualMachineVersionReplyReachesTheAgent()
         {
             dm.Connect();
             dm.Click("LOG");
-            byte[] reply = Ask(7, 1, 1, new byte[0]);
+            byte[] reply = KdpAgent.Ask(dm, 7, 1, 1, new byte[0]);
             Assert.Equal(0, reply[9] << 8 | reply[10]);
-            int at = 11 + 4 + Int(reply, 11);   // description, then jdwpMajor, jdwpMinor, vmVersion, vmName
-            Assert.True(Int(reply, at) >= 1);
+            int at = 11 + 4 + KdpAgent.Int(reply, 11);   // description, then jdwpMajor, jdwpMinor, vmVersion, vmName
+            Assert.True(KdpAgent.Int(reply, at) >= 1);
             at += 8;
-            at += 4 + Int(reply, at);
-            Assert.Contains("VM", Encoding.UTF8.GetString(reply, at + 4, Int(reply, at)));
+            at += 4 + KdpAgent.Int(reply, at);
+            Assert.Contains("VM", Encoding.UTF8.GetString(reply, at + 4, KdpAgent.Int(reply, at)));
             // The open Log view lists the command (which has no description) and its decoded reply.
             LogTool log = ApplicationManager.Tools.GetTool<LogTool>();
             ListView list = dm.OnUi(() => (ListView)log.Controls.Find("listView", true)[0]);
@@ -126,8 +141,8 @@ namespace DeviceManager.Tests
         {
             dm.Connect();
             // EventRequest.Clear (15/2) of a breakpoint request: its reply has no decoder in the Log tool.
-            byte[] reply = Ask(8, 15, 2, new byte[] { 2, 0, 0, 0x30, 0x39 });
-            Assert.Equal(11, Int(reply, 0));
+            byte[] reply = KdpAgent.Ask(dm, 8, 15, 2, new byte[] { 2, 0, 0, 0x30, 0x39 });
+            Assert.Equal(11, KdpAgent.Int(reply, 0));
         }
     }
 }

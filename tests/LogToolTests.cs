@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using BELNEZO.Communication;
-using BELNEZO.Communication.Messages;
 using BELNEZO.DeviceManager;
 using BELNEZO.DeviceManager.Core.Log;
 using BELNEZO.DeviceManager.Forms;
 using BELNEZO.DeviceManager.Forms.Tools;
+using BELNEZO.DeviceManager.KDWP;
 using BELNEZO.Log;
 using Infragistics.Win.UltraWinToolbars;
 using Xunit;
@@ -85,44 +85,54 @@ namespace DeviceManager.Tests
             });
         }
 
-        /// <summary>Presses a key on the phone; the phone logs it.</summary>
-        private void PressKey(byte key)
+        /// <summary>Sends the phone's vendor command 128/command count times through the KDP port, as
+        /// the KDP agent does (128/1 is its handshake); the stand-in answers each, so every command and
+        /// its reply become two rows of KDWP packets.</summary>
+        private void Send(byte command, int count = 1)
         {
-            dm.OnUi(() =>
-            {
-                IConnectionCtx connection = ApplicationManager.Tools.GetTool<SettingsTool>().Phone.Connection;
-                connection.SendMessage(new SysKeyEventMessage(connection)
-                {
-                    Message = new ComProxyNative.dcp_sys_event { key_event = (byte)ComProxyNative.DCP_KEY_EVENT.KEYPRESS, key = key }
-                });
-            });
+            KdpAgent.Ask(dm, 1, 128, command, new byte[] { 0, 0, 0, 4, (byte)'t', (byte)'e', (byte)'s', (byte)'t', 1, 0 }, count);
         }
 
-        private LogEvent Add(LogTool log, string text)
+        /// <summary>The row of 128/command, a vendor command that the Log tool has no name for.</summary>
+        private static string CommandText(byte command)
         {
-            LogEvent logEvent = new LogEvent(LogStream.Debug, LogStreamLevel.Notice, DateTime.Now, text);
-            dm.OnUi(() => log.AddLogEvent(logEvent, true));
-            return logEvent;
+            return "Command Set: Unknown (128), Command: Unknown (" + command + ")";
+        }
+
+        /// <summary>Waits until the list shows count rows at least and returns the rows.</summary>
+        private string[] Rows(LogTool log, int count)
+        {
+            string[] rows = null;
+            DeviceManagerFixture.WaitFor(() => (rows = Rows(log)).Length >= count, count + " rows in the log");
+            return rows;
+        }
+
+        /// <summary>The pattern of a packet's line in a saved view, a log file or the clipboard.</summary>
+        private static string Line(bool fromPhone, string text)
+        {
+            return @"^\d\d-\d\d-\d{4} \d\d:\d\d:\d\d KDWP +" + (fromPhone ? ">" : "<") + " +" + Regex.Escape(text) + "$";
         }
 
         [Fact]
-        public void TheLiveLogShowsThePhonesLines()
+        public void TheLiveLogShowsKdwpPackets()
         {
             LogTool log = Open();
-            PressKey(5);
-            string row = null;
-            DeviceManagerFixture.WaitFor(() => (row = Rows(log).FirstOrDefault(r => r.Contains("key press KEY_5 (0x05)"))) != null, "the key in the log");
-            string[] columns = row.Split('|');
-            Assert.Equal("EDA Log", columns[0]);
-            DateTime.ParseExact(columns[1], LogEvent.DateTimeFormat, null);
-            // Selecting the row shows its stream and level in the grid.
-            LogEvent shown = dm.OnUi(() =>
+            Send(1);
+            // Without a Java VM the stand-in also logs a warning before its reply; the EDA filter
+            // starts off, so only the two packets are shown.
+            string[] rows = Rows(log, 2);
+            Assert.Equal(2, rows.Length);
+            Assert.Equal(new[] { "KDWP Packet", "KDWP Packet" }, rows.Select(r => r.Split('|')[0]));
+            DateTime.ParseExact(rows[0].Split('|')[1], LogEvent.DateTimeFormat, null);
+            Assert.Equal("Command Set: VendorSpecific (128), Command: Handshake (1)", rows[0].Split('|')[2]);
+            Assert.StartsWith("Error Code: ", rows[1].Split('|')[2]);
+            // Selecting a row shows its packet in the grid.
+            JdwpPacket shown = dm.OnUi(() =>
             {
-                List(log).Items[Array.IndexOf(Rows(log), row)].Selected = true;
-                return (LogEvent)((PropertyGrid)log.Controls.Find("propertyGrid", true)[0]).SelectedObject;
+                List(log).Items[1].Selected = true;
+                return (JdwpPacket)((PropertyGrid)log.Controls.Find("propertyGrid", true)[0]).SelectedObject;
             });
-            Assert.Equal(LogStream.Debug, shown.Stream);
-            Assert.Equal(LogStreamLevel.Information, shown.Level);
+            Assert.Equal(new object[] { 1, 0x80 }, new object[] { shown.Id, (int)shown.flags });
             dm.OnUi(() => log.Close());
         }
 
@@ -143,24 +153,19 @@ namespace DeviceManager.Tests
         {
             LogTool log = Open();
             Click(log, "TOOL_LOG_PAUSE_RESUME");
-            Add(log, "while paused");
+            Send(2);
             Click(log, "TOOL_LOG_PAUSE_RESUME");
-            Add(log, "after resume");
-            // A level that the stream's mask leaves out is not shown.
-            dm.OnUi(() => log.AddLogEvent(new LogEvent(LogStream.Kernel, LogStreamLevel.Error, DateTime.Now, "kernel"), true));
-            string[] texts = Rows(log).Select(r => r.Split('|')[2]).ToArray();
-            Assert.Contains("after resume", texts);
-            Assert.DoesNotContain("while paused", texts);
-            Assert.DoesNotContain("kernel", texts);
+            Send(3);
+            Assert.Equal(new[] { CommandText(3), "Error Code: NOT_IMPLEMENTED" }, Rows(log, 2).Select(r => r.Split('|')[2]));
 
             // Auto-scroll brings each new line into view; switched off, the view stays where it is.
-            for (int i = 0; i < 60; i++)
-                Add(log, "line " + i);
+            Send(2, 30);
+            Rows(log, 62);
             int top = dm.OnUi(() => List(log).TopItem.Index);
             Assert.NotEqual(0, top);
             Click(log, "TOOL_LOG_SCROLL_ENABLED");
-            for (int i = 0; i < 60; i++)
-                Add(log, "more " + i);
+            Send(2, 20);
+            Rows(log, 102);
             Assert.Equal(top, dm.OnUi(() => List(log).TopItem.Index));
             Click(log, "TOOL_LOG_SCROLL_ENABLED");
             Click(log, "TOOL_LOG_CLEAR");
@@ -172,8 +177,8 @@ namespace DeviceManager.Tests
         public void SaveTheViewToAFile()
         {
             LogTool log = Open();
-            LogEvent first = Add(log, "first");
-            LogEvent second = Add(log, "second");
+            Send(2);
+            Rows(log, 2);
             string file = Path.Combine(dm.Home, "view.txt");
             // The menu item opens the save dialog; the test types the file name there and presses Save.
             ToolStripItem saveAs = dm.OnUi(() => ToolWindow.Item(log, "TOOL_LOG_SAVE_AS"));
@@ -186,8 +191,11 @@ namespace DeviceManager.Tests
                 controls.OfType<ComboBox>().First(c => c.Text.EndsWith(".log")).Text = file;
                 controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
             });
-            DeviceManagerFixture.WaitFor(() => File.Exists(file) && File.ReadAllText(file).Contains(" second"), "the saved view");
-            Assert.Equal(new[] { first.ToString(), second.ToString() }, File.ReadAllLines(file).Select(l => l.TrimStart('\uFEFF')).Where(l => l.EndsWith(" first") || l.EndsWith(" second")));
+            DeviceManagerFixture.WaitFor(() => File.Exists(file) && File.ReadAllText(file).Contains("NOT_IMPLEMENTED"), "the saved view");
+            string[] lines = File.ReadAllLines(file).Select(l => l.TrimStart('\uFEFF')).ToArray();
+            Assert.Equal(2, lines.Length);
+            Assert.Matches(Line(false, CommandText(2)), lines[0]);
+            Assert.Matches(Line(true, "Error Code: NOT_IMPLEMENTED"), lines[1]);
             dm.OnUi(() => log.Close());
         }
 
@@ -207,11 +215,12 @@ namespace DeviceManager.Tests
             try
             {
                 Click(log, "TOOL_LOG_LOGGING_START_STOP");
-                PressKey(7);
-                DeviceManagerFixture.WaitFor(() => File.ReadAllText(file).Contains("key press KEY_7 (0x07)"), "the key in the file");
+                Send(2);
+                DeviceManagerFixture.WaitFor(() => File.ReadAllText(file).Contains("NOT_IMPLEMENTED"), "the packets in the file");
                 Click(log, "TOOL_LOG_LOGGING_START_STOP");
                 string[] lines = File.ReadAllLines(file);
                 Assert.Contains("on User manually.", lines[0]);
+                Assert.Contains(lines, l => l.EndsWith(CommandText(2)));
                 Assert.StartsWith("LOG file closed at", lines.Last());
 
                 // With auto-save on handset connection and disconnection, the file follows the link.
@@ -222,13 +231,13 @@ namespace DeviceManager.Tests
                 });
                 dm.Disconnect();
                 ToolWindow.Connect(dm);
-                PressKey(8);
-                DeviceManagerFixture.WaitFor(() => File.ReadAllText(file).Contains("KEY_8"), "the key in the file");
+                Send(3);
                 dm.Disconnect();
                 DeviceManagerFixture.WaitFor(() => File.ReadAllText(file).Contains("on Handset disconnection."), "the file to close");
                 lines = File.ReadAllLines(file);
                 Assert.Contains("on Handset connection.", lines[0]);
-                Assert.DoesNotContain(lines, l => l.Contains("KEY_7"));
+                Assert.Contains(lines, l => l.EndsWith(CommandText(3)));
+                Assert.DoesNotContain(lines, l => l.EndsWith(CommandText(2)));
             }
             finally
             {
@@ -247,9 +256,9 @@ namespace DeviceManager.Tests
         public void CopyALine()
         {
             LogTool log = Open();
-            Add(log, "first");
-            LogEvent second = Add(log, "second");
-            Add(log, "third");
+            Send(2);
+            Send(3);
+            Rows(log, 4);
             ToolStripItem copy = dm.OnUi(() =>
             {
                 List(log).ContextMenuStrip.Show(List(log), Point.Empty);
@@ -261,7 +270,7 @@ namespace DeviceManager.Tests
             {
                 VirtualListView list = List(log);
                 list.ContextMenuStrip.Close();
-                list.Items[Array.FindIndex(Rows(log), r => r.EndsWith("|second"))].Selected = true;
+                list.Items[Array.FindIndex(Rows(log), r => r.EndsWith("|" + CommandText(3)))].Selected = true;
                 list.ContextMenuStrip.Show(list, Point.Empty);
                 copy = ToolWindow.Item(log, "TOOL_LOG_COPY");
                 Assert.True(copy.Enabled);
@@ -269,7 +278,7 @@ namespace DeviceManager.Tests
                 list.ContextMenuStrip.Close();
                 return Clipboard.GetText();
             });
-            Assert.Equal(second.ToString(), copied);
+            Assert.Matches(Line(false, CommandText(3)), copied);
             dm.OnUi(() => log.Close());
         }
 

@@ -38,7 +38,7 @@ namespace BELNEZO.DeviceManager.Forms.Tools
         private System.Windows.Forms.PropertyGrid propertyGrid;
         private System.Windows.Forms.SaveFileDialog saveViewFileDialog;
         private ImageList logImageList;
-        private const uint DefaultDebugStreamLevelFlags = 0xFF;
+        private const uint DefaultDebugStreamLevelFlags = 0x00;
         private const uint DefaultInternalStreamLevelFlags = 0x00;
         private const bool DefaultIsPaused = false;
         private const bool DefaultIsScrollEnabled = true;
@@ -532,10 +532,10 @@ namespace BELNEZO.DeviceManager.Forms.Tools
             buttonFilterKDWP.SharedProps.Visible = false;
             buttonFilterJava.SharedProps.Visible = false;
             buttonFilterEDA.SharedProps.Visible = false;
-            // KDWP packets and EDA messages are shown by default; the Java filter starts off.
-            // EDA messages are only handled while their button is checked.
+            // KDWP packets are shown by default; the EDA and Java filters start off, and EDA
+            // messages are only handled while their button is checked.
             buttonFilterKDWP.Checked = true;
-            buttonFilterEDA.Checked = true;
+            buttonFilterEDA.Checked = false;
             buttonFilterJava.Checked = false;
             // The indexer can throw for a missing key, so the null check only covers a tool that
             // is present but null.
@@ -1679,7 +1679,7 @@ namespace BELNEZO.DeviceManager.Forms.Tools
             // The three filter buttons are reset to their defaults rather than read back, though
             // SaveToolSettingsInternal stores them.
             buttonFilterKDWP.Checked = true;
-            buttonFilterEDA.Checked = true;
+            buttonFilterEDA.Checked = false;
             buttonFilterJava.Checked = false;
             bool paused = xmlsTool.GetSettingValue("IsPaused", DefaultIsPaused);
             if (paused)
