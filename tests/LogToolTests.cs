@@ -168,8 +168,18 @@ namespace DeviceManager.Tests
             Rows(log, 102);
             Assert.Equal(top, dm.OnUi(() => List(log).TopItem.Index));
             Click(log, "TOOL_LOG_SCROLL_ENABLED");
+            // Cleared while scrolled down, the list shows the next rows from its top.
             Click(log, "TOOL_LOG_CLEAR");
             Assert.Empty(Rows(log));
+            Send(3);
+            Rows(log, 2);
+            dm.OnUi(() =>
+            {
+                VirtualListView list = List(log);
+                Assert.Equal(0, list.TopItem.Index);
+                Rectangle row = list.GetItemRect(0);
+                Assert.InRange(row.Top, 0, list.ClientSize.Height - row.Height);
+            });
             dm.OnUi(() => log.Close());
         }
 

@@ -188,6 +188,9 @@ namespace System.Windows.Forms
             if (NoScroll)
                 Flags |= Win32Native.ListViewStylesICF.LVSICF_NOSCROLL;
 
+            // Mono keeps the scroll offset of a list emptied here, so it goes back to the top first.
+            if (this.itemCount == 0 && this.VirtualListSize > 0)
+                base.EnsureVisible(0);
             this.VirtualListSize = this.itemCount;
         }
         #endregion Virtual Item Count Handling
