@@ -32,17 +32,12 @@ namespace DeviceManager.Tests
             return Strips(window).SelectMany(strip => DeviceManagerFixture.Items(strip.Items)).FirstOrDefault(item => item.Tag is ToolBase && ((ToolBase)item.Tag).Key == key);
         }
 
-        private static IEnumerable<ToolStrip> Strips(Control control)
+        /// <summary>The window's tool strips and the context menus of its controls.</summary>
+        private static IEnumerable<ToolStrip> Strips(Control window)
         {
-            if (control is ToolStrip)
-                yield return (ToolStrip)control;
-            if (control.ContextMenuStrip != null)
-                yield return control.ContextMenuStrip;
-            foreach (Control child in control.Controls)
-                foreach (ToolStrip strip in Strips(child))
-                    yield return strip;
+            return new[] { window }.Concat(DeviceManagerFixture.Controls(window))
+                .SelectMany(control => new[] { control as ToolStrip, control.ContextMenuStrip }).Where(strip => strip != null);
         }
-
     }
 
     [Collection("Device Manager")]
@@ -197,7 +192,7 @@ namespace DeviceManager.Tests
             DeviceManagerFixture.WaitFor(() => (dialog = dm.OnUi(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == "Save View As"))) != null, "the save dialog");
             dm.OnUi(() =>
             {
-                Control[] controls = All(dialog).ToArray();
+                Control[] controls = DeviceManagerFixture.Controls(dialog).ToArray();
                 controls.OfType<ComboBox>().First(c => c.Text.EndsWith(".log")).Text = file;
                 controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
             });
@@ -290,16 +285,6 @@ namespace DeviceManager.Tests
             });
             Assert.Matches(Line(false, CommandText(3)), copied);
             dm.OnUi(() => log.Close());
-        }
-
-        private static IEnumerable<Control> All(Control control)
-        {
-            foreach (Control child in control.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in All(child))
-                    yield return grandChild;
-            }
         }
     }
 }
