@@ -105,8 +105,8 @@ namespace BELNEZO.DeviceManager.Communication
 
                 if (svc != null)
                 {
-                    // Outside the opened state the link is rebuilt for the new address. In the
-                    // opened state only the address is replaced.
+                    // Outside the opened state a link that is open is rebuilt for the new address.
+                    // In the opened state only the address is replaced.
                     if (this.State != ComProxyNative.CP_DEVICE.CP_DEVICE_OPENED)
                     {
                         // If a close is started, the new address is kept until the Closed event,
