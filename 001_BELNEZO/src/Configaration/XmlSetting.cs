@@ -2,6 +2,7 @@ using System;
 using System.Xml;
 using System.Xml.Serialization;
 using System.IO;
+using System.Collections.Generic;
 
 namespace BELNEZO.Configaration
 {
@@ -12,6 +13,30 @@ namespace BELNEZO.Configaration
 	public class XmlSetting
 	{
 		private XmlElement element;
+
+		private static readonly Dictionary<Type, Dictionary<string, XmlSerializer>> serializerCache = new Dictionary<Type, Dictionary<string, XmlSerializer>>();
+
+		private static XmlSerializer GetSerializer(Type type, string rootName)
+		{
+			lock (serializerCache)
+			{
+				Dictionary<string, XmlSerializer> byRoot;
+				if (!serializerCache.TryGetValue(type, out byRoot))
+				{
+					byRoot = new Dictionary<string, XmlSerializer>();
+					serializerCache[type] = byRoot;
+				}
+
+				XmlSerializer serializer;
+				if (!byRoot.TryGetValue(rootName, out serializer))
+				{
+					serializer = new XmlSerializer(type, new XmlRootAttribute(rootName));
+					byRoot[rootName] = serializer;
+				}
+
+				return serializer;
+			}
+		}
 
 		/// <summary>
 		/// The element must belong to a document, because AddSetting creates children through
@@ -254,7 +279,7 @@ namespace BELNEZO.Configaration
 			{
 				using (XmlTextReader xmlDataReader = new XmlTextReader(reader))
 				{
-					XmlSerializer xmlSerializer = new XmlSerializer(typeof(T), new XmlRootAttribute(element.Name));
+					XmlSerializer xmlSerializer = GetSerializer(typeof(T), element.Name);
 
 					result = (T)xmlSerializer.Deserialize(xmlDataReader);
 				}
