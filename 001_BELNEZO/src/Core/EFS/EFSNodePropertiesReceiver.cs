@@ -113,8 +113,17 @@ namespace BELNEZO.Core.EFS
         {
             base.Unsubscribe();
 
-            // Nulling the message makes a second Unsubscribe call a no-op; the status message's
-            // handler is not detached here.
+            // Nulling the messages makes a second Unsubscribe call a no-op.
+            if (msgEFSCMDStatus != null)
+            {
+                #region [DCP_EFS_CMD_STATUS]
+                this.msgEFSCMDStatus.MessageChanged -= new System.EventHandler<MessageEventArgs>(this.msgEFSCMDStatus_MessageChanged);
+                if (ChildConnection != null)
+                    this.ChildConnection.RevokeMessage(msgEFSCMDStatus);
+                this.msgEFSCMDStatus = null;
+                #endregion
+            }
+
             if (msgEFSFileInfoGet != null)
             {
                 #region [DCP_EFS_FILE_INFO_GET]
