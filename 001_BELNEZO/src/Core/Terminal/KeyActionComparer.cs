@@ -92,7 +92,7 @@ namespace BELNEZO.Core.Terminal
                 result = ((IComparable)xValue).CompareTo(yValue);
             else if (yValue is IComparable)
                 result = ((IComparable)yValue).CompareTo(xValue);
-            else if (!xValue.Equals(yValue))
+            else if (!object.Equals(xValue, yValue))
                 result = xValue.ToString().CompareTo(yValue.ToString());
 
             // not comparable, compare ToString
