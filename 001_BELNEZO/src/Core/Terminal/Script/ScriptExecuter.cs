@@ -260,7 +260,18 @@ namespace BELNEZO.Core.Terminal.Script
 			// These events and the command calls run on the script thread, not the caller's
 			// thread. Windows Forms handlers have to marshal to the UI thread themselves.
 			NotifyExecutionStarted();
-			this.ExecuteScript(ReadScriptFile());
+			try
+			{
+				this.ExecuteScript(ReadScriptFile());
+			}
+			catch (IOException ex)
+			{
+				NotifyExecutionError(new ScriptErrorEventArgs(ex));
+			}
+			catch (UnauthorizedAccessException ex)
+			{
+				NotifyExecutionError(new ScriptErrorEventArgs(ex));
+			}
 			// An abort skips this call. Break raises the stopped event itself in its finally
 			// block.
 			NotifyExecutionStopped();
