@@ -130,7 +130,10 @@ namespace BELNEZO.DeviceManager {
             Tools.InitializeTools();
 			
 			// allows client to connect to this server and activate the main form
-			var ch = new TcpChannel( tcpChannelPort );		
+			var channelProperties = new System.Collections.Hashtable();
+			channelProperties["port"] = tcpChannelPort;
+			channelProperties["rejectRemoteRequests"] = true;
+			var ch = new TcpChannel( channelProperties, null, null );		
 			ChannelServices.RegisterChannel( ch, false );
 			RemotingServices.Marshal( new MainFormActivator( Context ), appContext );
                       
