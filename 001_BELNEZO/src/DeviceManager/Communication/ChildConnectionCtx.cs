@@ -257,7 +257,8 @@ namespace BELNEZO.DeviceManager.Communication
 			// Null data, a zero pointer or a zero length are dropped without raising DataReceived.
 			if (data != null && data.data != IntPtr.Zero && data.len != 0 && queuedData != null)
 			{
-				queuedData.Enqueue(data);
+				lock(this)
+					queuedData.Enqueue(data);
 
 				OnDataReceived();
 			}
