@@ -340,12 +340,13 @@ namespace BELNEZO.DeviceManager.Forms
                 Application.UseWaitCursor = true;
                 try
                 {
-                    // The order matters. ResetComponent sets the OK button state before settings
-                    // are loaded and bindings made, so QuietValidate sees the controls as they are
-                    // before those steps.
+                    // The order matters. ResetComponent runs before settings are loaded and
+                    // bindings made, and the OK button state is updated again after those steps,
+                    // so QuietValidate sees the loaded data.
                     this.ResetComponent();
                     this.LoadSettings();
                     this.DoBindings();
+                    this.UpdateComponentState();
                 }
                 finally
                 {
