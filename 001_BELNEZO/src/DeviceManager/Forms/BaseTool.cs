@@ -161,6 +161,7 @@ namespace BELNEZO.DeviceManager.Forms
 				case CloseReason.FormOwnerClosing:
 					break;
 			}
+			base.OnFormClosing(e);
 		}
 
 		#endregion
