@@ -220,7 +220,12 @@ namespace DeviceManager.Tests
             string local = Path.Combine(dm.Home, "from-phone");
             if (Directory.Exists(local))
                 Directory.Delete(local, true);
-            Directory.CreateDirectory(local);
+            // Two of the files can't be made on the PC, as folders stand in their place.
+            foreach (string name in new[] { "a.txt", "b.txt" })
+            {
+                File.WriteAllText(Path.Combine(dir, "sub", name), name);
+                Directory.CreateDirectory(Path.Combine(local, "sub", name));
+            }
             EFSExplorerTool efs = Explorer();
             ListView list = Field<ListView>(efs, "ulvList");
             Enter(efs, "download");
@@ -229,6 +234,9 @@ namespace DeviceManager.Tests
             dm.OnUi(() => list.Items["//download/sub"].Selected = list.Items["//download/f.bin"].Selected = true);
             ContextMenu(list, "f.bin", "LIST_DOWNLOAD");
             PickFolder(efs, local);
+            // Each is reported, and the rest of the download goes on.
+            for (int i = 0; i < 2; i++)
+                Assert.Contains("Cannot create file", Answer("Operation Failed", "OK"));
 
             DeviceManagerFixture.WaitFor(() => File.Exists(Path.Combine(local, "sub", "deeper", "g.txt")) && File.Exists(Path.Combine(local, "f.bin")) && new FileInfo(Path.Combine(local, "f.bin")).Length == data.Length, "the files on the PC");
             DeviceManagerFixture.WaitFor(() => !dm.OnUi(() => Application.OpenForms.OfType<EFSFileCopyProgressDialog>().Any(f => f.Visible)), "the download to end");

@@ -549,18 +549,20 @@ namespace BELNEZO.DeviceManager.Forms
                 {
                     LogViewerPad.AddInternalErrorEvent(Name, dnfEx);
                     MessageBox.Show(string.Format("Directory '{0}' not found!", Path.GetDirectoryName(item.mSrc)), "Operation Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    UpLoadNextFile(progressDlg);
                 }
                 catch (FileNotFoundException fnfEx)
                 {
                     LogViewerPad.AddInternalErrorEvent(Name, fnfEx);
                     MessageBox.Show(string.Format("File '{0}' not found!", item.mSrc), "Operation Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    UpLoadNextFile(progressDlg);
                 }
                 catch (Exception ex)
                 {
                     LogViewerPad.AddInternalErrorEvent(Name, ex);
                     MessageBox.Show(string.Format("Cannot open file '{0}'", item.mSrc), "Operation Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    // On a general open failure the next file is tried; the not-found cases above
-                    // instead stop here and leave the remaining queue and dialog as they are.
+                    // On a general open failure the next file is tried, as in the not-found cases
+                    // above.
                     UpLoadNextFile(progressDlg);
                 }
             }
@@ -766,8 +768,8 @@ namespace BELNEZO.DeviceManager.Forms
                 }
                 catch (DirectoryNotFoundException dnfEx)
                 {
-                    // The dialog is only closed if nothing is queued; otherwise it stays open but
-                    // no next file is started from this handler.
+                    // The dialog is only closed if nothing is queued; otherwise the next file is
+                    // started after the message.
                     if (progressDlg.GetWorkListCount() <= 0)
                     {
                         //close dlg
@@ -779,6 +781,10 @@ namespace BELNEZO.DeviceManager.Forms
 
                     LogViewerPad.AddInternalErrorEvent(Name, dnfEx);
                     MessageBox.Show(string.Format("Directory '{0}' not found!", Path.GetDirectoryName(item.mDest)), "Operation Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    if (progressDlg.GetWorkListCount() > 0)
+                    {
+                        DownLoadNextFile(progressDlg);
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -793,6 +799,10 @@ namespace BELNEZO.DeviceManager.Forms
 
                     LogViewerPad.AddInternalErrorEvent(Name, ex);
                     MessageBox.Show(string.Format("Cannot create file '{0}'", item.mDest), "Operation Failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    if (progressDlg.GetWorkListCount() > 0)
+                    {
+                        DownLoadNextFile(progressDlg);
+                    }
                 }
             }
         }
