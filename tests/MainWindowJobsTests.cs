@@ -37,7 +37,7 @@ namespace DeviceManager.Tests
             // Mono's shell execute first runs the link itself when PATH has a program of that name;
             // this Mono (6.8, Debian) then looks up xdg-open but never runs it. So the host's mail
             // handler, made by the run, is a program named as the link: it writes down its name.
-            const string link = "mailto:Device Manager Support<support@example.com>&subject=Device Manager Feedback";
+            const string link = "mailto:Device Manager Support<support@example.com>?subject=Device Manager Feedback";
             string bin = Directory.CreateDirectory(Path.Combine(dm.Home, "bin")).FullName;
             string handler = Path.Combine(bin, link);
             string handed = Path.Combine(dm.Home, "handed.txt");

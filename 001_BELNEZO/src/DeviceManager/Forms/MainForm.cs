@@ -623,7 +623,7 @@ namespace BELNEZO.DeviceManager.Forms
 				string cc = SS.AppSettings.SupportMail;
 				string subject = string.Format("{0} Feedback", title);
 				
-				Process.Start(string.Format("mailto:{0}<{1}>&subject={2}", to, cc, subject));
+				Process.Start(string.Format("mailto:{0}<{1}>?subject={2}", to, cc, subject));
 			}
 			catch (Exception x)
 			{
