@@ -148,6 +148,7 @@ namespace DeviceManager.Tests
             UltraComboEditor data = Find<UltraComboEditor>(dialog, "uceDataPort");
             Assert.Equal("You must specify a TCP port number for remote host.", Error(dialog, port, () => port.Value = 0));
             Assert.Equal("Modem and data ports must be different.", Error(dialog, data, () => { port.Value = 5000; modem.Value = data.Value; }));
+            Assert.Equal("Incorrect modem port specified.", Error(dialog, modem, () => { modem.SelectedIndex = -1; modem.Text = "COM"; }));
             Assert.Equal("Incorrect IP address specified.", Error(dialog, ip, () => { modem.Value = 3; data.Value = 4; ip.Text = "300.1.1.1"; }));
 
             // A remote address is a setting: the test points it at this machine.

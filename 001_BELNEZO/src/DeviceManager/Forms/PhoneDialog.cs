@@ -1204,7 +1204,7 @@ namespace BELNEZO.DeviceManager.Forms
 		private void uceModemPort_ValueChanged(object sender, EventArgs e)
 		{
 			// Port 0 is "(none)", which has no settings to configure.
-			ubModemPortConfigure.Enabled = uceModemPort.Value != null && (int)uceModemPort.Value != 0;
+			ubModemPortConfigure.Enabled = uceModemPort.Value is int && (int)uceModemPort.Value != 0;
 			PerformControlValidation(this.uceModemPort);
 			PerformControlValidation(this.uceDataPort);
 			UpdateComponentState();
@@ -1253,7 +1253,7 @@ namespace BELNEZO.DeviceManager.Forms
 		/// <summary>Occurs when data port editcontrol value was changed.</summary>
 		private void uceDataPort_ValueChanged(object sender, EventArgs e)
 		{
-			ubDataPortConfigure.Enabled = uceDataPort.Value != null && (int)uceDataPort.Value != 0;
+			ubDataPortConfigure.Enabled = uceDataPort.Value is int && (int)uceDataPort.Value != 0;
 			PerformControlValidation(this.uceDataPort);
 			PerformControlValidation(this.uceModemPort);
 			UpdateComponentState();
@@ -1345,7 +1345,7 @@ namespace BELNEZO.DeviceManager.Forms
 				ubOk.Enabled = false;
 				testOk = false;
 			}
-			else if (!testOk && (ComProxy.CP_COMM)modelSelectionComboEditor.Value == ComProxy.CP_COMM.CP_COMM_UNKNOWN)
+			else if (!testOk && (!(modelSelectionComboEditor.Value is ComProxy.CP_COMM) || (ComProxy.CP_COMM)modelSelectionComboEditor.Value == ComProxy.CP_COMM.CP_COMM_UNKNOWN))
 			{
 				ubOk.Enabled = false;
 			}
