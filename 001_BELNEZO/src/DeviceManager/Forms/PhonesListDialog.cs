@@ -995,6 +995,11 @@ namespace BELNEZO.DeviceManager.Forms
 
                     testPhone.Connection.OpenDevice();
                 }
+                else
+                {
+                    // Restore testing state variables and UI
+                    SetTestState(false);
+                }
             }
             catch (Exception exc)
             {
@@ -1388,7 +1393,10 @@ namespace BELNEZO.DeviceManager.Forms
                 // 'Enter' key
                 case Keys.Enter:
                     // Runs 'Test' command
-                    this.ubTestPhone_Click(null, null);
+                    if (testPhoneButton.Enabled)
+                    {
+                        this.ubTestPhone_Click(null, null);
+                    }
                     // The event was handled and doesn't need to pass on to the tool
                     e.Handled = true;
                     break;
