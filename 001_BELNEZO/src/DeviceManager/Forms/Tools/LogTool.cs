@@ -806,7 +806,7 @@ namespace BELNEZO.DeviceManager.Forms.Tools
                 {
                     string sourceFile;
                     int sourceLine;
-                    if (!TryParseLogMessage(ref message, out sourceFile, out sourceLine))
+                    if (string.IsNullOrEmpty(message) || !TryParseLogMessage(ref message, out sourceFile, out sourceLine))
                     {
                         AddLogEvent(stream, level, time, message);
                     }
