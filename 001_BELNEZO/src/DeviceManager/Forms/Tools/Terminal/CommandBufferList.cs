@@ -44,6 +44,12 @@ namespace BELNEZO.DeviceManager.Forms.Tools.Terminal
                 return;
             }
 
+            if (index + count >= Count)
+            {
+                base.RemoveRange(index, Count - index);
+                return;
+            }
+
             int inputIndexOffset;
             int outputIndexOffset;
 
