@@ -71,8 +71,9 @@ namespace DeviceManager.Tests
         }
 
         /// <summary>Sends the command count times (ids id, id + 1, …) to the KDP port, each after the
-        /// reply to the one before, and returns the last reply; the VM's own events are skipped.</summary>
-        public static byte[] Ask(DeviceManagerFixture dm, int id, byte set, byte command, byte[] data, int count = 1)
+        /// reply to the one before, and returns the last reply; the VM's own events are skipped. With
+        /// a pause, the command goes a byte at a time, that many milliseconds apart.</summary>
+        public static byte[] Ask(DeviceManagerFixture dm, int id, byte set, byte command, byte[] data, int count = 1, int pause = 0)
         {
             int port = dm.OnUi(() => ApplicationManager.Tools.GetTool<SettingsTool>().KdpPort);
             TcpClient agent = null;
@@ -80,11 +81,16 @@ namespace DeviceManager.Tests
             using (agent)
             {
                 agent.ReceiveTimeout = 10000;
+                agent.NoDelay = true;
                 BinaryReader reader = new BinaryReader(agent.GetStream());
                 byte[] packet = null;
                 for (int last = id + count - 1; id <= last; id++)
                 {
-                    agent.GetStream().Write(Command(id, set, command, data), 0, 11 + data.Length);
+                    foreach (byte[] piece in pause == 0 ? new[] { Command(id, set, command, data) } : Command(id, set, command, data).Select(b => new[] { b }))
+                    {
+                        agent.GetStream().Write(piece, 0, piece.Length);
+                        System.Threading.Thread.Sleep(pause);
+                    }
                     do
                     {
                         byte[] length = reader.ReadBytes(4);
@@ -143,6 +149,15 @@ namespace DeviceManager.Tests
             // EventRequest.Clear (15/2) of a breakpoint request: its reply has no decoder in the Log tool.
             byte[] reply = KdpAgent.Ask(dm, 8, 15, 2, new byte[] { 2, 0, 0, 0x30, 0x39 });
             Assert.Equal(11, KdpAgent.Int(reply, 0));
+        }
+
+        [Fact]
+        public void CommandSentAByteAtATimeIsRelayed()
+        {
+            dm.Connect();
+            // The server reads the length prefix in four pieces.
+            byte[] reply = KdpAgent.Ask(dm, 9, 1, 1, new byte[0], pause: 50);
+            Assert.Equal(0, reply[9] << 8 | reply[10]);
         }
     }
 }

@@ -206,7 +206,7 @@ namespace BELNEZO.DeviceManager.IO
                     // Get the prefix size first.
                     if (state.Data.Length > 0)
                     {
-                        dataCount = PrefixSize - (int)state.Data.Length;
+                        dataCount = Math.Min(PrefixSize - (int)state.Data.Length, totalBytes);
                         state.Data.Write(state.Buffer, offset, dataCount);
                         totalBytes -= dataCount;
                         offset += dataCount;
