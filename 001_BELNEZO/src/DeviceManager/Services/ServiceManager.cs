@@ -167,12 +167,15 @@ namespace BELNEZO.DeviceManager.Services
 
 			if (serviceType == null) { throw new ArgumentNullException("serviceType"); }
 			
-			this.services.TryGetValue(serviceType, out ret);
-			
-			if (ret == null)
+			lock (this.lockObject)
 			{
-				ret = this.CreateService(serviceType);
-				this.AddService(ret, true);
+				this.services.TryGetValue(serviceType, out ret);
+			
+				if (ret == null)
+				{
+					ret = this.CreateService(serviceType);
+					this.AddService(ret, true);
+				}
 			}
 
 			return ret;
