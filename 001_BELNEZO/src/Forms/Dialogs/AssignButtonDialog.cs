@@ -391,6 +391,12 @@ namespace BELNEZO.Forms.Dialogs
 			// Assign is enabled only when the combo shows a key, so Value is a Key here. The
 			// shared Key object is changed in place.
 			var key = (Key) keyComboBox.Value;
+			var previousKey = assigningButton.Tag as Key;
+			if (previousKey != null && previousKey.keyCode != key.keyCode)
+			{
+				previousKey.isAssigned = false;
+				previousKey.button = null;
+			}
 			key.isAssigned = true;
 			key.keyDescription = descriptionTextEditor.Text;
 			key.keyName = keyComboBox.Text;
