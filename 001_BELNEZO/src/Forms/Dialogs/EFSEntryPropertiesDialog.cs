@@ -874,19 +874,19 @@ namespace BELNEZO.Forms.Dialogs
                     switch(this.efsNode.Properties.Attributes)
                     {
                         case Core.EFS.EFSFileAttributes.Unrestricted:
-                            this.fullAttrRb.Select();
+                            this.fullAttrRb.Checked = true;
                             break;
                         case Core.EFS.EFSFileAttributes.Link:
-                            this.linkAttrRb.Select();
+                            this.linkAttrRb.Checked = true;
                             break;
                         case Core.EFS.EFSFileAttributes.Permanent:
-                            this.permanentAttrRb.Select();
+                            this.permanentAttrRb.Checked = true;
                             break;
                         case Core.EFS.EFSFileAttributes.ReadOnly:
-                            this.readonlyAttrRb.Select();
+                            this.readonlyAttrRb.Checked = true;
                             break;
                         case Core.EFS.EFSFileAttributes.SystemPermanent:
-                            this.syspermAttrRb.Select();
+                            this.syspermAttrRb.Checked = true;
                             break;
                         default:
                             break;
@@ -896,16 +896,16 @@ namespace BELNEZO.Forms.Dialogs
                     switch(this.efsNode.Properties.Cleanup)
                     {
                         case Core.EFS.EFSFileCleanup.Close:
-                            this.closeClnRb.Select();
+                            this.closeClnRb.Checked = true;
                             break;
                         case Core.EFS.EFSFileCleanup.Discard:
-                            this.discardClnRb.Select();
+                            this.discardClnRb.Checked = true;
                             break;
                         case Core.EFS.EFSFileCleanup.Revert:
-                            this.revertClnRb.Select();
+                            this.revertClnRb.Checked = true;
                             break;
                         case Core.EFS.EFSFileCleanup.Truncate:
-                            this.truncateClnRb.Select();
+                            this.truncateClnRb.Checked = true;
                             break;
                         default:
                             break;
@@ -915,10 +915,10 @@ namespace BELNEZO.Forms.Dialogs
                     switch(this.efsNode.Properties.Buffering)
                     {
                         case Core.EFS.EFSFileBuffering.Allow:
-                            this.allowBufRb.Select();
+                            this.allowBufRb.Checked = true;
                             break;
                         case Core.EFS.EFSFileBuffering.Prohibit:
-                            this.prohibitBufRb.Select();
+                            this.prohibitBufRb.Checked = true;
                             break;
                         default:
                             break;
