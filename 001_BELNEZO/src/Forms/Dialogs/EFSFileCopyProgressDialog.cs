@@ -362,7 +362,7 @@ public class EFSFileCopyProgressDialog : System.Windows.Forms.Form
     {
       // The file bar is reset here before the title and labels are updated for the new file.
       usbProgess.Minimum = 0;
-      usbProgess.Maximum = (int)size;
+      usbProgess.Maximum = (int)System.Math.Min( size, (long)int.MaxValue );
       usbProgess.Step = 1;
       usbProgess.Value = 0;
 
@@ -416,7 +416,7 @@ public class EFSFileCopyProgressDialog : System.Windows.Forms.Form
       // the file size cannot overflow the bar.
       if( usbProgess.Maximum > 0 && usbProgess.Value < usbProgess.Maximum )
       {
-        usbProgess.Value = System.Math.Min( (int)offset, usbProgess.Maximum );
+        usbProgess.Value = (int)System.Math.Min( offset, (long)usbProgess.Maximum );
 
         // This guard keeps the division above from dividing by zero.
         if( usbProgess.Value > 0 )
