@@ -240,7 +240,7 @@ namespace BELNEZO.Forms.Dialogs
       // 
       this.actionUltraComboEditor.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
         | System.Windows.Forms.AnchorStyles.Right)));
-      this.actionUltraComboEditor.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+      this.actionUltraComboEditor.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
       this.helpProvider.SetHelpString(this.actionUltraComboEditor, "Select action type from the actions list");
       this.actionUltraComboEditor.Location = new System.Drawing.Point(140, 61);
       this.actionUltraComboEditor.Name = "actionUltraComboEditor";
