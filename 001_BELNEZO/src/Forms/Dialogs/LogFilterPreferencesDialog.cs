@@ -244,6 +244,11 @@ namespace BELNEZO.Forms.Dialogs
         /// </summary>
         private void CancelChanges()
         {
+            if (qxdmDatabase == null)
+            {
+                return;
+            }
+
             foreach (BELNEZO.Log.QXDMDatabase.LogItem logItem in qxdmDatabase.LogItems)
             {
                 logItem.CancelEdit();
@@ -257,6 +262,11 @@ namespace BELNEZO.Forms.Dialogs
 
         private void ApplyChanges()
         {
+            if (qxdmDatabase == null)
+            {
+                return;
+            }
+
             foreach (BELNEZO.Log.QXDMDatabase.LogItem logItem in qxdmDatabase.LogItems)
             {
                 logItem.EndEdit();
