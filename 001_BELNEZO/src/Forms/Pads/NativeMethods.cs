@@ -26,10 +26,18 @@ namespace BELNEZO.Forms.Pads
                 // height, width, unlike this method's own parameter order.
                 IntPtr outBuf = IET_DecodeImage(mode, height, width, color, inBuf, ref length);
                 Marshal.FreeHGlobal(inBuf);
-                // The stride is 3 * width bytes, so width 100 gives a 300-byte row in 24bpp. The
-                // Bitmap wraps outBuf directly, and the buffer must stay valid for as long as the
-                // Bitmap lives.
-                return new System.Drawing.Bitmap(width, height, 3 * width, System.Drawing.Imaging.PixelFormat.Format24bppRgb, outBuf);
+                // The decoded rows are 3 * width bytes, so width 100 gives a 300-byte row in 24bpp.
+                // Each row is copied into the Bitmap's own buffer, whose stride may be padded.
+                System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                System.Drawing.Imaging.BitmapData data = bitmap.LockBits(new Rectangle(0, 0, width, height), System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                byte[] row = new byte[3 * width];
+                for (int y = 0; y < height; y++)
+                {
+                    Marshal.Copy(IntPtr.Add(outBuf, y * 3 * width), row, 0, row.Length);
+                    Marshal.Copy(row, 0, IntPtr.Add(data.Scan0, y * data.Stride), row.Length);
+                }
+                bitmap.UnlockBits(data);
+                return bitmap;
             }
             catch
             {
