@@ -139,6 +139,11 @@ namespace BELNEZO.Forms.Pads
             if (button.Tag != null)
             {
                 Key key = (Key)button.Tag;
+                // A user key that is not assigned sends no press.
+                if (key.isUserKey && !key.isAssigned)
+                {
+                    return;
+                }
 
                 // Key events are sent only while a connection and the reusable message object both
                 // exist; otherwise the press is dropped silently.
@@ -184,8 +189,8 @@ namespace BELNEZO.Forms.Pads
             if (button.Tag != null)
             {
                 Key key = (Key)button.Tag;
-                // A user key that is not assigned sends no release, since its press path has no
-                // such check.
+                // A user key that is not assigned sends no release, as its press sends nothing
+                // either.
                 if (key.isUserKey && !key.isAssigned)
                 {
                     return;
