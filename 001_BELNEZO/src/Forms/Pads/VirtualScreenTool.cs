@@ -242,6 +242,10 @@ namespace BELNEZO.Forms.Pads
 
         private void OnCopyScreenToClipboard()
         {
+            if (capturedBitmap == null)
+            {
+                return;
+            }
             Clipboard.SetDataObject(capturedBitmap);
         }
 
@@ -608,6 +612,7 @@ namespace BELNEZO.Forms.Pads
                         currentLCD.imageBuffer = new byte[stream.Length];
                         stream.Position = 0;
                         stream.Read(currentLCD.imageBuffer, 0, (int) stream.Length);
+                        stream.Position = 0;
                         try
                         {
                             capturedBitmap = new Bitmap(stream);
