@@ -845,7 +845,7 @@ namespace BELNEZO.Log
         }
 
         /// <summary>
-        /// Reads to the end of the stream and collects elements by name only, so the wrapper
+        /// Reads to the end of its own element and collects elements by name only, so the wrapper
         /// elements written by WriteXml fall through the default branch. Nothing is loaded until
         /// every element has parsed, so a parse failure keeps the previous contents.
         /// </summary>
@@ -856,7 +856,10 @@ namespace BELNEZO.Log
             List<LogItem> lItems = new List<LogItem>();
             List<MessageCategory> mCategories = new List<MessageCategory>();
             List<MessageLevel> mLevels = new List<MessageLevel>();
-            while (reader.Read())
+            reader.MoveToContent();
+            int depth = reader.Depth;
+            bool isEmpty = reader.IsEmptyElement;
+            while (!isEmpty && reader.Read() && reader.Depth > depth)
             {
                 if (reader.NodeType == XmlNodeType.Element)
                 {
@@ -881,6 +884,7 @@ namespace BELNEZO.Log
                     }
                 }
             }
+            reader.Read();
             LoadQXDMDatabase(lCategories.ToArray(), lItems.ToArray(), mCategories.ToArray(), mLevels.ToArray());
         }
 
