@@ -226,6 +226,7 @@ namespace BELNEZO.Memory
             buffer = new byte[size];
             Array.Clear(buffer, 0, buffer.Length);
             bytesReceived = 0;
+            Unsubscribe();
             getMemoryListMsg.Connection = connection;
             Subscribe();
             RaiseReceiveStarted();
@@ -234,6 +235,7 @@ namespace BELNEZO.Memory
             if (buffer.Length <= 0)
             {
                 RaiseProgressChanged(100);
+                Unsubscribe();
                 RaiseReceiveCompleted();
             }
             else if (!(result = getMemoryListMsg.Connection.IsConnected))
