@@ -403,9 +403,10 @@ namespace System.Windows.Forms
         /// <param name="e"></param>
         protected override void OnHandleDestroyed(EventArgs e)
         {
-            //set item count to zero
+            //set item count to zero, unless the handle is being recreated
 
-            this.ItemCount = 0;
+            if (!this.RecreatingHandle)
+                this.ItemCount = 0;
 
             //call the base class
 
