@@ -46,7 +46,10 @@ namespace Emulator
         {
             JavaProperties properties = new JavaProperties();
             // FileMode.Open throws if the file does not exist, so no empty file is created.
-            properties.Load(File.Open(path, FileMode.Open));
+            using (FileStream stream = File.Open(path, FileMode.Open))
+            {
+                properties.Load(stream);
+            }
             return properties;
         }
     }
