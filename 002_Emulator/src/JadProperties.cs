@@ -20,7 +20,9 @@ namespace Emulator {
     /// </summary>
     public static JavaProperties Load(string path) {
       JavaProperties props = new JavaProperties();
-      props.Load(File.Open(path, FileMode.Open));
+      using (FileStream stream = File.Open(path, FileMode.Open)) {
+        props.Load(stream);
+      }
       return props;
     }
   }
