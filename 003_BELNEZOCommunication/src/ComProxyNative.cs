@@ -1469,9 +1469,9 @@ namespace BELNEZO.Communication
                             Int32 size = data[i].GetUnmanagedSize();
 
                             // A batch is closed when the next entry would overflow the size limit,
-                            // when 255 entries have gathered since beg, or when the last element
+                            // when 254 entries have gathered since beg, or when the last element
                             // is reached.
-                            if (len + size > ComProxyNative.MAX_MEMBLOCK_SIZE || i - beg >= 255 || i == (data.Length - 1)) {
+                            if (len + size > ComProxyNative.MAX_MEMBLOCK_SIZE || i - beg >= 254 || i == (data.Length - 1)) {
                                 dcp_log_filter dcp_log_filter = new dcp_log_filter();
 
                                 // Only the very first batch resets. The order of the resulting
@@ -2913,18 +2913,18 @@ namespace BELNEZO.Communication
 
         public enum DCP_FILE_ACCESS {
             /// <summary>
-            /// C# has no octal literals, and leading zeros are ignored. These values are decimal,
-            /// so 0400 is four hundred.
+            /// C# has no octal literals, so the octal permission bits are written in hexadecimal.
+            /// For example, octal 0400 is 0x100.
             /// </summary>
-            IRUSR = 0400,	/* read by owner */
-            IWUSR = 0200,	/* write by owner */
-            IXUSR = 0100,	/* execute/search by owner */
-            IRGRP = 0040,	/* read by group of the owner*/
-            IWGRP = 0020,	/* write by group of the owner*/
-            IXGRP = 0010,	/* execute/search by group of the owner  */
-            IROTH = 0004,	/* read others*/
-            IWOTH = 0002,	/* write others*/
-            IXOTH = 0001	/* execute/search by others */
+            IRUSR = 0x100,	/* read by owner */
+            IWUSR = 0x080,	/* write by owner */
+            IXUSR = 0x040,	/* execute/search by owner */
+            IRGRP = 0x020,	/* read by group of the owner*/
+            IWGRP = 0x010,	/* write by group of the owner*/
+            IXGRP = 0x008,	/* execute/search by group of the owner  */
+            IROTH = 0x004,	/* read others*/
+            IWOTH = 0x002,	/* write others*/
+            IXOTH = 0x001	/* execute/search by others */
         }
 
         public enum DCP_EFS_COMMON : UInt32 {
@@ -2934,11 +2934,11 @@ namespace BELNEZO.Communication
         //File handle type
         public enum DCP_FENTRY_TYPE {
             /// <summary>
-            /// As above, these literals are read as decimal numbers, not octal.
+            /// As above, the octal type bits are written in hexadecimal.
             /// </summary>
-            REG = 0100000,// regular file
-            DIR = 040000, // directory
-            LNK = 0120000 // symbolic link
+            REG = 0x8000,// regular file
+            DIR = 0x4000, // directory
+            LNK = 0xA000 // symbolic link
         }
 
         #endregion
