@@ -84,29 +84,47 @@ namespace BELNEZO.Communication.Messages
 				IntPtr inPtr = Data;
 
 				// Walk through input structure
+				CheckRemaining(Data, length, inPtr, Marshal.SizeOf(input_dirlist.info));
 				inPtr += MarshalHelper.PtrToStructure(inPtr, input_dirlist.info);
 				input_dirlist.info.msg_no = (ushort)IPAddress.NetworkToHostOrder((short)input_dirlist.info.msg_no);
 				input_dirlist.info.num = (ushort)IPAddress.NetworkToHostOrder((short)input_dirlist.info.num);
 
+				CheckRemaining(Data, length, inPtr, Marshal.SizeOf(input_dirlist.parent.info));
 				inPtr += MarshalHelper.PtrToStructure(inPtr, input_dirlist.parent.info);
 				input_dirlist.parent.info.name_len = (uint)(Math.Max((IPAddress.NetworkToHostOrder((int)input_dirlist.parent.info.name_len) / MarshalHelper.GetCharSize(this.CharSet)) - 1, 0));
+				CheckRemaining(Data, length, inPtr, NameBytes(input_dirlist.parent.info.name_len));
 				inPtr += MarshalHelper.AlignBy4(MarshalHelper.PtrToString(inPtr, this.CharSet, ref input_dirlist.parent.name));
+				CheckRemaining(Data, length, inPtr, 0);
 
 				input_dirlist.dirs = new ComProxyNative.dcp_efs_dir_info[input_dirlist.info.num];
 				for (int i = 0; i < input_dirlist.info.num; i++)
 				{
 					input_dirlist.dirs[i] = new ComProxyNative.dcp_efs_dir_info();
+					CheckRemaining(Data, length, inPtr, Marshal.SizeOf(input_dirlist.dirs[i].info));
 					inPtr += MarshalHelper.PtrToStructure(inPtr, input_dirlist.dirs[i].info);
 					input_dirlist.dirs[i].info.num_dirs = (ushort)IPAddress.NetworkToHostOrder((short)input_dirlist.dirs[i].info.num_dirs);
 					input_dirlist.dirs[i].info.num_files = (ushort)IPAddress.NetworkToHostOrder((short)input_dirlist.dirs[i].info.num_files);
 					input_dirlist.dirs[i].info.name_len = (uint)(Math.Max((IPAddress.NetworkToHostOrder((int)input_dirlist.dirs[i].info.name_len) / MarshalHelper.GetCharSize(this.CharSet)) - 1,0));
+					CheckRemaining(Data, length, inPtr, NameBytes(input_dirlist.dirs[i].info.name_len));
 					inPtr += MarshalHelper.AlignBy4(MarshalHelper.PtrToString(inPtr, this.CharSet, ref input_dirlist.dirs[i].name));
+					CheckRemaining(Data, length, inPtr, 0);
 				}
 			}
 			finally
 			{
 				this.OnMessageChanged();
 			}
+		}
+
+		private long NameBytes(uint nameLen)
+		{
+			return nameLen == 0 ? 0 : ((long)nameLen + 1) * MarshalHelper.GetCharSize(this.CharSet);
+		}
+
+		private static void CheckRemaining(IntPtr start, int length, IntPtr pos, long needed)
+		{
+			if (pos.ToInt64() - start.ToInt64() + needed > length)
+				throw new ArgumentOutOfRangeException("length");
 		}
 	}
 }
