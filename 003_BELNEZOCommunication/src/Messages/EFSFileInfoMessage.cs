@@ -81,6 +81,8 @@ namespace BELNEZO.Communication.Messages
          try
          {
             IntPtr dest = Data;
+            if (length < Marshal.SizeOf(info.info))
+               throw new ArgumentException("length");
 
             dest = (IntPtr)((long)dest + MarshalHelper.PtrToStructure(dest, info.info));
 
@@ -92,6 +94,8 @@ namespace BELNEZO.Communication.Messages
             info.info.modify_time    = (uint)IPAddress.NetworkToHostOrder((int)info.info.modify_time);
             info.info.access_time    = (uint)IPAddress.NetworkToHostOrder((int)info.info.access_time);
             info.info.name_len       = (uint)Math.Max(IPAddress.NetworkToHostOrder((int)info.info.name_len)/MarshalHelper.GetCharSize(CharSet)-1,0);
+            if (!HasTerminator(dest, length - (int)((long)dest - (long)Data), MarshalHelper.GetCharSize(CharSet)))
+               throw new ArgumentException("length");
             dest = (IntPtr)((long)dest + MarshalHelper.AlignBy4(MarshalHelper.PtrToString(dest, CharSet, ref info.name)));
          }
          finally
@@ -99,5 +103,15 @@ namespace BELNEZO.Communication.Messages
             OnMessageChanged();
          }
 		}
+
+      private static bool HasTerminator(IntPtr p, int bytes, int charSize)
+      {
+         for (int i = 0; i + charSize <= bytes; i += charSize)
+         {
+            if ((charSize == 1 ? Marshal.ReadByte(p, i) : Marshal.ReadInt16(p, i)) == 0)
+               return true;
+         }
+         return false;
+      }
 	}
 }
