@@ -46,10 +46,11 @@ namespace BELNEZO.Communication.Messages
             {
                 try
                 {
-                    exec_cmd.addr = (uint)IPAddress.HostToNetworkOrder((int)exec_cmd.addr);
-                    exec_cmd.len = (uint)IPAddress.HostToNetworkOrder((int)exec_cmd.len);
+                    ComProxyNative.dcp_exec_cmd cmd = new ComProxyNative.dcp_exec_cmd { type = exec_cmd.type };
+                    cmd.addr = (uint)IPAddress.HostToNetworkOrder((int)exec_cmd.addr);
+                    cmd.len = (uint)IPAddress.HostToNetworkOrder((int)exec_cmd.len);
 
-                    Marshal.StructureToPtr(exec_cmd, data, true);
+                    Marshal.StructureToPtr(cmd, data, true);
                 }
                 catch
                 {
