@@ -69,6 +69,9 @@ namespace BELNEZO.Communication.Messages
       try
       {
         IntPtr tempBuff = Data;
+        int headerLength = Marshal.SizeOf(this.info.info);
+        if (length < headerLength)
+          return;
 
         tempBuff = new IntPtr(tempBuff.ToInt64() + MarshalHelper.PtrToStructure(tempBuff, this.info.info));
    
@@ -76,6 +79,9 @@ namespace BELNEZO.Communication.Messages
         this.info.info.size = (uint)   IPAddress.NetworkToHostOrder((int)   this.info.info.size);
         this.info.info.seqn = (ushort) IPAddress.NetworkToHostOrder((short) this.info.info.seqn);
         this.info.info.plen = (ushort) IPAddress.NetworkToHostOrder((short) this.info.info.plen);
+
+        if ((int) this.info.info.plen > length - headerLength)
+          return;
 
         tempBuff = new IntPtr(tempBuff.ToInt64() + MarshalHelper.PtrToArray(tempBuff, ref this.info.data, (int) this.info.info.plen));
       }
