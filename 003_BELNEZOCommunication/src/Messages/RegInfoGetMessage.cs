@@ -61,6 +61,8 @@ namespace BELNEZO.Communication.Messages
             info = new ComProxyNative.dcp_registers_msg();
             try
             {
+               if (length < Marshal.SizeOf(info.taskID) + Marshal.SizeOf(info.context))
+                  return;
                info.taskID        = (uint)Marshal.ReadInt32(Data);
                Data = (IntPtr)((long)Data + Marshal.SizeOf(info.taskID));
 
