@@ -50,7 +50,7 @@ namespace System.Windows.Forms {
         //     description of the printer as shown in the Add Printer Wizard, and consists
         //     of the manufacturer and printer name (such as HP LaserJet 3100 Series PCL
         //     (MS)). The maximum length for a printer friendly name is 128 characters.
-        public static readonly string PrinterGroup = "PrinterFreindlyName";
+        public static readonly string PrinterGroup = "PrinterFriendlyName";
         /// <summary>
         /// The same A and W rule applies to the file name map formats.
         /// </summary>
