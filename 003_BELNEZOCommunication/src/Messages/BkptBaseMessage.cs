@@ -48,9 +48,10 @@ namespace BELNEZO.Communication.Messages
                 {
                     if (bkpt_cmd != null)
                     {
-                        bkpt_cmd.addr = (uint)(IPAddress.HostToNetworkOrder((int)(bkpt_cmd.addr)));
-                        bkpt_cmd.len = (uint)(IPAddress.HostToNetworkOrder((int)(bkpt_cmd.len)));
-                        Marshal.StructureToPtr(bkpt_cmd, ret, true);
+                        dcp_bkpt_cmd cmd = new dcp_bkpt_cmd { type = bkpt_cmd.type, flags = bkpt_cmd.flags };
+                        cmd.addr = (uint)(IPAddress.HostToNetworkOrder((int)(bkpt_cmd.addr)));
+                        cmd.len = (uint)(IPAddress.HostToNetworkOrder((int)(bkpt_cmd.len)));
+                        Marshal.StructureToPtr(cmd, ret, true);
                     }
                     else
                     {
