@@ -3,7 +3,7 @@
  *
  * The real library and phone cannot be had here. This shared library (libcomproxy.so, mapped
  * from "comproxy.dll" by the exe's .config) exports the CP_* functions that
- * 003_BELNEZOCommunication/src/ComProxyNative.cs declares and simulates one phone on them,
+ * BELNEZO.Communication/src/ComProxyNative.cs declares and simulates one phone on them,
  * written from what the program's callers send and wait for.
  *
  * The phone's content is the folder named by the environment variable COMPROXY_PHONE_DIR

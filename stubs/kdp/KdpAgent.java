@@ -1,6 +1,6 @@
 /*
  * Stand-in for the phone maker's KDP agent: the Java debug proxy that the Emulator
- * (002_Emulator/src/Program.cs) starts for -Xdebug as
+ * (Emulator/src/Program.cs) starts for -Xdebug as
  *   java.exe -classpath {kdpclasspath} {kdpclass} -v {verbose} -l {port} [-m] -p -r {host} {DMport} -cp {classpath}
  * with kdpclasspath and kdpclass taken from Devices/<dev>/<dev>.properties (here: kdp.jar, kdp.KdpAgent).
  *

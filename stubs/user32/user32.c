@@ -1,6 +1,6 @@
 /*
  * Stand-in for user32.dll, for the one function of it that the Device Manager itself imports:
- * LockWindowUpdate ([DllImport("User32.dll")] in 001_BELNEZO/src/Forms/Pads/NativeMethods.cs),
+ * LockWindowUpdate ([DllImport("User32.dll")] in BELNEZO/src/Forms/Pads/NativeMethods.cs),
  * which FormUpdateLocker calls around every screen capture and zoom of the Virtual Screen.
  *
  * Under Mono that import otherwise resolves to libMonoSupportW, which has no such function: the
@@ -11,8 +11,8 @@
  * releases it) and suspends no drawing.
  *
  * Built with make as libuser32-standin.so, a name that no "user32" import probes for, so only
- * the <dllmap dll="User32.dll"> in 001_BELNEZO/app.config (DeviceManager.exe's own imports)
- * reaches it; Mono's own WinForms and System.Drawing, and 004's "user32.dll" imports, are left
+ * the <dllmap dll="User32.dll"> in BELNEZO/app.config (DeviceManager.exe's own imports)
+ * reaches it; Mono's own WinForms and System.Drawing, and System's "user32.dll" imports, are left
  * as they are.
  */
 #include <pthread.h>
