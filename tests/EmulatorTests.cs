@@ -85,11 +85,11 @@ namespace DeviceManager.Tests
         {
             string stdout, stderr;
             Assert.Equal(0, Run("-Xquery", out stdout, out stderr));
-            string devices = Path.Combine(home, "Devices", "dd660") + "/";
+            string deviceDir = Path.Combine(home, "Devices", "dd660") + "/";
             Assert.Contains("device.list:dd660\n", stdout);
             Assert.Contains("dd660.kdpclasspath:kdp.jar\n", stdout);
             Assert.Contains("dd660.kdpclass:kdp.Main\n", stdout);
-            Assert.Contains("dd660.bootclasspath:" + devices + "lib/cldc.jar, " + devices + "lib/midp.jar\n", stdout);
+            Assert.Contains("dd660.bootclasspath:" + deviceDir + "lib/cldc.jar, " + deviceDir + "lib/midp.jar\n", stdout);
         }
 
         [Fact]

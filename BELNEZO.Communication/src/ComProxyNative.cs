@@ -1273,25 +1273,25 @@ namespace BELNEZO.Communication
             public static dcp_mem_list_req Create(UInt32 handle, UInt32 address, UInt32 length, out UInt32 processed) {
                 // The parameterless constructor assigns a hash-based handle, which is then
                 // overwritten with the caller's handle.
-                dcp_mem_list_req dcp_mem_list_req = new dcp_mem_list_req();
+                dcp_mem_list_req request = new dcp_mem_list_req();
                 processed = 0;
 
-                dcp_mem_list_req.list_info.handle = handle;
-                dcp_mem_list_req.list_info.num    = (UInt32)Math.Min(Math.Ceiling(length / (Double)ComProxyNative.MAX_MEMBLOCK_SIZE), ComProxyNative.MAX_MEM_ADDR_LIST_BLOCKS);
-                dcp_mem_list_req.mem_d            = new dcp_mem_block_descr[dcp_mem_list_req.list_info.num];
+                request.list_info.handle = handle;
+                request.list_info.num    = (UInt32)Math.Min(Math.Ceiling(length / (Double)ComProxyNative.MAX_MEMBLOCK_SIZE), ComProxyNative.MAX_MEM_ADDR_LIST_BLOCKS);
+                request.mem_d            = new dcp_mem_block_descr[request.list_info.num];
 
-                for (Int32 i = 0; i < dcp_mem_list_req.mem_d.Length; i++) {
-                    dcp_mem_block_descr dcp_mem_block_descr = dcp_mem_list_req.mem_d[i] = new dcp_mem_block_descr();
-                    dcp_mem_block_descr.addr = (UInt32)(address + (i * MAX_MEMBLOCK_SIZE));
+                for (Int32 i = 0; i < request.mem_d.Length; i++) {
+                    dcp_mem_block_descr descriptor = request.mem_d[i] = new dcp_mem_block_descr();
+                    descriptor.addr = (UInt32)(address + (i * MAX_MEMBLOCK_SIZE));
                     // The last block takes the remainder. Every other block is a full
                     // MAX_MEMBLOCK_SIZE.
-                    dcp_mem_block_descr.len = Math.Min(length -  (dcp_mem_block_descr.addr - address), MAX_MEMBLOCK_SIZE);
+                    descriptor.len = Math.Min(length -  (descriptor.addr - address), MAX_MEMBLOCK_SIZE);
 
                     // The sum of all block lengths equals min(length, 5120).
-                    processed += dcp_mem_block_descr.len;
+                    processed += descriptor.len;
                 }
 
-                return dcp_mem_list_req;
+                return request;
             }
 
             /// <summary>
@@ -1450,14 +1450,14 @@ namespace BELNEZO.Communication
                     // An empty array still produces one RESET message with zero entries. Sending
                     // it clears every log filter on the device.
                     if (data.Length == 0) {
-                        dcp_log_filter dcp_log_filter = new dcp_log_filter();
+                        dcp_log_filter filter = new dcp_log_filter();
 
-                        dcp_log_filter.info.cmd = DCP_LFCMD.RESET;
-                        dcp_log_filter.info.type = ComProxyNative.DCP_LOGFILTER_TYPE.LOG;
-                        dcp_log_filter.info.num = 0;
-                        dcp_log_filter.info.reserved = 0;
-                        dcp_log_filter.data = new dcp_log_filter_data[dcp_log_filter.info.num];
-                        result.Add(dcp_log_filter);
+                        filter.info.cmd = DCP_LFCMD.RESET;
+                        filter.info.type = ComProxyNative.DCP_LOGFILTER_TYPE.LOG;
+                        filter.info.num = 0;
+                        filter.info.reserved = 0;
+                        filter.data = new dcp_log_filter_data[filter.info.num];
+                        result.Add(filter);
                     }
                     else {
                         Int32 len = 0;
@@ -1472,27 +1472,27 @@ namespace BELNEZO.Communication
                             // when 254 entries have gathered since beg, or when the last element
                             // is reached.
                             if (len + size > ComProxyNative.MAX_MEMBLOCK_SIZE || i - beg >= 254 || i == (data.Length - 1)) {
-                                dcp_log_filter dcp_log_filter = new dcp_log_filter();
+                                dcp_log_filter filter = new dcp_log_filter();
 
                                 // Only the very first batch resets. The order of the resulting
                                 // array must be kept when sending, or an ADD could be wiped out by
                                 // a later RESET.
-                                dcp_log_filter.info.cmd = result.Count == 0 ? DCP_LFCMD.RESET : DCP_LFCMD.ADD;
-                                dcp_log_filter.info.type = ComProxyNative.DCP_LOGFILTER_TYPE.LOG;
+                                filter.info.cmd = result.Count == 0 ? DCP_LFCMD.RESET : DCP_LFCMD.ADD;
+                                filter.info.type = ComProxyNative.DCP_LOGFILTER_TYPE.LOG;
                                 // On the last element the batch runs to the end of the array.
                                 // Otherwise it runs up to, but not including, index i.
-                                dcp_log_filter.info.num = (byte)((i == (data.Length - 1) ? data.Length : i) - beg);
-                                dcp_log_filter.info.reserved = 0;
-                                dcp_log_filter.data = new dcp_log_filter_data[dcp_log_filter.info.num];
+                                filter.info.num = (byte)((i == (data.Length - 1) ? data.Length : i) - beg);
+                                filter.info.reserved = 0;
+                                filter.data = new dcp_log_filter_data[filter.info.num];
 
                                 // Copies the element references by reference. The filter objects
                                 // are shared with the caller's array.
-                                Array.Copy(data, beg, dcp_log_filter.data, 0, dcp_log_filter.info.num);
-                                result.Add(dcp_log_filter);
+                                Array.Copy(data, beg, filter.data, 0, filter.info.num);
+                                result.Add(filter);
 
                                 len = 0;
                                 // The next batch starts right after the entries just taken.
-                                beg += dcp_log_filter.info.num;
+                                beg += filter.info.num;
                             }
 
                             len += size;
@@ -1515,14 +1515,14 @@ namespace BELNEZO.Communication
                     // An empty array gives a single RESET of type MESSAGE, which clears the
                     // message filters.
                     if (data.Length == 0) {
-                        dcp_log_filter dcp_log_filter = new dcp_log_filter();
+                        dcp_log_filter filter = new dcp_log_filter();
 
-                        dcp_log_filter.info.cmd = DCP_LFCMD.RESET;
-                        dcp_log_filter.info.type = ComProxyNative.DCP_LOGFILTER_TYPE.MESSAGE;
-                        dcp_log_filter.info.num = 0;
-                        dcp_log_filter.info.reserved = 0;
-                        dcp_log_filter.data = new dcp_msg_filter_data[dcp_log_filter.info.num];
-                        result.Add(dcp_log_filter);
+                        filter.info.cmd = DCP_LFCMD.RESET;
+                        filter.info.type = ComProxyNative.DCP_LOGFILTER_TYPE.MESSAGE;
+                        filter.info.num = 0;
+                        filter.info.reserved = 0;
+                        filter.data = new dcp_msg_filter_data[filter.info.num];
+                        result.Add(filter);
                     }
                     else {
                         Int32 len = 0;
@@ -1532,21 +1532,21 @@ namespace BELNEZO.Communication
                             Int32 size = data[i].GetUnmanagedSize();
 
                             if (len + size > ComProxyNative.MAX_MEMBLOCK_SIZE || i - beg >= 255 || i == (data.Length - 1)) {
-                                dcp_log_filter dcp_log_filter = new dcp_log_filter();
+                                dcp_log_filter filter = new dcp_log_filter();
 
                                 // RESET goes only on the first batch. The rest are ADD, so the
                                 // order of sending matters.
-                                dcp_log_filter.info.cmd = result.Count == 0 ? DCP_LFCMD.RESET : DCP_LFCMD.ADD;
-                                dcp_log_filter.info.type = ComProxyNative.DCP_LOGFILTER_TYPE.MESSAGE;
-                                dcp_log_filter.info.num = (byte)((i == (data.Length - 1) ? data.Length : i) - beg);
-                                dcp_log_filter.info.reserved = 0;
-                                dcp_log_filter.data = new dcp_msg_filter_data[dcp_log_filter.info.num];
+                                filter.info.cmd = result.Count == 0 ? DCP_LFCMD.RESET : DCP_LFCMD.ADD;
+                                filter.info.type = ComProxyNative.DCP_LOGFILTER_TYPE.MESSAGE;
+                                filter.info.num = (byte)((i == (data.Length - 1) ? data.Length : i) - beg);
+                                filter.info.reserved = 0;
+                                filter.data = new dcp_msg_filter_data[filter.info.num];
 
-                                Array.Copy(data, beg, dcp_log_filter.data, 0, dcp_log_filter.info.num);
-                                result.Add(dcp_log_filter);
+                                Array.Copy(data, beg, filter.data, 0, filter.info.num);
+                                result.Add(filter);
 
                                 len = 0;
-                                beg += dcp_log_filter.info.num;
+                                beg += filter.info.num;
                             }
 
                             len += size;

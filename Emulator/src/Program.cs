@@ -73,8 +73,8 @@ namespace Emulator {
     /// </summary>
     private static string[] GetDevices() {
       if(devices == null) {
-        string path1 = Path.GetDirectoryName(Application.ExecutablePath);
-        Uri hostUri = new Uri(path1);
+        string exeDir = Path.GetDirectoryName(Application.ExecutablePath);
+        Uri hostUri = new Uri(exeDir);
         // The base URI has no trailing slash, so "./Devices" replaces its last segment. It
         // resolves to a Devices folder beside the executable's folder, the same one Main builds
         // from profilerHome.
@@ -279,11 +279,11 @@ namespace Emulator {
         return 1;
       }
       // Load deice properties
-      FileStream stream1 = null;
+      FileStream devicePropertiesStream = null;
       JavaProperties devProps = new JavaProperties();
       try {
-        stream1 = File.Open(prop, FileMode.Open);
-        devProps.Load(stream1);
+        devicePropertiesStream = File.Open(prop, FileMode.Open);
+        devProps.Load(devicePropertiesStream);
       }
       catch {
         Console.Error.WriteLine(string.Format("Unable to get properties for {0}.", DeviceName));
@@ -291,7 +291,7 @@ namespace Emulator {
       }
       finally {
         // The stream is closed on every path, including the early return from the catch.
-        if(stream1 != null) stream1.Close();
+        if(devicePropertiesStream != null) devicePropertiesStream.Close();
       }
       // Get the kdp classpath and class from the device properties
       string kdpClassPath;
@@ -321,20 +321,20 @@ namespace Emulator {
         return 1;
       }
       // Get the Midlet classpath
-      FileStream stream2 = null;
+      FileStream jadStream = null;
       JavaProperties jadProps = new JavaProperties();
       try {
         // An empty JadPath, left when -Xdescriptor is absent or has no file, makes File.Open throw
         // and ends the run here with code 1.
-        stream2 = File.Open(JadPath, FileMode.Open);
-        jadProps.Load(stream2);
+        jadStream = File.Open(JadPath, FileMode.Open);
+        jadProps.Load(jadStream);
       }
       catch {
         Console.Error.WriteLine("Unable to get jad properties.");
         return 1;
       }
       finally {
-        if(stream2 != null) stream2.Close();
+        if(jadStream != null) jadStream.Close();
       }
       string midletClassPath;
       try {
@@ -537,16 +537,16 @@ namespace Emulator {
       // As in GetDevices, "./lib" replaces the last segment of the base URI.
       Uri emuClasses = new Uri(kvemHome, "./lib");
 
-      DirectoryInfo dirInfo1 = new DirectoryInfo(emuClasses.AbsolutePath);
-      FileInfo[] jars1 = dirInfo1.GetFiles("*.jar");
+      DirectoryInfo libDir = new DirectoryInfo(emuClasses.AbsolutePath);
+      FileInfo[] libJars = libDir.GetFiles("*.jar");
 
       Console.Out.WriteLine("SELSALIO SDK 1.5 for the Java(TM) ME Platform (Debug On-Device)");
       Console.Out.WriteLine("Profile: MIDP-1.0, MIDP-2.0, MIDP-2.1");
       Console.Out.WriteLine("Configuration: CLDC-1.0, CLDC-1.1");
       Console.Out.Write("Optional: ");
-      for(int i = 0; i < jars1.Length; i++) {
+      for(int i = 0; i < libJars.Length; i++) {
         if(i != 0) Console.Out.Write(", ");
-        Console.Out.Write(Path.GetFileNameWithoutExtension(jars1[i].Name));
+        Console.Out.Write(Path.GetFileNameWithoutExtension(libJars[i].Name));
       }
     }
 

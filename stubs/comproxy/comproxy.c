@@ -928,12 +928,13 @@ static void h_efs_change(module *m, job *j)
 {
     static const char *const what[] = { "create folder", "delete folder", "rename folder", "", "", "delete file",
                                          "rename file" };
-    char dev[PATH_MAX], dev2[PATH_MAX] = "", path[PATH_MAX], path2[PATH_MAX];
+    char dev[PATH_MAX], new_dev[PATH_MAX] = "", path[PATH_MAX], new_path[PATH_MAX];
     size_t off = 0;
     struct stat st;
     int renaming = j->code == DCP_EFS_DIRRENAME || j->code == DCP_EFS_FILEMOVE, ok = 0, err = EINVAL;
     if (!get_name(j, &off, dev, sizeof dev) && !efs_path(m, dev, path) && !is_root(dev) &&
-        (!renaming || (!get_name(j, &off, dev2, sizeof dev2) && !efs_path(m, dev2, path2) && !is_root(dev2)))) {
+        (!renaming ||
+         (!get_name(j, &off, new_dev, sizeof new_dev) && !efs_path(m, new_dev, new_path) && !is_root(new_dev)))) {
         switch (j->code) {
         case DCP_EFS_DIRCREATE:
             ok = mkdir(path, 0755) == 0;
@@ -946,16 +947,16 @@ static void h_efs_change(module *m, job *j)
             ok = lstat(path, &st) == 0 && (!S_ISDIR(st.st_mode) || (errno = EISDIR, 0)) && unlink(path) == 0;
             break;
         default:
-            ok = rename(path, path2) == 0;
+            ok = rename(path, new_path) == 0;
             break;
         }
         err = errno;
     }
     const char *w = what[j->code - DCP_EFS_DIRCREATE];
     if (ok)
-        phone_event(m, LVL_NOTICE, SYS_EFS, "efs", "%s %s%s%s done", w, dev, renaming ? " to " : "", dev2);
+        phone_event(m, LVL_NOTICE, SYS_EFS, "efs", "%s %s%s%s done", w, dev, renaming ? " to " : "", new_dev);
     else
-        phone_event(m, LVL_WARNING, SYS_EFS, "efs", "%s %s%s%s failed: %s", w, dev, renaming ? " to " : "", dev2,
+        phone_event(m, LVL_WARNING, SYS_EFS, "efs", "%s %s%s%s failed: %s", w, dev, renaming ? " to " : "", new_dev,
                     strerror(err));
     efs_status(m, j, ok);
 }
@@ -1440,11 +1441,11 @@ static int jvm_open(module *m, job *j)
         return -1;
     }
     uint8_t *p, *early[16];
-    uint32_t n, nearly = 0, early_len[16];
+    uint32_t n, early_count = 0, early_len[16];
     while ((p = jdwp_read(fd, &n)) && !((p[8] & JDWP_REPLY) && get_be32(p + 4) == JDWP_OWN_ID)) {
-        if (nearly < 16) {
-            early[nearly] = p;
-            early_len[nearly++] = n;
+        if (early_count < 16) {
+            early[early_count] = p;
+            early_len[early_count++] = n;
         } else
             free(p);
     }
@@ -1470,14 +1471,14 @@ static int jvm_open(module *m, job *j)
         free(l);
         free(r);
         close(fd);
-        for (uint32_t i = 0; i < nearly; i++)
+        for (uint32_t i = 0; i < early_count; i++)
             free(early[i]);
         phone_event(m, LVL_WARNING, SYS_JAVA, "java", "Java VM at %s: debug connection failed", spec);
         return -1;
     }
     c->jvm = l;
     phone_event(m, 0, 0, "", "Java VM at %s connected, optional commands 0x%04X", spec, c->jvm_caps);
-    for (uint32_t i = 0; i < nearly; i++)
+    for (uint32_t i = 0; i < early_count; i++)
         if (!post_relay(m->gen, c, j->session, early[i], early_len[i]))
             free(early[i]);
     return 0;

@@ -70,17 +70,17 @@ namespace BELNEZO.Communication.Messages
             lock (this) 
             {
                 IntPtr pMem;
-                ComProxyNative.dcp_efs_file_ack efsFileData;
+                ComProxyNative.dcp_efs_file_ack ack;
                 try
                 {
                     pMem = (IntPtr)retVal;
 
-                    efsFileData = new ComProxyNative.dcp_efs_file_ack();
+                    ack = new ComProxyNative.dcp_efs_file_ack();
                     // A separate copy is swapped, so the stored info stays in host byte order and
                     // GetData can be called again.
-                    efsFileData.handle = (uint)IPAddress.HostToNetworkOrder((Int32)this.info.handle);
-                    efsFileData.param = (uint)IPAddress.HostToNetworkOrder((Int32)this.info.param);
-                    pMem = (IntPtr)((IntPtr)pMem).ToInt64() + MarshalHelper.StructureToPtr(efsFileData, pMem);
+                    ack.handle = (uint)IPAddress.HostToNetworkOrder((Int32)this.info.handle);
+                    ack.param = (uint)IPAddress.HostToNetworkOrder((Int32)this.info.param);
+                    pMem = (IntPtr)((IntPtr)pMem).ToInt64() + MarshalHelper.StructureToPtr(ack, pMem);
                 }
                 catch
                 {

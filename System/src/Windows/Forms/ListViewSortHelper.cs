@@ -12,7 +12,7 @@ namespace System.Windows.Forms
 	public class ListViewSortHelper : IComparer
 	{
 		private ListView listview;
-		private int asсSortIconIndex;
+		private int ascSortIconIndex;
 		private int descSortIconIndex;
 		private int sortColumnIndex;
 		private SortOrder columnSortOrder;
@@ -25,7 +25,7 @@ namespace System.Windows.Forms
 		public ListViewSortHelper(ListView listView, int ascIcon, int descIcon)
 		{
 			listview = listView;
-			asсSortIconIndex = ascIcon;
+			ascSortIconIndex = ascIcon;
 			descSortIconIndex = descIcon;
 			sortColumnIndex = 0;
 			columnSortOrder = SortOrder.None;
@@ -68,7 +68,7 @@ namespace System.Windows.Forms
 			int imageIndex = -1;
 			if(sortOrder == SortOrder.Ascending) 
 			{
-				imageIndex = asсSortIconIndex;
+				imageIndex = ascSortIconIndex;
 			}
 			else if(sortOrder == SortOrder.Descending) 
 			{
