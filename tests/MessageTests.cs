@@ -70,7 +70,7 @@ namespace DeviceManager.Tests
         public void DirectoryListReplyParsesIntoNames()
         {
             List<byte> reply = new List<byte>();
-            reply.AddRange(BE16(0xFFFF));
+            reply.AddRange(BE16(DCP_MSG_LAST));
             reply.AddRange(BE16(3));
             reply.AddRange(Name("/"));
             string[] names = { "audio", "pictures", "tmp" };
@@ -85,7 +85,7 @@ namespace DeviceManager.Tests
             Receive(message, DCP_MESSAGES.EFS_DIRLIST, reply.ToArray());
 
             dcp_efs_dir_list list = Assert.IsType<dcp_efs_dir_list>(message.Message);
-            Assert.Equal(0xFFFF, list.info.msg_no);
+            Assert.Equal(DCP_MSG_LAST, list.info.msg_no);
             Assert.Equal("/", list.parent.name);
             Assert.Equal(1u, list.parent.info.name_len);
             Assert.Equal(names, list.dirs.Select(d => d.name));

@@ -1310,9 +1310,9 @@ namespace BELNEZO.Communication
                         // arithmetic is UInt32, so it wraps past 0xFFFFFFFF without an exception
                         // under the default unchecked context.
                         UInt32 addr = address + i * (UInt32)ComProxyNative.MAX_MEMBLOCK_SIZE * ComProxyNative.MAX_MEM_ADDR_LIST_BLOCKS;
-                        // The 512 literal equals MAX_MEMBLOCK_SIZE. Every chunk length stays
+                        // Every chunk length stays
                         // within 1..5120, so the checked constructor below never throws here.
-                        UInt32 len  = Math.Min(length - (addr - address), (UInt32)512 * ComProxyNative.MAX_MEM_ADDR_LIST_BLOCKS); // or MAX_MEMBLOCK_SIZE * MAX_MEM_ADDR_LIST_BLOCKS
+                        UInt32 len  = Math.Min(length - (addr - address), ComProxyNative.MAX_MEMBLOCK_SIZE * ComProxyNative.MAX_MEM_ADDR_LIST_BLOCKS);
 
                         list.Add(new dcp_mem_list_req(handle, addr, len));
                     }

@@ -135,7 +135,7 @@ namespace System.Windows.Forms
 			
 			// .. Only the format is set, starting from 0 so the
 			// .. column header is rebuilt from the settings below
-			lvcol.mask = 1;
+			lvcol.mask = LVCF_FMT;
 			lvcol.fmt = 0;
 
 			// .. Set new image
