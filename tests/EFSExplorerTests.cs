@@ -335,7 +335,7 @@ namespace DeviceManager.Tests
             dm.OnUi(() =>
             {
                 Controls(form).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileNames;
-                ((IButtonControl)Controls(form).OfType<Button>().First(b => b.Text == "Open")).PerformClick();
+                Controls(form).OfType<Button>().First(b => b.Text == "Open").PerformClick();
             });
         }
 
@@ -348,7 +348,7 @@ namespace DeviceManager.Tests
             dm.OnUi(() =>
             {
                 Field<FolderBrowserDialog>(efs, "fbdDownload").SelectedPath = folder;
-                ((IButtonControl)Controls(form).OfType<Button>().First(b => b.Text == "OK")).PerformClick();
+                Controls(form).OfType<Button>().First(b => b.Text == "OK").PerformClick();
             });
         }
 

@@ -784,13 +784,13 @@ namespace BELNEZO.Communication
                                     case ComProxyNative.REG.DWORD_LITTLE_ENDIAN:
                                         // A value shorter than 4 bytes renders as 0x00000000
                                         // instead of throwing. BitConverter reads in host order.
-                                        result = String.Format("0x{0}", (node.data.Length >= 4 ? BitConverter.ToUInt32(node.data, 0).ToString("X8") : ((Int32)0).ToString("X8")));
+                                        result = String.Format("0x{0}", (node.data.Length >= 4 ? BitConverter.ToUInt32(node.data, 0).ToString("X8") : 0.ToString("X8")));
                                         break;
                                     case ComProxyNative.REG.DWORD_BIG_ENDIAN:
                                     case ComProxyNative.REG.QWORD:
                                         // DWORD_BIG_ENDIAN shares the 64-bit path. It needs at
                                         // least 8 bytes, or it renders as 0x0000000000000000.
-                                        result = String.Format("0x{0}", (node.data.Length >= 8 ? BitConverter.ToUInt64(node.data, 0).ToString("X16") : ((Int32)0).ToString("X16")));
+                                        result = String.Format("0x{0}", (node.data.Length >= 8 ? BitConverter.ToUInt64(node.data, 0).ToString("X16") : 0.ToString("X16")));
                                         break;
                                     case ComProxyNative.REG.SZ:
                                         // Decoded with the process ANSI code page, and trailing
@@ -1241,7 +1241,7 @@ namespace BELNEZO.Communication
                 for (UInt32 i = 0; i < this.list_info.num; i++) {
                     // Each sub-block starts 512 bytes after the one before it. For example, with
                     // address 0x1000 the blocks start at 0x1000, 0x1200 and 0x1400.
-                    UInt32 addr = address  + (UInt32)(i * MAX_MEMBLOCK_SIZE);
+                    UInt32 addr = address  + i * MAX_MEMBLOCK_SIZE;
                     // Only the last block can be short. For length 1300 the blocks are 512, 512
                     // and 1300 - 1024 = 276 bytes.
                     UInt32 len  = Math.Min(length - (addr - address), MAX_MEMBLOCK_SIZE);
@@ -1309,7 +1309,7 @@ namespace BELNEZO.Communication
                         // Each request starts 512 * 10 = 5120 bytes after the previous one. The
                         // arithmetic is UInt32, so it wraps past 0xFFFFFFFF without an exception
                         // under the default unchecked context.
-                        UInt32 addr = address + i * (UInt32)ComProxyNative.MAX_MEMBLOCK_SIZE * ComProxyNative.MAX_MEM_ADDR_LIST_BLOCKS;
+                        UInt32 addr = address + i * ComProxyNative.MAX_MEMBLOCK_SIZE * ComProxyNative.MAX_MEM_ADDR_LIST_BLOCKS;
                         // Every chunk length stays
                         // within 1..5120, so the checked constructor below never throws here.
                         UInt32 len  = Math.Min(length - (addr - address), ComProxyNative.MAX_MEMBLOCK_SIZE * ComProxyNative.MAX_MEM_ADDR_LIST_BLOCKS);

@@ -80,7 +80,7 @@ namespace BELNEZO.Communication.Messages
                     // GetData can be called again.
                     ack.handle = (uint)IPAddress.HostToNetworkOrder((Int32)this.info.handle);
                     ack.param = (uint)IPAddress.HostToNetworkOrder((Int32)this.info.param);
-                    pMem = (IntPtr)((IntPtr)pMem).ToInt64() + MarshalHelper.StructureToPtr(ack, pMem);
+                    pMem = (IntPtr)pMem.ToInt64() + MarshalHelper.StructureToPtr(ack, pMem);
                 }
                 catch
                 {
@@ -102,7 +102,7 @@ namespace BELNEZO.Communication.Messages
                 if (length < Marshal.SizeOf(info))
                     throw new ArgumentException("Received data is shorter than the message.", "length");
                 IntPtr pMem = Data;
-                pMem = (IntPtr)((IntPtr)pMem).ToInt64() + MarshalHelper.PtrToStructure(pMem, info);
+                pMem = (IntPtr)pMem.ToInt64() + MarshalHelper.PtrToStructure(pMem, info);
 
                 
                 this.info.handle = (uint)IPAddress.NetworkToHostOrder((Int32)(this.info.handle));

@@ -26,7 +26,7 @@ namespace BELNEZO.Communication.Messages
             get { return this.info; }
             set { info = (ComProxyNative.dcp_efs_file_get)value;
             dataToSendLength = Marshal.SizeOf( info.info) + Marshal.SizeOf( info.f_name.info) +
-                (int)MarshalHelper.AlignBy4(MarshalHelper.SizeOf(MarshalHelper.ToSZString(info.f_name.name), this.CharSet));
+                MarshalHelper.AlignBy4(MarshalHelper.SizeOf(MarshalHelper.ToSZString(info.f_name.name), this.CharSet));
             }
         }
         public override int MessageLength
@@ -56,7 +56,7 @@ namespace BELNEZO.Communication.Messages
                     msg.f_name.info.name_len = (uint)IPAddress.HostToNetworkOrder((int)(info.f_name.info.name_len + Convert.ToInt32(info.f_name.info.name_len != 0)) * MarshalHelper.GetCharSize(CharSet));
 
                     ptr = (System.IntPtr)(ptr.ToInt64() + MarshalHelper.StructureToPtr(msg.f_name.info, ptr));
-                    ptr = (System.IntPtr)(ptr.ToInt64() + (int)MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(info.f_name.name), ptr)));
+                    ptr = (System.IntPtr)(ptr.ToInt64() + MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(info.f_name.name), ptr)));
                     
                     
                 }

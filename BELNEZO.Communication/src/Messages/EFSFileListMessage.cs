@@ -28,7 +28,7 @@ namespace BELNEZO.Communication.Messages
             set {
                     this.output_entry = value as ComProxyNative.dcp_efs_entry_descr;
                     dataToSendLength = Marshal.SizeOf(output_entry.info) +
-                        (int)MarshalHelper.AlignBy4(MarshalHelper.SizeOf(MarshalHelper.ToSZString(output_entry.name), this.CharSet));
+                        MarshalHelper.AlignBy4(MarshalHelper.SizeOf(MarshalHelper.ToSZString(output_entry.name), this.CharSet));
                 }
         }
         public override int MessageLength
@@ -54,7 +54,7 @@ namespace BELNEZO.Communication.Messages
                     msg.info.name_len = (uint)IPAddress.HostToNetworkOrder((int)(output_entry.info.name_len + Convert.ToInt32(output_entry.info.name_len != 0)) * MarshalHelper.GetCharSize(CharSet));
 
                     ptr = (System.IntPtr)(ptr.ToInt64() + MarshalHelper.StructureToPtr(msg.info, ptr));
-                    ptr = (System.IntPtr)(ptr.ToInt64() + (int)MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(output_entry.name), ptr)));
+                    ptr = (System.IntPtr)(ptr.ToInt64() + MarshalHelper.AlignBy4(MarshalHelper.StringToPtr(CharSet, MarshalHelper.ToSZString(output_entry.name), ptr)));
                 }
                 catch
                 {

@@ -83,7 +83,7 @@ namespace BELNEZO.Communication.Messages
                 //Copying info
                 Marshal.PtrToStructure(Data, input_list.info);
                 // Advance past the header so the loop starts reading at the first heap entry.
-                Data = (IntPtr)((IntPtr)Data).ToInt64() + Marshal.SizeOf(input_list.info);
+                Data = (IntPtr)Data.ToInt64() + Marshal.SizeOf(input_list.info);
 
                 // The header fields arrive big-endian. They are reinterpreted as signed 16-bit for
                 // the conversion and cast back, which keeps counts above 32767 intact.
@@ -101,7 +101,7 @@ namespace BELNEZO.Communication.Messages
                 {
                     input_list.heap_c[i] = new ComProxyNative.dcp_heap_data();
                     Marshal.PtrToStructure(Data, input_list.heap_c[i]);
-                    Data = (IntPtr)((IntPtr)Data).ToInt64() + Marshal.SizeOf(input_list.heap_c[i]);
+                    Data = (IntPtr)Data.ToInt64() + Marshal.SizeOf(input_list.heap_c[i]);
 
                     // Every 32-bit field of each entry is swapped separately. A field missed here
                     // would be left in network byte order.

@@ -52,8 +52,8 @@ namespace BELNEZO.Communication.Messages
 
                     msg.info.cmd = info.info.cmd;
                     msg.info.type = info.info.type;
-                    msg.info.num = (byte)info.info.num;
-                    msg.info.reserved = (byte)info.info.reserved;
+                    msg.info.num = info.info.num;
+                    msg.info.reserved = info.info.reserved;
 
                     ptr = (System.IntPtr)(ptr.ToInt64() + MarshalHelper.StructureToPtr(msg.info, ptr));
 

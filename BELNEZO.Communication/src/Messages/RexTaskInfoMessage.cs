@@ -24,9 +24,9 @@ namespace BELNEZO.Communication.Messages
             get
             {
                 if (info_list != null)
-                    return (object)info_list;
+                    return info_list;
                 else
-                    return (object)info;
+                    return info;
             }
 
             set
