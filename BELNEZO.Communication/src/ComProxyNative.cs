@@ -1802,7 +1802,7 @@ namespace BELNEZO.Communication
                 DateTime dateTime01010001 = new DateTime(1, 1, 1, 0, 0, 0);
                 DateTime dateTime01011970 = new DateTime(1970, 1, 1, 0, 0, 0);
 
-                TimeSpan timeShift = new TimeSpan(0);
+                TimeSpan timeShift;
                 timeShift = dateTime01011970 - dateTime01010001;
 
                 // The cast to Int64 happens before the multiply, so any fraction of a second is

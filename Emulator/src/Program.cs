@@ -386,13 +386,12 @@ namespace Emulator {
       string kdpClassPathForMidlet = string.IsNullOrEmpty(debugDeviceClassPath) ? midletJar : debugDeviceClassPath + ";" + midletJar;
       // This is not a full path, so the system's executable search decides which java.exe runs.
       string progName = "java.exe";
-      string workingDir = devicePath;
       // The argument order must match the placeholders: kdp classpath, kdp class, verbose level,
       // debug port, debug host, agent port, then the MIDlet classpath.
       string procArgs = string.Format(kdpArgs, kdpClassPath, kdpClass, verboseLevel, debuggingPort, debuggingHost, kdpAgentPort, kdpClassPathForMidlet);
       ProcessStartInfo psi = new ProcessStartInfo();
       psi.FileName = progName;
-      psi.WorkingDirectory = workingDir;
+      psi.WorkingDirectory = devicePath;
       psi.Arguments = procArgs;
       psi.UseShellExecute = false;
       psi.CreateNoWindow = false;

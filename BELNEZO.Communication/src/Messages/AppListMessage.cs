@@ -72,7 +72,6 @@ namespace BELNEZO.Communication.Messages
       
 				for(int idx = 0; idx < this.list.num; ++idx) 
 				{
-				  this.list.module[idx] = new ComProxyNative.dcp_app_info();
 				  this.list.module[idx] = (ComProxyNative.dcp_app_info) Marshal.PtrToStructure(new IntPtr(Data.ToInt64() + tempOffset),                                 typeof(ComProxyNative.dcp_app_info));
 
 				  this.list.module[idx].handle     =  (uint)   IPAddress.NetworkToHostOrder((int)    this.list.module[idx].handle);

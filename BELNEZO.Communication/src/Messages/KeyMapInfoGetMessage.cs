@@ -105,7 +105,6 @@ namespace BELNEZO.Communication.Messages
                 info.keymap = new ComProxyNative.dcp_sys_userkey[info.user_num];
                 for (int i = 0; i < info.user_num;i++)
                 {
-                    info.keymap[i] = new ComProxyNative.dcp_sys_userkey();
                     // User-key entries are copied as marshalled structures without any byte-order
                     // conversion.
                     info.keymap[i] = (ComProxyNative.dcp_sys_userkey)Marshal.PtrToStructure((IntPtr)(((Int64)Data) + offset), typeof(ComProxyNative.dcp_sys_userkey));

@@ -66,7 +66,6 @@ namespace BELNEZO.Communication.Messages
           this.info.disp_lst = new ComProxyNative.dcp_lcd_descr[this.info.num];                                
           for(int idx = 0; idx < this.info.num; ++idx)
           { 
-            this.info.disp_lst[idx] = new ComProxyNative.dcp_lcd_descr();              
             this.info.disp_lst[idx] = 
               (ComProxyNative.dcp_lcd_descr) Marshal.PtrToStructure(
               new IntPtr(Data.ToInt64() + tempoffset), 

@@ -144,7 +144,7 @@ namespace System.Windows.Forms
         /// <returns>The options bitmask.</returns>
         private RichTextBoxOptions getOptions()
         {
-            RichTextBoxOptions options = (RichTextBoxOptions)0;
+            RichTextBoxOptions options;
             options = (RichTextBoxOptions)User32.SendMessage(this.Handle, (int)WindowsMessages.EM_GETOPTIONS, 0, 0);
             return options;
         }
