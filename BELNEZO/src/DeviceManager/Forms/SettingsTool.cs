@@ -851,12 +851,11 @@ namespace BELNEZO.DeviceManager.Forms
 
         private static bool CheckRegistryKey()
         {
-            const string fileName = "DeviceManager";
-            RegistryKey rkLocalMachine = Registry.CurrentUser;
-            RegistryKey rkRunKey = rkLocalMachine.OpenSubKey(RegistryKeyRun, true);
+            RegistryKey currentUserKey = Registry.CurrentUser;
+            RegistryKey rkRunKey = currentUserKey.OpenSubKey(RegistryKeyRun, true);
             if (rkRunKey == null)
                 return false;
-            object value = rkRunKey.GetValue(fileName);
+            object value = rkRunKey.GetValue(StringKeyRunName);
             if (value == null)
                 return false;
             return true;
@@ -864,28 +863,27 @@ namespace BELNEZO.DeviceManager.Forms
 
         private void ultraCheckEditor_CheckedChanged(object sender, EventArgs e)
         {
-            const string fileName = "DeviceManager";
-            RegistryKey regkeyLocalMachine = Registry.CurrentUser;
-            RegistryKey runKey = regkeyLocalMachine.OpenSubKey(RegistryKeyRun, true);
+            RegistryKey currentUserKey = Registry.CurrentUser;
+            RegistryKey runKey = currentUserKey.OpenSubKey(RegistryKeyRun, true);
             if (runKey == null)
                 return;
             if (runOnStartupCheckEditor.Checked)
             {
-                runKey.SetValue(fileName, Application.ExecutablePath);
+                runKey.SetValue(StringKeyRunName, Application.ExecutablePath);
             }
             else
             {
-                runKey.DeleteValue(fileName, false);
+                runKey.DeleteValue(StringKeyRunName, false);
             }
         }
 
         private static bool CheckRemoteAccessEnableRegistryKey()
         {
-            RegistryKey regkeyLocalMachine = Registry.CurrentUser;
-            RegistryKey runKey = regkeyLocalMachine.OpenSubKey(RegistryKeyServerPort, true);
-            if (runKey == null)
+            RegistryKey currentUserKey = Registry.CurrentUser;
+            RegistryKey debuggerKey = currentUserKey.OpenSubKey(RegistryKeyServerPort, true);
+            if (debuggerKey == null)
                 return DefaultRemoteAccessEnable;
-            object value = runKey.GetValue(StringKeyRemoteAccessEnableName);
+            object value = debuggerKey.GetValue(StringKeyRemoteAccessEnableName);
             if (!(value is int))
                 return DefaultRemoteAccessEnable;
             return (int) value != 0;
@@ -893,22 +891,22 @@ namespace BELNEZO.DeviceManager.Forms
 
         private void enableRemoteAccessCheckEditor_CheckedChanged(object sender, EventArgs e)
         {
-            RegistryKey regkeyLocalMachine = Registry.CurrentUser;
-            RegistryKey runKey = regkeyLocalMachine.OpenSubKey(RegistryKeyServerPort, true);
-            if (runKey == null)
+            RegistryKey currentUserKey = Registry.CurrentUser;
+            RegistryKey debuggerKey = currentUserKey.OpenSubKey(RegistryKeyServerPort, true);
+            if (debuggerKey == null)
                 return;
 
-            runKey.SetValue(StringKeyRemoteAccessEnableName, enableRemoteAccessCheckEditor.Checked,
+            debuggerKey.SetValue(StringKeyRemoteAccessEnableName, enableRemoteAccessCheckEditor.Checked,
                             RegistryValueKind.DWord);
         }
 
         private static int GetRemoteAccesServerPort()
         {
-            RegistryKey regkeyLocalMachine = Registry.CurrentUser;
-            RegistryKey runKey = regkeyLocalMachine.OpenSubKey(RegistryKeyServerPort, true);
-            if (runKey == null)
+            RegistryKey currentUserKey = Registry.CurrentUser;
+            RegistryKey debuggerKey = currentUserKey.OpenSubKey(RegistryKeyServerPort, true);
+            if (debuggerKey == null)
                 return DefaultRemoteAccessServerPort;
-            object value = runKey.GetValue(StringKeyServerPortName);
+            object value = debuggerKey.GetValue(StringKeyServerPortName);
             if (!(value is int))
                 return DefaultRemoteAccessServerPort;
             return (int)value;
@@ -916,11 +914,11 @@ namespace BELNEZO.DeviceManager.Forms
 
         private void SetRemoteAccesServerPort(int port)
         {
-            RegistryKey regkeyLocalMachine = Registry.CurrentUser;
-            RegistryKey runKey = regkeyLocalMachine.OpenSubKey(RegistryKeyServerPort, true);
-            if (runKey == null)
+            RegistryKey currentUserKey = Registry.CurrentUser;
+            RegistryKey debuggerKey = currentUserKey.OpenSubKey(RegistryKeyServerPort, true);
+            if (debuggerKey == null)
                 return;
-            runKey.SetValue(StringKeyServerPortName, port);
+            debuggerKey.SetValue(StringKeyServerPortName, port);
 
         }
 
