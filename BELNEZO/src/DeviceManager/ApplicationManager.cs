@@ -66,9 +66,9 @@ namespace BELNEZO.DeviceManager {
             UnhandledExceptionService.Instance.InitializeService();
             
 			bool ok;
-			string appContext = "Test";
-			int tcpChannelPort = Math.Abs(appContext.GetHashCode() / 2) % 31743 + 1024;
-			Mutex = new Mutex(true, appContext, out ok); 
+			string instanceName = "Test";
+			int tcpChannelPort = Math.Abs(instanceName.GetHashCode() / 2) % 31743 + 1024;
+			Mutex = new Mutex(true, instanceName, out ok); 
 			// Mono keeps a named mutex to its own process, so the remoting port also tells whether
 			// another instance runs: it does when something listens there.
 			try
@@ -82,7 +82,7 @@ namespace BELNEZO.DeviceManager {
 			if( !ok )
 			{
 				string objectUri = string.Format(System.Globalization.CultureInfo.InvariantCulture,	                                             
-                                                "tcp://localhost:{0}/{1}", tcpChannelPort, appContext );
+                                                "tcp://localhost:{0}/{1}", tcpChannelPort, instanceName );
 				IMainFormActivator mainForm = (IMainFormActivator)RemotingServices.Connect( 
                                                       typeof(IMainFormActivator), objectUri );                
 				mainForm.OnOtherInstance();
@@ -135,7 +135,7 @@ namespace BELNEZO.DeviceManager {
 			channelProperties["rejectRemoteRequests"] = true;
 			var ch = new TcpChannel( channelProperties, null, null );		
 			ChannelServices.RegisterChannel( ch, false );
-			RemotingServices.Marshal( new MainFormActivator( Context ), appContext );
+			RemotingServices.Marshal( new MainFormActivator( Context ), instanceName );
                       
             Application.Run(Context);
 
