@@ -171,10 +171,10 @@ namespace BELNEZO.DeviceManager.KDWP.Utilites
 		/// <returns></returns>
 		public EventMidletDeathtData ReadMidletDeathData()
 		{
-			int suite_id = ReadInt32();
+			int requestID = ReadInt32();
 			string midlet_name = ReadKDWPString();
 
-			return new EventMidletDeathtData(suite_id, midlet_name);
+			return new EventMidletDeathtData(requestID, midlet_name);
 		}
 
 		/// <summary>
@@ -183,14 +183,14 @@ namespace BELNEZO.DeviceManager.KDWP.Utilites
 		/// <returns></returns>
 		public EventClassPrepareData ReadClassPrepareData()
 		{
-			int suite_id = ReadInt32();
-			ObjectID classLoader = ReadObjectID();
+			int requestID = ReadInt32();
+			ObjectID threadID = ReadObjectID();
 			TypeTag type = (TypeTag)ReadByte();
 			ObjectID typeID = ReadObjectID();
 			string signature = ReadKDWPString();
 			ClassStatus status = (ClassStatus)ReadInt32();
 
-			return new EventClassPrepareData(suite_id, classLoader, type,
+			return new EventClassPrepareData(requestID, threadID, type,
 													   typeID, signature, status);
 		}
 
@@ -200,11 +200,11 @@ namespace BELNEZO.DeviceManager.KDWP.Utilites
 		/// <returns></returns>
 		public EventBreakpointData ReadBreakpointData()
 		{
-			int suite_id = ReadInt32();
+			int requestID = ReadInt32();
 			ObjectID thread = ReadObjectID();
 			LocationData location = ReadLocationData();
 
-			return new EventBreakpointData(suite_id, thread, location);
+			return new EventBreakpointData(requestID, thread, location);
 		}
 
 		/// <summary>
