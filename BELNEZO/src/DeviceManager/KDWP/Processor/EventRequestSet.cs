@@ -52,29 +52,29 @@ namespace BELNEZO.DeviceManager.KDWP.Processor
             {
                 ModKind modKind = (ModKind)reader.ReadByte();
 
-                EventRequestSetEmptyData ersed;
+                EventRequestSetEmptyData modifier;
 
                 // Unknown modifier kinds read no payload after the kind byte, so the reader stays
                 // aligned only if such modifiers carry none.
                 switch (modKind)
                 {
                     case ModKind.CLASS_ONLY:
-                        ersed = reader.ReadClassOnlyData();
+                        modifier = reader.ReadClassOnlyData();
                         break;
                     case ModKind.CLASS_MATCH:
-                        ersed = reader.ReadClassMatchData();
+                        modifier = reader.ReadClassMatchData();
                         break;
                     case ModKind.LOCATION_ONLY:
-                        ersed = reader.ReadLocationOnlyData();
+                        modifier = reader.ReadLocationOnlyData();
                         break;
                     default:
-                        ersed = new EventRequestSetEmptyData();
+                        modifier = new EventRequestSetEmptyData();
                         break;
                 }
 
                 // The kind is set here for every branch, so the reader helpers need not set it.
-                ersed.ModKind = modKind;
-                modifiers.Add(ersed);
+                modifier.ModKind = modKind;
+                modifiers.Add(modifier);
             }
 
             InternalData = modifiers.ToArray();
