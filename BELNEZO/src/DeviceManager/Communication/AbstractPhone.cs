@@ -334,57 +334,57 @@ namespace BELNEZO.DeviceManager.Communication
 			/// <summary>
 			/// Serialize phone to xml.
 			/// </summary>
-			/// <param name="writer1">The writer.</param>
-			protected virtual void Serialize(XmlWriter writer1)
+			/// <param name="writer">The writer.</param>
+			protected virtual void Serialize(XmlWriter writer)
 			{
-				if (writer1 == null)
+				if (writer == null)
 				{
 					throw new ArgumentNullException("writer");
 				}
 
 			
 
-				XmlWriterWrapper writer = new XmlWriterWrapper(writer1);
+				XmlWriterWrapper xmlWriter = new XmlWriterWrapper(writer);
 
 				EnsureInit();
 
 				// The element order here must stay identical to the read order in
 				// Deserialize(XmlReader), because the reader consumes the elements sequentially by
 				// name.
-				writer.WriteElementValue("Id", id);
-				writer.WriteElementValue("Model", model);
-				writer.WriteElementValue("Type", phoneAddr.type);
-				writer.WriteElementValue("RemoteAddress", phoneAddr.remoteAddr);
-				writer.WriteElementValue("RemotePort", phoneAddr.remotePort);
-				writer.WriteElementValue("CommunicationType", phoneAddr.ctype);
-				writer.WriteElementValue("ModemPortLine", phoneAddr.modemPort.line);
-				writer.WriteElementValue("ModemPortControlBits", phoneAddr.modemPort.controlBits);
-				writer.WriteElementValue("ModemPortStopBits", phoneAddr.modemPort.stopBits);
-				writer.WriteElementValue("ModemPortDataBits", phoneAddr.modemPort.dataBits);
-				writer.WriteElementValue("ModemPortParity", phoneAddr.modemPort.parity);
-				writer.WriteElementValue("ModemPortBaudrate", phoneAddr.modemPort.baudrate);
-				writer.WriteElementValue("ModemPortInQueueSize", phoneAddr.modemPort.inQueueSize);
-				writer.WriteElementValue("ModemPortOutQueueSize", phoneAddr.modemPort.outQueueSize);
-				writer.WriteElementValue("ModemPortReadIntervalTimeout", phoneAddr.modemPort.readIntervalTimeout);
-				writer.WriteElementValue("ModemPortReadTotalTimeoutMultiplier", phoneAddr.modemPort.readTotalTimeoutMultiplier);
-				writer.WriteElementValue("ModemPortReadTotalTimeoutConstant", phoneAddr.modemPort.readTotalTimeoutConstant);
-				writer.WriteElementValue("ModemPortWriteTotalTimeoutMultiplier", phoneAddr.modemPort.writeTotalTimeoutMultiplier);
-				writer.WriteElementValue("ModemPortWriteTotalTimeoutConstant", phoneAddr.modemPort.writeTotalTimeoutConstant);
-				writer.WriteElementValue("DataPortLine", phoneAddr.dataPort.line);
-				writer.WriteElementValue("DataPortControlBits", phoneAddr.dataPort.controlBits);
-				writer.WriteElementValue("DataPortStopBits", phoneAddr.dataPort.stopBits);
-				writer.WriteElementValue("DataPortDataBits", phoneAddr.dataPort.dataBits);
-				writer.WriteElementValue("DataPortParity", phoneAddr.dataPort.parity);
-				writer.WriteElementValue("DataPortBaudrate", phoneAddr.dataPort.baudrate);
-				writer.WriteElementValue("DataPortInQueueSize", phoneAddr.dataPort.inQueueSize);
-				writer.WriteElementValue("DataPortOutQueueSize", phoneAddr.dataPort.outQueueSize);
-				writer.WriteElementValue("DataPortReadIntervalTimeout", phoneAddr.dataPort.readIntervalTimeout);
-				writer.WriteElementValue("DataPortReadTotalTimeoutMultiplier", phoneAddr.dataPort.readTotalTimeoutMultiplier);
-				writer.WriteElementValue("DataPortReadTotalTimeoutConstant", phoneAddr.dataPort.readTotalTimeoutConstant);
-				writer.WriteElementValue("DataPortWriteTotalTimeoutMultiplier", phoneAddr.dataPort.writeTotalTimeoutMultiplier);
-				writer.WriteElementValue("DataPortWriteTotalTimeoutConstant", phoneAddr.dataPort.writeTotalTimeoutConstant);
-				writer.WriteElementValue("UseAsDefault", useAsDefault);
-				writer.WriteElementValue("Description", description);
+				xmlWriter.WriteElementValue("Id", id);
+				xmlWriter.WriteElementValue("Model", model);
+				xmlWriter.WriteElementValue("Type", phoneAddr.type);
+				xmlWriter.WriteElementValue("RemoteAddress", phoneAddr.remoteAddr);
+				xmlWriter.WriteElementValue("RemotePort", phoneAddr.remotePort);
+				xmlWriter.WriteElementValue("CommunicationType", phoneAddr.ctype);
+				xmlWriter.WriteElementValue("ModemPortLine", phoneAddr.modemPort.line);
+				xmlWriter.WriteElementValue("ModemPortControlBits", phoneAddr.modemPort.controlBits);
+				xmlWriter.WriteElementValue("ModemPortStopBits", phoneAddr.modemPort.stopBits);
+				xmlWriter.WriteElementValue("ModemPortDataBits", phoneAddr.modemPort.dataBits);
+				xmlWriter.WriteElementValue("ModemPortParity", phoneAddr.modemPort.parity);
+				xmlWriter.WriteElementValue("ModemPortBaudrate", phoneAddr.modemPort.baudrate);
+				xmlWriter.WriteElementValue("ModemPortInQueueSize", phoneAddr.modemPort.inQueueSize);
+				xmlWriter.WriteElementValue("ModemPortOutQueueSize", phoneAddr.modemPort.outQueueSize);
+				xmlWriter.WriteElementValue("ModemPortReadIntervalTimeout", phoneAddr.modemPort.readIntervalTimeout);
+				xmlWriter.WriteElementValue("ModemPortReadTotalTimeoutMultiplier", phoneAddr.modemPort.readTotalTimeoutMultiplier);
+				xmlWriter.WriteElementValue("ModemPortReadTotalTimeoutConstant", phoneAddr.modemPort.readTotalTimeoutConstant);
+				xmlWriter.WriteElementValue("ModemPortWriteTotalTimeoutMultiplier", phoneAddr.modemPort.writeTotalTimeoutMultiplier);
+				xmlWriter.WriteElementValue("ModemPortWriteTotalTimeoutConstant", phoneAddr.modemPort.writeTotalTimeoutConstant);
+				xmlWriter.WriteElementValue("DataPortLine", phoneAddr.dataPort.line);
+				xmlWriter.WriteElementValue("DataPortControlBits", phoneAddr.dataPort.controlBits);
+				xmlWriter.WriteElementValue("DataPortStopBits", phoneAddr.dataPort.stopBits);
+				xmlWriter.WriteElementValue("DataPortDataBits", phoneAddr.dataPort.dataBits);
+				xmlWriter.WriteElementValue("DataPortParity", phoneAddr.dataPort.parity);
+				xmlWriter.WriteElementValue("DataPortBaudrate", phoneAddr.dataPort.baudrate);
+				xmlWriter.WriteElementValue("DataPortInQueueSize", phoneAddr.dataPort.inQueueSize);
+				xmlWriter.WriteElementValue("DataPortOutQueueSize", phoneAddr.dataPort.outQueueSize);
+				xmlWriter.WriteElementValue("DataPortReadIntervalTimeout", phoneAddr.dataPort.readIntervalTimeout);
+				xmlWriter.WriteElementValue("DataPortReadTotalTimeoutMultiplier", phoneAddr.dataPort.readTotalTimeoutMultiplier);
+				xmlWriter.WriteElementValue("DataPortReadTotalTimeoutConstant", phoneAddr.dataPort.readTotalTimeoutConstant);
+				xmlWriter.WriteElementValue("DataPortWriteTotalTimeoutMultiplier", phoneAddr.dataPort.writeTotalTimeoutMultiplier);
+				xmlWriter.WriteElementValue("DataPortWriteTotalTimeoutConstant", phoneAddr.dataPort.writeTotalTimeoutConstant);
+				xmlWriter.WriteElementValue("UseAsDefault", useAsDefault);
+				xmlWriter.WriteElementValue("Description", description);
 			}
 
 			/// <summary>
