@@ -45,18 +45,18 @@ namespace BELNEZO.DeviceManager.Forms
 					if (popupMenuTool == null)
 						return;
 
-					StateButtonTool stateButtonTool1 = (StateButtonTool)popupMenuTool.Tools[TOOL_LIST_VIEW_STYLE_ICONS];
-					StateButtonTool stateButtonTool2 = (StateButtonTool)popupMenuTool.Tools[TOOL_LIST_VIEW_STYLE_LIST];
-					StateButtonTool stateButtonTool3 = (StateButtonTool)popupMenuTool.Tools[TOOL_LIST_VIEW_STYLE_DETAIL];
+					StateButtonTool iconsStyleTool = (StateButtonTool)popupMenuTool.Tools[TOOL_LIST_VIEW_STYLE_ICONS];
+					StateButtonTool listStyleTool = (StateButtonTool)popupMenuTool.Tools[TOOL_LIST_VIEW_STYLE_LIST];
+					StateButtonTool detailStyleTool = (StateButtonTool)popupMenuTool.Tools[TOOL_LIST_VIEW_STYLE_DETAIL];
 
-					stateButtonTool1.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
-					stateButtonTool1.Checked = ulvList.View == View.LargeIcon;
+					iconsStyleTool.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
+					iconsStyleTool.Checked = ulvList.View == View.LargeIcon;
 
-					stateButtonTool2.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
-					stateButtonTool2.Checked = ulvList.View == View.List;
+					listStyleTool.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
+					listStyleTool.Checked = ulvList.View == View.List;
 
-					stateButtonTool3.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
-					stateButtonTool3.Checked = ulvList.View == View.Details;
+					detailStyleTool.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
+					detailStyleTool.Checked = ulvList.View == View.Details;
 				}
 					break;
 
@@ -83,23 +83,23 @@ namespace BELNEZO.DeviceManager.Forms
 
 					// One item toggles between collapse and expand to match the node's current
 					// state.
-					ButtonTool button1 = (ButtonTool)popupMenuTool.Tools.AddTool(utn.Expanded ? "TREE_FOLDER_COLLAPSE" : "TREE_FOLDER_EXPAND");
-					ButtonTool button2 = (ButtonTool)popupMenuTool.Tools.AddTool("TREE_FOLDER_DELETE");
-					ButtonTool button3 = (ButtonTool)popupMenuTool.Tools.AddTool("TREE_FOLDER_RENAME");
-					ButtonTool button4 = (ButtonTool)popupMenuTool.Tools.AddTool("TREE_DOWNLOAD");
-					ButtonTool button5 = (ButtonTool)popupMenuTool.Tools.AddTool("TREE_UPLOAD");
-					ButtonTool button6 = (ButtonTool)popupMenuTool.Tools.AddTool("TREE_FOLDER_PROPERTIES");
+					ButtonTool expandCollapseButton = (ButtonTool)popupMenuTool.Tools.AddTool(utn.Expanded ? "TREE_FOLDER_COLLAPSE" : "TREE_FOLDER_EXPAND");
+					ButtonTool deleteButton = (ButtonTool)popupMenuTool.Tools.AddTool("TREE_FOLDER_DELETE");
+					ButtonTool renameButton = (ButtonTool)popupMenuTool.Tools.AddTool("TREE_FOLDER_RENAME");
+					ButtonTool downloadButton = (ButtonTool)popupMenuTool.Tools.AddTool("TREE_DOWNLOAD");
+					ButtonTool uploadButton = (ButtonTool)popupMenuTool.Tools.AddTool("TREE_UPLOAD");
+					ButtonTool propertiesButton = (ButtonTool)popupMenuTool.Tools.AddTool("TREE_FOLDER_PROPERTIES");
 
 					// Expand or collapse is offered only when the node can have children.
-					button1.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled && utn.HasExpansionIndicator;
-					button2.InstanceProps.IsFirstInGroup = true;
-					button2.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
-					button3.SharedProps.Enabled = false;
-					button4.InstanceProps.IsFirstInGroup = true;
-					button4.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
-					button5.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
-					button6.InstanceProps.IsFirstInGroup = true;
-					button6.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
+					expandCollapseButton.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled && utn.HasExpansionIndicator;
+					deleteButton.InstanceProps.IsFirstInGroup = true;
+					deleteButton.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
+					renameButton.SharedProps.Enabled = false;
+					downloadButton.InstanceProps.IsFirstInGroup = true;
+					downloadButton.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
+					uploadButton.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
+					propertiesButton.InstanceProps.IsFirstInGroup = true;
+					propertiesButton.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
 				}
 					break;
 
@@ -120,20 +120,20 @@ namespace BELNEZO.DeviceManager.Forms
 						if (ulvList.SelectedItems.Count > 0)
 							ulvList.SelectedItems.Clear();
 
-						PopupMenuTool stateButtonTool = (PopupMenuTool)popupMenuTool.Tools.AddTool(TOOL_LIST_VIEW_STYLE);
-						ButtonTool button1 = (ButtonTool)popupMenuTool.Tools.AddTool(TOOL_LIST_FOLDER_REFRESH);
-						ButtonTool button2 = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_DOWNLOAD");
-						ButtonTool button3 = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_UPLOAD");
-						ButtonTool button4 = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_FOLDER_NEW");
+						PopupMenuTool viewStyleMenu = (PopupMenuTool)popupMenuTool.Tools.AddTool(TOOL_LIST_VIEW_STYLE);
+						ButtonTool refreshButton = (ButtonTool)popupMenuTool.Tools.AddTool(TOOL_LIST_FOLDER_REFRESH);
+						ButtonTool downloadButton = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_DOWNLOAD");
+						ButtonTool uploadButton = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_UPLOAD");
+						ButtonTool newFolderButton = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_FOLDER_NEW");
 
-						stateButtonTool.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
-						button1.InstanceProps.IsFirstInGroup = true;
-						button1.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
-						button2.InstanceProps.IsFirstInGroup = true;
-						button2.SharedProps.Enabled = false;
-						button3.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
-						button4.InstanceProps.IsFirstInGroup = true;
-						button4.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
+						viewStyleMenu.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
+						refreshButton.InstanceProps.IsFirstInGroup = true;
+						refreshButton.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
+						downloadButton.InstanceProps.IsFirstInGroup = true;
+						downloadButton.SharedProps.Enabled = false;
+						uploadButton.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
+						newFolderButton.InstanceProps.IsFirstInGroup = true;
+						newFolderButton.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
 						return;
 					}
 
@@ -147,14 +147,14 @@ namespace BELNEZO.DeviceManager.Forms
 
 					if (ulvList.SelectedItems.Count > 1)
 					{
-						ButtonTool button1 = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_DELETE_SELECTED");
-						ButtonTool button2 = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_DOWNLOAD");
-						ButtonTool button3 = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_UPLOAD");
+						ButtonTool deleteSelectedButton = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_DELETE_SELECTED");
+						ButtonTool downloadButton = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_DOWNLOAD");
+						ButtonTool uploadButton = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_UPLOAD");
 
-						button1.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
-						button2.InstanceProps.IsFirstInGroup = true;
-						button2.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
-						button3.SharedProps.Enabled = false;
+						deleteSelectedButton.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
+						downloadButton.InstanceProps.IsFirstInGroup = true;
+						downloadButton.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
+						uploadButton.SharedProps.Enabled = false;
 						return;
 					}
 
@@ -170,38 +170,38 @@ namespace BELNEZO.DeviceManager.Forms
 					if (efsNode.IsFolder)
 					{
 	
-						ButtonTool button1 = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_FOLDER_BROWSE");
-						ButtonTool button2 = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_FOLDER_DELETE");
-						ButtonTool button3 = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_FOLDER_RENAME");
-						ButtonTool button4 = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_DOWNLOAD");
-						ButtonTool button5 = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_UPLOAD");
-						ButtonTool button6 = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_FOLDER_PROPERTIES");
+						ButtonTool browseButton = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_FOLDER_BROWSE");
+						ButtonTool deleteButton = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_FOLDER_DELETE");
+						ButtonTool renameButton = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_FOLDER_RENAME");
+						ButtonTool downloadButton = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_DOWNLOAD");
+						ButtonTool uploadButton = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_UPLOAD");
+						ButtonTool propertiesButton = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_FOLDER_PROPERTIES");
 
-						button1.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
-						button2.InstanceProps.IsFirstInGroup = true;
-						button2.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
-						button3.SharedProps.Enabled = false;
-						button4.InstanceProps.IsFirstInGroup = true;
-						button4.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
-						button5.SharedProps.Enabled = false;
-						button6.InstanceProps.IsFirstInGroup = true;
-						button6.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
+						browseButton.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
+						deleteButton.InstanceProps.IsFirstInGroup = true;
+						deleteButton.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
+						renameButton.SharedProps.Enabled = false;
+						downloadButton.InstanceProps.IsFirstInGroup = true;
+						downloadButton.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
+						uploadButton.SharedProps.Enabled = false;
+						propertiesButton.InstanceProps.IsFirstInGroup = true;
+						propertiesButton.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
 					}
 					else
 					{
-						ButtonTool button1 = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_FILE_DELETE");
-						ButtonTool button2 = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_FILE_RENAME");
-						ButtonTool button3 = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_DOWNLOAD");
-						ButtonTool button4 = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_UPLOAD");
-						ButtonTool button5 = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_FILE_PROPERTIES");
+						ButtonTool deleteButton = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_FILE_DELETE");
+						ButtonTool renameButton = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_FILE_RENAME");
+						ButtonTool downloadButton = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_DOWNLOAD");
+						ButtonTool uploadButton = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_UPLOAD");
+						ButtonTool propertiesButton = (ButtonTool)popupMenuTool.Tools.AddTool("LIST_FILE_PROPERTIES");
 
-						button1.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
-						button2.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
-						button3.InstanceProps.IsFirstInGroup = true;
-						button3.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
-						button4.SharedProps.Enabled = false;
-						button5.InstanceProps.IsFirstInGroup = true;
-						button5.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
+						deleteButton.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
+						renameButton.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
+						downloadButton.InstanceProps.IsFirstInGroup = true;
+						downloadButton.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
+						uploadButton.SharedProps.Enabled = false;
+						propertiesButton.InstanceProps.IsFirstInGroup = true;
+						propertiesButton.SharedProps.Enabled = popupMenuTool.SharedProps.Enabled;
 					}
 				}
 					break;
