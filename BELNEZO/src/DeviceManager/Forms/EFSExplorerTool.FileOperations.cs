@@ -529,21 +529,21 @@ namespace BELNEZO.DeviceManager.Forms
                     FileStream stream = File.Open(item.mSrc, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 
                     //prepare result
-                    EFSFileOperation result = new EFSFileOperation(item.mSrc, item.mDest, stream, progressDlg);
+                    EFSFileOperation fileOperation = new EFSFileOperation(item.mSrc, item.mDest, stream, progressDlg);
 
                     //update source target
-                    progressDlg.UpdateStatusInfo("Upload", result.SourcePath, result.DestinationPath, result.Size);
+                    progressDlg.UpdateStatusInfo("Upload", fileOperation.SourcePath, fileOperation.DestinationPath, fileOperation.Size);
 
                     //add handle to handlelist
-                    progressDlg.HandleListEnqueue(result.Handle);
+                    progressDlg.HandleListEnqueue(fileOperation.Handle);
 
                     //add new file to operation list
-                    operationList.Add(result.Handle, result);
+                    operationList.Add(fileOperation.Handle, fileOperation);
 
                     //tell phone to upload
-                    SendFilePutMsg(result.Handle, result.DestinationPath, result.Size);
+                    SendFilePutMsg(fileOperation.Handle, fileOperation.DestinationPath, fileOperation.Size);
 
-                    LogViewerPad.AddInternalInformationEvent(Name, "Upload Start. Source: " + result.SourcePath + " Destination: " + result.DestinationPath);
+                    LogViewerPad.AddInternalInformationEvent(Name, "Upload Start. Source: " + fileOperation.SourcePath + " Destination: " + fileOperation.DestinationPath);
                 }
                 catch (DirectoryNotFoundException dnfEx)
                 {
@@ -719,21 +719,21 @@ namespace BELNEZO.DeviceManager.Forms
                     FileStream stream = File.Create(item.mDest);
 
                     //prepare result
-                    EFSFileOperation result2 = new EFSFileOperation(item.mSrc, item.mDest, stream, progressDlg);
+                    EFSFileOperation fileOperation = new EFSFileOperation(item.mSrc, item.mDest, stream, progressDlg);
 
                     //update target path
-                    progressDlg.UpdateStatusInfo("Download", result2.SourcePath, result2.DestinationPath, 0);
+                    progressDlg.UpdateStatusInfo("Download", fileOperation.SourcePath, fileOperation.DestinationPath, 0);
 
                     //add handle to handlelist
-                    progressDlg.HandleListEnqueue(result2.Handle);
+                    progressDlg.HandleListEnqueue(fileOperation.Handle);
 
                     //add new file to operation list
-                    operationList.Add(result2.Handle, result2);
+                    operationList.Add(fileOperation.Handle, fileOperation);
 
                     //tell phone to start download
-                    SendFileGetMsg(result2.Handle, result2.SourcePath);
+                    SendFileGetMsg(fileOperation.Handle, fileOperation.SourcePath);
 
-                    LogViewerPad.AddInternalInformationEvent(Name, "Download Start. Source: " + result2.SourcePath + " Destination: " + result2.DestinationPath);
+                    LogViewerPad.AddInternalInformationEvent(Name, "Download Start. Source: " + fileOperation.SourcePath + " Destination: " + fileOperation.DestinationPath);
                 }
                 catch (OperationAbortedException)
                 {
