@@ -1072,11 +1072,11 @@ namespace BELNEZO.DeviceManager.Forms
 
 			// A remote phone is used when remote access is checked, otherwise a serial phone; the
 			// address type above matches the same flag.
-			IPhone ph = this.uceRemoteDebug.Checked ? (IPhone)new RemotePhone() : new SerialPhone();
-			ph.Model = modelSelectionComboEditor.SelectedItem.DisplayText;
-			ph.SetPhoneAddress(paddr);
+			IPhone phone = this.uceRemoteDebug.Checked ? (IPhone)new RemotePhone() : new SerialPhone();
+			phone.Model = modelSelectionComboEditor.SelectedItem.DisplayText;
+			phone.SetPhoneAddress(paddr);
 
-			this.phoneService.AddPhone2(ph);
+			this.phoneService.AddPhone2(phone);
 		}
 
 		/// <summary>Occurs when phone model combobox selected value was changed.</summary>
@@ -1085,9 +1085,9 @@ namespace BELNEZO.DeviceManager.Forms
 			if (modelSelectionComboEditor.Value != null && modelSelectionComboEditor.Value is ComProxy.CP_COMM)
 			{
 				// Only the "Unknown" model requires a test; a known model can be saved directly.
-				bool testdemand = (ComProxy.CP_COMM)modelSelectionComboEditor.Value == ComProxy.CP_COMM.CP_COMM_UNKNOWN;
-				ubTest.Enabled = testdemand;
-				ubOk.Enabled = !testdemand;
+				bool testRequired = (ComProxy.CP_COMM)modelSelectionComboEditor.Value == ComProxy.CP_COMM.CP_COMM_UNKNOWN;
+				ubTest.Enabled = testRequired;
+				ubOk.Enabled = !testRequired;
 				switch ((ComProxy.CP_COMM)modelSelectionComboEditor.Value)
 				{
 					// GSM needs a modem port, so the "(none)" entry with value 0 is removed; the
@@ -1430,17 +1430,17 @@ namespace BELNEZO.DeviceManager.Forms
 					// change back to not-inited or a timer tick always tries the following entry;
 					// five entries mean at most five attempts.
 					paddr.ctype = commTypes[currentTypeIndex++];
-					IPhone fphone = this.uceRemoteDebug.Checked ? (IPhone)new RemotePhone() : new SerialPhone();
-					fphone.SetPhoneAddress(paddr);
+					IPhone testPhone = this.uceRemoteDebug.Checked ? (IPhone)new RemotePhone() : new SerialPhone();
+					testPhone.SetPhoneAddress(paddr);
 					System.Diagnostics.Trace.WriteLine("create connection");
-					this.testConnection = connectionService.CreateTestConnection(fphone);
+					this.testConnection = connectionService.CreateTestConnection(testPhone);
 					// When no test connection can be created the procedure stops silently, leaving
 					// the wait cursor on and Test disabled.
 					if (testConnection == null)
 					{
 						return;
 					}
-					fphone.StateChanged += fakePhone_StateChanged;
+					testPhone.StateChanged += fakePhone_StateChanged;
 					System.Diagnostics.Trace.WriteLine("call open");
 					testConnection.OpenDevice();
 				}
