@@ -194,7 +194,7 @@ namespace BELNEZO.DeviceManager.Forms
 		{
 			// oldState starts as None, so the first idle pass repaints without a balloon; every
 			// later state change shows one.
-			bool OnDisconnectedLogic = oldState != State.None;
+			bool showBalloon = oldState != State.None;
 			// Other code only writes newState and globalNewState; the pictures, buttons and tray
 			// icon follow them here, on the UI thread, once per change. As oldState starts as None
 			// and newState as Closed, the first idle pass always paints.
@@ -203,7 +203,7 @@ namespace BELNEZO.DeviceManager.Forms
 				oldState = newState;
 
 				UpdateButtons();
-				UpdateNotifyIcon(OnDisconnectedLogic);
+				UpdateNotifyIcon(showBalloon);
 				switch (newState)
 				{
 					case State.None:
