@@ -187,10 +187,10 @@ namespace BELNEZO.DeviceManager.Forms
             // The keys "0" to "3" line up with the indexes used elsewhere: 0 for the phone/root, 1
             // for a closed folder, 2 for an opened folder, and 3 for a file. Clear must come first
             // so these four land at indexes 0 to 3.
-            this.ilEFSView.Images.Add(0.ToString(), Properties.Resources.EFSExplorerTool_MobilePhone_16x16);
-            this.ilEFSView.Images.Add(1.ToString(), Properties.Resources.EFSExplorerTool_Folder_Closed_16x16);
-            this.ilEFSView.Images.Add(2.ToString(), Properties.Resources.EFSExplorerTool_Folder_Oppend_16x16);
-            this.ilEFSView.Images.Add(3.ToString(), Properties.Resources.EFSExplorerTool_File_16x16);
+            this.ilEFSView.Images.Add(IMAGE_PHONE.ToString(), Properties.Resources.EFSExplorerTool_MobilePhone_16x16);
+            this.ilEFSView.Images.Add(IMAGE_CLOSED_FOLDER.ToString(), Properties.Resources.EFSExplorerTool_Folder_Closed_16x16);
+            this.ilEFSView.Images.Add(IMAGE_OPENED_FOLDER.ToString(), Properties.Resources.EFSExplorerTool_Folder_Oppend_16x16);
+            this.ilEFSView.Images.Add(IMAGE_FILE.ToString(), Properties.Resources.EFSExplorerTool_File_16x16);
         }
 
         /// <summary>
@@ -594,7 +594,7 @@ namespace BELNEZO.DeviceManager.Forms
         {
             // The built-in closed (1) and opened (2) folder icons are the fallback if the shell
             // icon cannot be got or has the wrong size.
-            int iconIdx = isOpened ? 2 : 1;
+            int iconIdx = isOpened ? IMAGE_OPENED_FOLDER : IMAGE_CLOSED_FOLDER;
             try
             {
                 string iconKey = isOpened ? "OpenedFolder" : "ClosedFolder";
@@ -634,7 +634,7 @@ namespace BELNEZO.DeviceManager.Forms
             }
             catch
             {
-                return (isOpened ? 2 : 1);
+                return (isOpened ? IMAGE_OPENED_FOLDER : IMAGE_CLOSED_FOLDER);
             }
         }
 
@@ -647,7 +647,7 @@ namespace BELNEZO.DeviceManager.Forms
         {
             // Index 3 is the generic file icon. It is used for names without an extension and
             // whenever the lookup fails.
-            int iconIdx = 3;
+            int iconIdx = IMAGE_FILE;
             try
             {
                 if (System.IO.Path.HasExtension(path))
@@ -684,7 +684,7 @@ namespace BELNEZO.DeviceManager.Forms
             }
             catch
             {
-                return 3;
+                return IMAGE_FILE;
             }
         }
 
@@ -707,8 +707,8 @@ namespace BELNEZO.DeviceManager.Forms
                 // device sends back.
                 nodeResult = new UltraTreeNode(EFSPath.Combine(efsNode.Parent, efsNode.Name), (isRootNode) ? this.DeviceName : efsNode.Name);
 
-                nodeResult.Override.NodeAppearance.Image = (isRootNode) ? 0 : GetFolderIconIndex(efsNode.Name);
-                nodeResult.Override.ActiveNodeAppearance.Image = (isRootNode) ? 0 : GetFolderIconIndex(efsNode.Name, true);
+                nodeResult.Override.NodeAppearance.Image = (isRootNode) ? IMAGE_PHONE : GetFolderIconIndex(efsNode.Name);
+                nodeResult.Override.ActiveNodeAppearance.Image = (isRootNode) ? IMAGE_PHONE : GetFolderIconIndex(efsNode.Name, true);
 
                 nodeResult.Override.ShowExpansionIndicator = (efsNode.HasChild) ? ShowExpansionIndicator.CheckOnDisplay : ShowExpansionIndicator.Never;
 
