@@ -45,7 +45,7 @@ namespace BELNEZO.DeviceManager.Forms
                         (EFSFileCleanup)info.info.cleanup, info.info.create_time, info.info.modify_time, info.info.access_time));
                 }
 
-                if (message.info.msg_no != UInt16.MaxValue)
+                if (message.info.msg_no != ComProxyNative.DCP_MSG_LAST)
                     return;
 
                 UltraTreeNode activeNode = utTree.GetNodeByKey(message.parent.name);

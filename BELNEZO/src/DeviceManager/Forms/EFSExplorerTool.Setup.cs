@@ -836,7 +836,7 @@ namespace BELNEZO.DeviceManager.Forms
                     // 0xFFFF in msg_no marks the last packet of a folder answer. Earlier packets
                     // only add to completedList in efsFolderList, and the tree and list are
                     // rebuilt only once the whole listing has arrived.
-                    if (message.info.msg_no == 0xFFFF)
+                    if (message.info.msg_no == ComProxyNative.DCP_MSG_LAST)
                     {
                         UltraTreeNode node_to_upd = this.utTree.GetNodeByKey(message.parent.name);
                         if (node_to_upd != null)
