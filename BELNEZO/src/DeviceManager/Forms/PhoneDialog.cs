@@ -709,7 +709,7 @@ namespace BELNEZO.DeviceManager.Forms
 			this.uceModemPort.Items.Clear();
 			// Modem port 0 stands for no modem port; the data port list has no such entry.
 			this.uceModemPort.Items.Add(0, "(none)");
-			for (int i = 1; i <= 254; i++)
+			for (int i = 1; i <= ComProxy.CP_MAX_COMPORT_NUM; i++)
 			{
 				uceModemPort.Items.Add(i, "COM" + i);
 			}
@@ -719,7 +719,7 @@ namespace BELNEZO.DeviceManager.Forms
 		private void InitializeDataPortCombo()
 		{
 			this.uceDataPort.Items.Clear();
-			for (int i = 1; i <= 254; i++)
+			for (int i = 1; i <= ComProxy.CP_MAX_COMPORT_NUM; i++)
 			{
 				uceDataPort.Items.Add(i, "COM" + i);
 			}
