@@ -62,7 +62,7 @@ namespace BELNEZO.DeviceManager.KDWP
 				// Get Error Code in case parsing fails
 				this.errorCode = (Error)reader.ReadInt16();
 				this.len = reader.GetLeftCount();
-				if (dataProcessor != null && this.errorCode == 0)
+				if (dataProcessor != null && this.errorCode == Error.NONE)
 				{
 					dataProcessor.Parse(reader);
 				}

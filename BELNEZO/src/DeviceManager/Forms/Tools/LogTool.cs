@@ -1186,7 +1186,7 @@ namespace BELNEZO.DeviceManager.Forms.Tools
                 // Stream value 0 bypasses the level filters and is always kept. For the other
                 // streams the event's level is tested as a bit in that stream's mask, so a mask of
                 // 0 hides the whole stream.
-                if (logEvent.Stream == 0
+                if (logEvent.Stream == LogStream.Unknown
                     || (logEvent.Stream == LogStream.Debug && CheckFlag(DebugStreamLevelFlags, (uint)logEvent.Level))
                     || (logEvent.Stream == LogStream.Kernel && CheckFlag(KernelStreamLevelFlags, (uint)logEvent.Level))
                     || (logEvent.Stream == LogStream.KernelExt && CheckFlag(KernelExtStreamLevelFlags, (uint)logEvent.Level))
