@@ -128,7 +128,7 @@ namespace BELNEZO.DeviceManager.Forms
         /// </summary>
         private void OnJavaKDWPMessageChanged(object sender, MessageEventArgs e)
         {
-            LogTool log = (LogTool)ApplicationManager.Tools.GetTool<LogTool>();
+            LogTool log = ApplicationManager.Tools.GetTool<LogTool>();
             dcp_java_kdwppkt jdwp = (dcp_java_kdwppkt)e.Message.Message;
             // A new packet number starts a new packet. The buffer is sized from the total size
             // carried in the chunk header, and writing restarts at offset zero. Chunks that repeat
@@ -171,7 +171,7 @@ namespace BELNEZO.DeviceManager.Forms
         /// </summary>
         public void SendToDevice(byte[] data)
         {
-            LogTool log = (LogTool)ApplicationManager.Tools.GetTool<LogTool>();
+            LogTool log = ApplicationManager.Tools.GetTool<LogTool>();
             log.AddJDWPPacketToLog(data, false);
             // The packet number increments once per call, not per chunk, so every chunk of this
             // packet carries the same number.
