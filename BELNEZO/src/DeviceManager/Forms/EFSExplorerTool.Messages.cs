@@ -417,15 +417,15 @@ namespace BELNEZO.DeviceManager.Forms
                         EFSNode node = item.Tag as EFSNode;
                         if (node != null)
                         {
-                            node.Properties.Size = (UInt32)message.info.size;
+                            node.Properties.Size = message.info.size;
                             node.Properties.LinksNum = (UInt32)message.info.num_links;
                             node.Properties.Mode = (UInt16)message.info.mode;
                             node.Properties.Attributes = (EFSFileAttributes)message.info.attributes;
                             node.Properties.Buffering = (EFSFileBuffering)message.info.bufferable;
                             node.Properties.Cleanup = (EFSFileCleanup)message.info.cleanup;
-                            node.Properties.CreationTime = (UInt32)message.info.create_time;
-                            node.Properties.ModificationTime = (UInt32)message.info.modify_time;
-                            node.Properties.LastAccessTime = (UInt32)message.info.access_time;
+                            node.Properties.CreationTime = message.info.create_time;
+                            node.Properties.ModificationTime = message.info.modify_time;
+                            node.Properties.LastAccessTime = message.info.access_time;
 
                             ListViewItem newItem = GetItem(node);
                             if (node.IsFolder)
