@@ -780,11 +780,11 @@ namespace BELNEZO.DeviceManager.Forms
 			}
 			if (this.uceRemoteDebug.Checked)
 			{
-				if (!ValidateRemoteIPAddressEditorValue((object)umeRemoteIPAddress.Value, out result))
+				if (!ValidateRemoteIPAddressEditorValue(umeRemoteIPAddress.Value, out result))
 				{
 					return false;
 				}
-				if (!ValidateRemotePortEditorValue((object)uneRemotePort.Value, out result))
+				if (!ValidateRemotePortEditorValue(uneRemotePort.Value, out result))
 				{
 					return false;
 				}
