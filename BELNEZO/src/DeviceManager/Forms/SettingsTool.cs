@@ -629,13 +629,13 @@ namespace BELNEZO.DeviceManager.Forms
 
             logProperties.LimitViewLines = xmlsTool.GetSettingValue("LimitViewLines", true);
             logProperties.MaxViewLinesCount = xmlsTool.GetSettingValue("MaxViewLinesCount", 1000);
-            logProperties.ClearViewLines = (ClearViewLinesEvent) (object) xmlsTool.GetSettingValue("ClearViewLines", (Enum) ClearViewLinesEvent.HandsetConnection);
+            logProperties.ClearViewLines = (ClearViewLinesEvent) xmlsTool.GetSettingValue("ClearViewLines", (Enum) ClearViewLinesEvent.HandsetConnection);
             logProperties.OutputFolder = xmlsTool.GetSettingValue("OutputFolder", Path.GetTempPath());
             logProperties.FileName = xmlsTool.GetSettingValue("FileName", "dm_msg.log");
             logProperties.UseFilePostfixName = xmlsTool.GetSettingValue("UseFilePostfixName", true);
             logProperties.FilePostfixName = xmlsTool.GetSettingValue("FilePostfixName", "_yyMMdd_HHmmss");
             logProperties.AutoSaveEnabled = xmlsTool.GetSettingValue("AutoSaveEnabled", false);
-            logProperties.AutoSave = (AutoSaveEvent) (object) xmlsTool.GetSettingValue("AutoSave", (Enum) AutoSaveEvent.HandsetConnectionDisconnection);
+            logProperties.AutoSave = (AutoSaveEvent) xmlsTool.GetSettingValue("AutoSave", (Enum) AutoSaveEvent.HandsetConnectionDisconnection);
             logProperties.TruncateFile = xmlsTool.GetSettingValue("TruncateFile", true);
             logProperties.LimitFileSize = xmlsTool.GetSettingValue("LimitFileSize", false);
             logProperties.MaxFileSize = xmlsTool.GetSettingValue("MaxFileSize", 2);
