@@ -24,11 +24,9 @@ namespace BELNEZO.DeviceManager
 		}
 		internal static T GetAppSetting<T>(string settingName)
 		{
-			T value = default(T);
 			// The cast is unboxing, so T must match the stored setting type exactly. A wrong T or
 			// an unknown name throws.
-			value = (T)Properties.Settings.Default[settingName];
-			return value;
+			return (T)Properties.Settings.Default[settingName];
 		}
 
 		/// <summary>
