@@ -1748,9 +1748,7 @@ namespace BELNEZO.DeviceManager.Forms
 
         private static String GetClockString(DateTime time)
         {
-            string s = time.ToString("yyyyMMdd HHmmss");
-
-            return s;
+            return time.ToString("yyyyMMdd HHmmss");
         }
 
         private static String GetXmlFromUrl(string url)
