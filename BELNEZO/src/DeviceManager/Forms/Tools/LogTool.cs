@@ -1443,8 +1443,7 @@ namespace BELNEZO.DeviceManager.Forms.Tools
             toolbarsManager.EventManager.AllEventsEnabled = false;
             try
             {
-                uint levelFlags = DebugStreamLevelFlags;
-                TurnLogLevel(LogStream.Debug, levelFlags);
+                TurnLogLevel(LogStream.Debug, DebugStreamLevelFlags);
             }
             finally
             {
@@ -1458,8 +1457,7 @@ namespace BELNEZO.DeviceManager.Forms.Tools
             toolbarsManager.EventManager.AllEventsEnabled = false;
             try
             {
-                uint levelFlags = KernelStreamLevelFlags;
-                TurnLogLevel(LogStream.Kernel, levelFlags);
+                TurnLogLevel(LogStream.Kernel, KernelStreamLevelFlags);
             }
             finally
             {
@@ -1499,8 +1497,7 @@ namespace BELNEZO.DeviceManager.Forms.Tools
                 toolbarsManager.EventManager.AllEventsEnabled = false;
                 try
                 {
-                    uint levelFlags = InternalStreamLevelFlags;
-                    TurnLogLevel(LogStream.Internal, levelFlags);
+                    TurnLogLevel(LogStream.Internal, InternalStreamLevelFlags);
                 }
                 finally
                 {
