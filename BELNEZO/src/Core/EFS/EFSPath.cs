@@ -171,7 +171,7 @@ namespace BELNEZO.Core.EFS
 
 			if (path != null)
 			{
-				char[] fsPathChars = System.IO.Path.GetInvalidPathChars();
+				char[] invalidPathChars = System.IO.Path.GetInvalidPathChars();
 
 				char ch;
 				foreach (char inputChar in path)
@@ -228,7 +228,7 @@ namespace BELNEZO.Core.EFS
 							break;
 						default:
 							{
-								if (ContainsChar(fsPathChars, ch))
+								if (ContainsChar(invalidPathChars, ch))
 								{
 									ch = '_';
 								}

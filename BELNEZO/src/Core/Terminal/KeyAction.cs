@@ -234,9 +234,9 @@ namespace BELNEZO.Core.Terminal
                 // A duplicate is reported only when this action is in the collection and another
                 // entry holds the key; if either lookup returns a negative index, the key is
                 // accepted.
-                var valueIndex = ParentCollection.IndexOf(this);
-                var index = ParentCollection.IndexOf(value);
-                if (valueIndex >= 0 && index >= 0 && valueIndex != index)
+                var ownIndex = ParentCollection.IndexOf(this);
+                var keyCodeIndex = ParentCollection.IndexOf(value);
+                if (ownIndex >= 0 && keyCodeIndex >= 0 && ownIndex != keyCodeIndex)
                 {
                     result = false;
                     message = ActionAssociatedWithThisKeyCodeAllreadyExists;

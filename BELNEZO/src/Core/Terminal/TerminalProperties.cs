@@ -1212,16 +1212,16 @@ namespace BELNEZO.Core.Terminal
         // where the previous number ends. With "A=255, R=10, G=20, B=30": Aind=2 and Rind=9, so A
         // ends at 5 and reads "255". R spans 9 to 11 and reads "10". G spans 15 to 17 and reads
         // "20". B runs from 21 to the end and reads "30".
-        int Acolor_len = Rind - 4;
-        int Rcolor_len = Gind - 4;
-        int Gcolor_len = Bind - 4;
-        int Bcolor_len = colorString.Length;
+        int alphaEnd = Rind - 4;
+        int redEnd = Gind - 4;
+        int greenEnd = Bind - 4;
+        int blueEnd = colorString.Length;
         // Int32.Parse throws FormatException on text that is not a number, so text that breaks
         // this layout fails here instead of falling back to the default.
-        int Acolor = Int32.Parse(colorString.Substring(Aind, Acolor_len - Aind));
-        int Rcolor = Int32.Parse(colorString.Substring(Rind, Rcolor_len - Rind));
-        int Gcolor = Int32.Parse(colorString.Substring(Gind, Gcolor_len - Gind));
-        int Bcolor = Int32.Parse(colorString.Substring(Bind, Bcolor_len - Bind));
+        int Acolor = Int32.Parse(colorString.Substring(Aind, alphaEnd - Aind));
+        int Rcolor = Int32.Parse(colorString.Substring(Rind, redEnd - Rind));
+        int Gcolor = Int32.Parse(colorString.Substring(Gind, greenEnd - Gind));
+        int Bcolor = Int32.Parse(colorString.Substring(Bind, blueEnd - Bind));
         
         // Color.FromArgb throws ArgumentException if any component is outside 0 to 255.
         loadedColor = Color.FromArgb(Acolor, Rcolor, Gcolor, Bcolor);

@@ -838,7 +838,7 @@ namespace BELNEZO.Forms.Dialogs
             {
                 // DateTime ticks per second (one tick is 100 ns), so 10,000,000 ticks make one
                 // second.
-                long nano = 10000000L;
+                long ticksPerSecond = 10000000L;
                 DateTime zero = new DateTime(1, 1, 1, 0, 0, 0);
                 DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0);
                 // Seconds from 0001-01-01 to 1970-01-01: 719,162 days × 86,400 = 62,135,596,800.
@@ -929,15 +929,15 @@ namespace BELNEZO.Forms.Dialogs
                 // conversion is done. A value that puts the result outside DateTime's range makes
                 // the constructor throw. This runs for folders too, so the pickers always hold the
                 // node's own times.
-                DateTime createDateTime = new DateTime((this.efsNode.Properties.CreationTime + (long)span.TotalSeconds) * nano);
+                DateTime createDateTime = new DateTime((this.efsNode.Properties.CreationTime + (long)span.TotalSeconds) * ticksPerSecond);
                 // Both pickers get the full DateTime. DoUnBindings later takes only the date part
                 // from the date picker and only the time part from the time picker.
                 this.createDateTP.Value = createDateTime;
                 this.createTimeTP.Value = createDateTime;
-                DateTime modDateTime = new DateTime((this.efsNode.Properties.ModificationTime + (long)span.TotalSeconds) * nano);
+                DateTime modDateTime = new DateTime((this.efsNode.Properties.ModificationTime + (long)span.TotalSeconds) * ticksPerSecond);
                 this.modDateTP.Value = modDateTime;
                 this.modTimeTP.Value = modDateTime;
-                DateTime accessTime = new DateTime((this.efsNode.Properties.LastAccessTime + (long)span.TotalSeconds) * nano);
+                DateTime accessTime = new DateTime((this.efsNode.Properties.LastAccessTime + (long)span.TotalSeconds) * ticksPerSecond);
                 this.accessDateTP.Value = accessTime;
                 this.accessTimeTP.Value = accessTime;
             }

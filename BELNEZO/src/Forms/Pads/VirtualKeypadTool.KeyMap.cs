@@ -257,13 +257,13 @@ namespace BELNEZO.Forms.Pads
             // 키의 서포트 정보를 [가젯 키맵] 에서 가져옴
             uint keyMap_s = keyPad.mKeyPad.standard;
             uint keyMap_ex = keyPad.mKeyPad.extended;
-            uint unused = 0x01;
+            uint bit = 0x01;
 
             switch (padType)
             {
                 case KeyPadType.Standard:
                     // 키가 유효하면
-                    if ((keyMap_s & (unused << key.keyCode)) != 0)
+                    if ((keyMap_s & (bit << key.keyCode)) != 0)
                     {
                         button.Enabled = true;
                         key.isAssigned = true; // 앱이 자동으로 할당
@@ -278,7 +278,7 @@ namespace BELNEZO.Forms.Pads
 
                 case KeyPadType.Extended:
                     // 키가 유효하면
-                    if ((keyMap_ex & (unused << (key.keyCode - 32))) != 0)
+                    if ((keyMap_ex & (bit << (key.keyCode - 32))) != 0)
                     {
                         button.Enabled = true;
                         key.isAssigned = true; // 앱이 자동으로 할당

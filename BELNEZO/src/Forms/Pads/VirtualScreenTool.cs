@@ -872,14 +872,14 @@ namespace BELNEZO.Forms.Pads
                 return;
             }
 
-            var request = e.Message.Message as dcp_lcd_capture;
+            var capture = e.Message.Message as dcp_lcd_capture;
 
-            if (request == null)
+            if (capture == null)
             {
                 return;
             }
 
-            capturedLCD.mCapture = request;
+            capturedLCD.mCapture = capture;
             capturedLCD.mImgLen = capturedLCD.mCapture.size;
             capturedLCD.imageBuffer = new byte[capturedLCD.mCapture.size];
             capturedLCD.mImgOutPos = 0;

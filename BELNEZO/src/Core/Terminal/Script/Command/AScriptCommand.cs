@@ -84,8 +84,8 @@ namespace BELNEZO.Core.Terminal.Script.Command
         public override void Execute(IScriptExecutor scriptExecutor,
             IATCommandExecutor atCommandExecutor, IATResponseReceiver atResponseReceiver)
         {
-            NumberFormatInfo cultureInfo = new NumberFormatInfo();
-            cultureInfo.NumberDecimalSeparator = ".";
+            NumberFormatInfo numberFormat = new NumberFormatInfo();
+            numberFormat.NumberDecimalSeparator = ".";
 
             double timeout = Double.Parse(defaultParam);
 
@@ -93,11 +93,11 @@ namespace BELNEZO.Core.Terminal.Script.Command
             if (Param.Length > 0)
             {
                 if (!double.TryParse(Param.Replace(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator,
-                    cultureInfo.NumberDecimalSeparator),
+                    numberFormat.NumberDecimalSeparator),
                     NumberStyles.AllowDecimalPoint 
                     | NumberStyles.AllowLeadingSign
                     | NumberStyles.Float, 
-                    cultureInfo,
+                    numberFormat,
                     out timeout))
                 {
                     throw new FormatException("The tag parameter (timeout) must be of type double.");

@@ -233,19 +233,19 @@ namespace BELNEZO.Core.Terminal.Script.Command
 					int commentContentIndexer		= -1;
 
 					//sprawdza czy tag komentarzy pojawił się jako pierwszy znak
-					string fix = data.StartsWith(CommentPrefix.Trim()) ? CommentPrefix.Trim() : CommentPrefix;
+					string commentPrefix = data.StartsWith(CommentPrefix.Trim()) ? CommentPrefix.Trim() : CommentPrefix;
 
-					int tmpIdx = data.IndexOf(fix);
+					int commentPrefixIndex = data.IndexOf(commentPrefix);
 
-					if (tmpIdx != -1)
+					if (commentPrefixIndex != -1)
 					{
 						// firstCommentIndex is always -1 here, so this branch runs whenever the
 						// prefix is found.
-						if (firstCommentIndex == -1 || firstCommentIndex > tmpIdx)
+						if (firstCommentIndex == -1 || firstCommentIndex > commentPrefixIndex)
 						{
-							defaultCommentPrefixLength	= fix.Length;
-							firstCommentIndex			= tmpIdx;
-							commentEndIndex				= tmpIdx + defaultCommentPrefixLength - 1;
+							defaultCommentPrefixLength	= commentPrefix.Length;
+							firstCommentIndex			= commentPrefixIndex;
+							commentEndIndex				= commentPrefixIndex + defaultCommentPrefixLength - 1;
 							// Everything after the prefix up to the end of the line is comment
 							// text. For example, "x #ab" gives index 1, prefix length 2, so the
 							// content starts at 3 with length 2.
@@ -280,9 +280,9 @@ namespace BELNEZO.Core.Terminal.Script.Command
 
 					// remove first "!"
 					//get index of command pointer
-					int	foundKsePrePtrOffset = data.IndexOf(CommandPrefix);
+					int	prefixIndex = data.IndexOf(CommandPrefix);
 
-					if (foundKsePrePtrOffset == -1)
+					if (prefixIndex == -1)
 					{
 						throw new Exception(
 							String.Format("The tag prefix '{0}' was not found.", CommandPrefix));
@@ -290,34 +290,34 @@ namespace BELNEZO.Core.Terminal.Script.Command
 
 					// Text before the prefix is discarded, so leading junk does not cause an
 					// error.
-					data = data.Substring(foundKsePrePtrOffset + CommandPrefix.Length).Trim();
+					data = data.Substring(prefixIndex + CommandPrefix.Length).Trim();
 
 					#endregion
 
 					#region Compare with 'Command', Compare postifx
 
-					int foundKseCmdOffset = data.IndexOf(Command);
+					int commandIndex = data.IndexOf(Command);
 
-					if (foundKseCmdOffset == -1)
+					if (commandIndex == -1)
 					{
 						throw new Exception(String.Format("The tag '{0}' was not found.", Command));
 					}
 			
-					data = data.Substring((foundKseCmdOffset + Command.Length)).Trim();
+					data = data.Substring((commandIndex + Command.Length)).Trim();
 
 					// Without a postfix the whole remainder is the parameter and no AT command
 					// follows.
-					int foundKseCmdPostfixOffset = data.IndexOf(CommandPostfix);
+					int postfixIndex = data.IndexOf(CommandPostfix);
 
-					if (foundKseCmdPostfixOffset == -1)
+					if (postfixIndex == -1)
 					{
 						Param	= data.Trim();
 						data	= String.Empty;
 					}
 					else
 					{
-						Param	= data.Remove(foundKseCmdPostfixOffset).Trim();
-						data	= data.Substring((foundKseCmdPostfixOffset + CommandPostfix.Length)).Trim();
+						Param	= data.Remove(postfixIndex).Trim();
+						data	= data.Substring((postfixIndex + CommandPostfix.Length)).Trim();
 					}
 
 					#endregion
