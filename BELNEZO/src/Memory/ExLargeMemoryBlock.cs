@@ -264,15 +264,15 @@ namespace BELNEZO.Memory
             // Each request covers at most 10 blocks of 512 bytes. For example, size 6000 gives
             // ceil(11.72) = 12, capped to 10, and the remaining 880 bytes are fetched by a
             // follow-up request.
-            message.list_info.num = Math.Min((uint)Math.Ceiling((double)size / 512), 10u);
+            message.list_info.num = Math.Min((uint)Math.Ceiling((double)size / MAX_MEMBLOCK_SIZE), MAX_MEM_ADDR_LIST_BLOCKS);
             message.mem_d = new dcp_mem_block_descr[message.list_info.num];
             for (int i = 0; i < message.mem_d.Length; i++)
             {
                 dcp_mem_block_descr block = message.mem_d[i] = new dcp_mem_block_descr();
-                block.addr = address + (uint)(i * 512);
+                block.addr = address + (uint)(i * MAX_MEMBLOCK_SIZE);
                 // The last block is trimmed to the end of the range. For example, address 0x1000
                 // with size 700 gives blocks of 512 and 188 bytes.
-                block.len = Math.Min((address + size) - block.addr, 512u);
+                block.len = Math.Min((address + size) - block.addr, MAX_MEMBLOCK_SIZE);
             }
             return message;
         }
@@ -412,7 +412,7 @@ namespace BELNEZO.Memory
                     }
                     // Message number 65535 marks the last reply of the current request; further
                     // requests are only issued after it.
-                    if (msg.msg_info.msg_no == 65535)
+                    if (msg.msg_info.msg_no == DCP_MSG_LAST)
                     {
                         if (bytesReceived >= buffer.LongLength)
                         {

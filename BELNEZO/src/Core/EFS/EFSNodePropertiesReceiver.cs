@@ -215,12 +215,12 @@ namespace BELNEZO.Core.EFS
 
                 if (val != null)
                 {
-                    if (val.status == 1/*ERROR*/)
+                    if (val.status == (byte)DCP_EFS_CMDEXEC_STATUS.FAILED)
                         switch (val.cmd)
                         {
                             // Only an error for this command code ends the wait as failed; errors
                             // for other commands are ignored.
-                            case 119:
+                            case (byte)DCP_MESSAGES.EFS_FILEINFO:
                                 this.failed.Set();
                                 break;
                         }

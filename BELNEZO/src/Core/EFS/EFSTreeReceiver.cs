@@ -287,11 +287,11 @@ namespace BELNEZO.Core.EFS
                 if (val != null)
                 {
                     // Only error statuses for command codes 144 and 145 end the wait as failed.
-                    if (val.status == 1/*ERROR*/)
+                    if (val.status == (byte)DCP_EFS_CMDEXEC_STATUS.FAILED)
                         switch (val.cmd)
                         {
-                            case 144:
-                            case 145:
+                            case (byte)DCP_MESSAGES.DCP_EFS_DIRENTRY:
+                            case (byte)DCP_MESSAGES.DCP_EFS_FILEENTRY:
                                 this.failed.Set();
                                 break;
                         }

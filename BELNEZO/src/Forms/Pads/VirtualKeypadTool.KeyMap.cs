@@ -690,7 +690,7 @@ namespace BELNEZO.Forms.Pads
             };
 
             // Key code 0xFF is logged as "UNKNOWN" without touching any key table.
-            if (message.key == 0xFF)
+            if (message.key == (byte)DCP_KEY.DCP_KEY_NONE)
             {
                 newEvent.mKey = new Key() { keyName = "UNKNOWN", keyCode = message.key };
             }

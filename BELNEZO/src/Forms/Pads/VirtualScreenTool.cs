@@ -61,7 +61,7 @@ namespace BELNEZO.Forms.Pads
         private const string FORMAT_SAVE_EXIST_READONLY_FILE_STRING =
             "This folder already contains a read-only file named '{0}'.\nWould you like to replace the existing file?";
 
-        private const int maxMemoryBlockSize = 512;
+        private const int maxMemoryBlockSize = (int)MAX_MEMBLOCK_SIZE;
         private const string STRING_SAVE_FAILED = "Save Image Failed";
         private const string STRING_SAVE_IMAGE_DIALOG_CAPTION = "Confirm File Replace";
         private readonly ComboBoxTool buttonCaptureFormat;
@@ -530,9 +530,9 @@ namespace BELNEZO.Forms.Pads
                 double dlength = length;
                 reques.list_info.num = (uint) Math.Ceiling(dlength/maxMemoryBlockSize);
                 // 一次发送数据块个数计算，注意接收方个数受限于10
-                if (reques.list_info.num > 10)
+                if (reques.list_info.num > MAX_MEM_ADDR_LIST_BLOCKS)
                 {
-                    reques.list_info.num = 10;
+                    reques.list_info.num = MAX_MEM_ADDR_LIST_BLOCKS;
                 }
                 reques.mem_d = new dcp_mem_block_descr[reques.list_info.num];
                 uint realLength = 0;
@@ -841,7 +841,7 @@ namespace BELNEZO.Forms.Pads
                     capturedLCD.mImgInPos += message.mem_c[index].block_info.len;
                 }
 
-                if ((message.msg_info.msg_no == 0xFFFF) && (capturedLCD.mImgOutPos <= capturedLCD.mCapture.size))
+                if ((message.msg_info.msg_no == DCP_MSG_LAST) && (capturedLCD.mImgOutPos <= capturedLCD.mCapture.size))
                 {
                     CreateCaptureRequest(capturedLCD.mCapture.size - capturedLCD.mImgOutPos);
                 }

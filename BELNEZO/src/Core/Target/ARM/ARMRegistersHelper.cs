@@ -48,7 +48,7 @@ namespace BELNEZO.Core.Target.ARM
             if (Registers == null) return 0;
 
             // Extract processor mode:
-            byte Mode = (byte)((uint)Registers.cur_cpsr & 0x1f);
+            byte Mode = (byte)((uint)Registers.cur_cpsr & (uint)CPSRControlMask.Mode_Mask);
 
             switch (RegisterNumber)
             {
@@ -159,7 +159,7 @@ namespace BELNEZO.Core.Target.ARM
             if (Registers == null) return;
 
             // Extract processor mode:
-            byte Mode = (byte)((uint)Registers.cur_cpsr & 0x1f);
+            byte Mode = (byte)((uint)Registers.cur_cpsr & (uint)CPSRControlMask.Mode_Mask);
 
             switch (RegisterNumber)
             {
@@ -449,7 +449,7 @@ namespace BELNEZO.Core.Target.ARM
         {
             // Casts the five-bit field without validation, so an unlisted value such as 0x00 still
             // comes back as a ProcessorMode.
-            return (ProcessorMode)(registers.cur_cpsr & 0x1f);
+            return (ProcessorMode)(registers.cur_cpsr & (uint)CPSRControlMask.Mode_Mask);
         }
 
 
@@ -550,7 +550,7 @@ namespace BELNEZO.Core.Target.ARM
             if (Registers == null) return 0;
 
             // Extract processor mode:
-            byte Mode = (byte)((uint)Registers.cur_cpsr & 0x1f);
+            byte Mode = (byte)((uint)Registers.cur_cpsr & (uint)CPSRControlMask.Mode_Mask);
 
             switch (Mode)
             {
@@ -581,7 +581,7 @@ namespace BELNEZO.Core.Target.ARM
             if (Registers == null) return;
 
             // Extract processor mode:
-            byte Mode = (byte)((uint)Registers.cur_cpsr & 0x1f);
+            byte Mode = (byte)((uint)Registers.cur_cpsr & (uint)CPSRControlMask.Mode_Mask);
 
             switch (Mode)
             {
