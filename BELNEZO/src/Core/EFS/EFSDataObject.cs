@@ -214,7 +214,7 @@ namespace BELNEZO.Core.EFS
         /// </summary>
         public virtual int SetDragLoopMode(bool doDragLoop)
         {
-            this.SetData(ClipboardFormats.InDragLoop, doDragLoop ? (int)1 : (int)0);
+            this.SetData(ClipboardFormats.InDragLoop, doDragLoop ? 1 : 0);
             return 0;
         }
 

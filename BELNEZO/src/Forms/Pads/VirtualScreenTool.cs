@@ -542,7 +542,6 @@ namespace BELNEZO.Forms.Pads
                                           {
                                               addr = capturedLCD.mCapture.addr + capturedLCD.mImgOutPos,
                                               len =
-                                                  (uint)
                                                   (length - realLength < maxMemoryBlockSize
                                                        ? length - realLength
                                                        : maxMemoryBlockSize)

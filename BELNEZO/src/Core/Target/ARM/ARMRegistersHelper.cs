@@ -48,7 +48,7 @@ namespace BELNEZO.Core.Target.ARM
             if (Registers == null) return 0;
 
             // Extract processor mode:
-            byte Mode = (byte)((uint)Registers.cur_cpsr & (uint)CPSRControlMask.Mode_Mask);
+            byte Mode = (byte)(Registers.cur_cpsr & (uint)CPSRControlMask.Mode_Mask);
 
             switch (RegisterNumber)
             {
@@ -159,7 +159,7 @@ namespace BELNEZO.Core.Target.ARM
             if (Registers == null) return;
 
             // Extract processor mode:
-            byte Mode = (byte)((uint)Registers.cur_cpsr & (uint)CPSRControlMask.Mode_Mask);
+            byte Mode = (byte)(Registers.cur_cpsr & (uint)CPSRControlMask.Mode_Mask);
 
             switch (RegisterNumber)
             {
@@ -550,7 +550,7 @@ namespace BELNEZO.Core.Target.ARM
             if (Registers == null) return 0;
 
             // Extract processor mode:
-            byte Mode = (byte)((uint)Registers.cur_cpsr & (uint)CPSRControlMask.Mode_Mask);
+            byte Mode = (byte)(Registers.cur_cpsr & (uint)CPSRControlMask.Mode_Mask);
 
             switch (Mode)
             {
@@ -581,7 +581,7 @@ namespace BELNEZO.Core.Target.ARM
             if (Registers == null) return;
 
             // Extract processor mode:
-            byte Mode = (byte)((uint)Registers.cur_cpsr & (uint)CPSRControlMask.Mode_Mask);
+            byte Mode = (byte)(Registers.cur_cpsr & (uint)CPSRControlMask.Mode_Mask);
 
             switch (Mode)
             {
