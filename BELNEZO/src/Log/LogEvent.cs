@@ -283,21 +283,19 @@ namespace BELNEZO.Log
         {
             if (Packet == null)
             {
-                string s = string.Format(STRING_PATTERN,
+                return string.Format(STRING_PATTERN,
                 Time.ToString(dateTimeFormat),
                 StreamName.PadRight(totalStreamNameWidth, paddingChar),
                 LevelName.PadRight(totalStreamLevelNameWidth, paddingChar),
                 Message);
-                return s;
             }
             else
             {
-                string s = string.Format(STRING_PATTERN,
+                return string.Format(STRING_PATTERN,
                 Time.ToString(dateTimeFormat),
                 @"KDWP".PadRight(totalStreamNameWidth, paddingChar),
                 (FromPhone ? ">" : "<").PadRight(totalStreamLevelNameWidth, paddingChar),
                 Packet.ToString());
-                return s;
             }
         }
 

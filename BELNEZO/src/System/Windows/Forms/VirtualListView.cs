@@ -360,8 +360,7 @@ namespace System.Windows.Forms
         /// <returns>Always null.</returns>
         protected ListViewItem GetItem(int idx)
         {
-            ListViewItem item = null;
-            return item;
+            return null;
         }
         #endregion Query Handling
 
