@@ -1208,7 +1208,7 @@ namespace BELNEZO.Core.Terminal
         int Rind = colorString.IndexOf("R=") + 2;
         int Gind = colorString.IndexOf("G=") + 2;
         int Bind = colorString.IndexOf("B=") + 2;
-        // Subtracting 4 skips back over ", X=" before the next component, so each length marks
+        // Subtracting 4 skips back over ", X=" before the next component, so each end marks
         // where the previous number ends. With "A=255, R=10, G=20, B=30": Aind=2 and Rind=9, so A
         // ends at 5 and reads "255". R spans 9 to 11 and reads "10". G spans 15 to 17 and reads
         // "20". B runs from 21 to the end and reads "30".
