@@ -86,9 +86,11 @@ namespace DeviceManager.Tests
                 byte[] packet = null;
                 for (int last = id + count - 1; id <= last; id++)
                 {
-                    foreach (byte[] piece in pause == 0 ? new[] { Command(id, set, command, data) } : Command(id, set, command, data).Select(b => new[] { b }))
+                    byte[] sent = Command(id, set, command, data);
+                    int step = pause == 0 ? sent.Length : 1;
+                    for (int at = 0; at < sent.Length; at += step)
                     {
-                        agent.GetStream().Write(piece, 0, piece.Length);
+                        agent.GetStream().Write(sent, at, step);
                         System.Threading.Thread.Sleep(pause);
                     }
                     do

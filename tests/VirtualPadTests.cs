@@ -272,20 +272,19 @@ namespace DeviceManager.Tests
                 Assert.Equal("Foc", dm.OnUi(() => user.Text));
 
                 // Giving the button the other key frees the first one, which is offered again.
-                foreach (int index in new[] { 1, -1 })
+                ContextClick(user, "TOOL_ASSIGN_USER_BUTTON");
+                dialog = dm.WaitForForm<AssignButtonDialog>();
+                keys = Find<UltraComboEditor>(dialog, "keyComboBox");
+                dm.OnUi(() =>
                 {
-                    ContextClick(user, "TOOL_ASSIGN_USER_BUTTON");
-                    dialog = dm.WaitForForm<AssignButtonDialog>();
-                    keys = Find<UltraComboEditor>(dialog, "keyComboBox");
-                    offered = dm.OnUi(() => keys.Items.Cast<object>().Select(i => i.ToString()).ToArray());
-                    dm.OnUi(() =>
-                    {
-                        if (index > 0)
-                            keys.SelectedIndex = index;
-                        Find<UltraButton>(dialog, index > 0 ? "assignButton" : "cancelButton").PerformClick();
-                    });
-                }
-                Assert.Equal(new[] { "FOCUS", "ZOOM_IN" }, offered);
+                    keys.SelectedIndex = 1;
+                    Find<UltraButton>(dialog, "assignButton").PerformClick();
+                });
+                ContextClick(user, "TOOL_ASSIGN_USER_BUTTON");
+                dialog = dm.WaitForForm<AssignButtonDialog>();
+                keys = Find<UltraComboEditor>(dialog, "keyComboBox");
+                Assert.Equal(new[] { "FOCUS", "ZOOM_IN" }, dm.OnUi(() => keys.Items.Cast<object>().Select(i => i.ToString()).ToArray()));
+                dm.OnUi(() => Find<UltraButton>(dialog, "cancelButton").PerformClick());
                 ContextClick(user, "TOOL_RESET_ALL_USER_BUTTON");
                 Assert.Null(dm.OnUi(() => user.Tag));
                 Hide(pad);

@@ -14,24 +14,18 @@ namespace BELNEZO.Configaration
 	{
 		private XmlElement element;
 
-		private static readonly Dictionary<Type, Dictionary<string, XmlSerializer>> serializerCache = new Dictionary<Type, Dictionary<string, XmlSerializer>>();
+		private static readonly Dictionary<Tuple<Type, string>, XmlSerializer> serializerCache = new Dictionary<Tuple<Type, string>, XmlSerializer>();
 
 		private static XmlSerializer GetSerializer(Type type, string rootName)
 		{
 			lock (serializerCache)
 			{
-				Dictionary<string, XmlSerializer> byRoot;
-				if (!serializerCache.TryGetValue(type, out byRoot))
-				{
-					byRoot = new Dictionary<string, XmlSerializer>();
-					serializerCache[type] = byRoot;
-				}
-
+				Tuple<Type, string> key = Tuple.Create(type, rootName);
 				XmlSerializer serializer;
-				if (!byRoot.TryGetValue(rootName, out serializer))
+				if (!serializerCache.TryGetValue(key, out serializer))
 				{
 					serializer = new XmlSerializer(type, new XmlRootAttribute(rootName));
-					byRoot[rootName] = serializer;
+					serializerCache[key] = serializer;
 				}
 
 				return serializer;
