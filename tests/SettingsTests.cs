@@ -338,13 +338,27 @@ namespace DeviceManager.Tests
             string site = Directory.CreateDirectory(Path.Combine(dm.Home, "site", "atom_xml")).Parent.FullName;
             File.WriteAllText(Path.Combine(site, "atom_xml", "mdn_oddpackage.xml"),
                 "<oddpackage><model name=\"TD100\"><link>http://developer.vendor.example/devices/TD100.zip</link>" +
-                "<modelImage>http://developer.vendor.example/devices/TD100.png</modelImage><pubDate>20261201 120000</pubDate></model></oddpackage>");
+                "<modelImage>http://developer.vendor.example/devices/TD100.png</modelImage><pubDate>20261201 120000</pubDate></model>" +
+                "<model name=\"TD200\"><link>http://developer.vendor.example/devices/TD200.zip</link><modelImage>http://developer.vendor.example/devices/TD200.png</modelImage><pubDate>20261201 120000</pubDate></model></oddpackage>");
             Directory.CreateDirectory(Path.Combine(site, "devices"));
             using (ZipArchive zip = ZipFile.Open(Path.Combine(site, "devices", "TD100.zip"), ZipArchiveMode.Create))
             using (StreamWriter writer = new StreamWriter(zip.CreateEntry("TD100.properties").Open()))
                 writer.Write("TD100.platform=" + (int)CP_COMM.CP_COMM_GSM + "\n");
+            // The update of TD200 comes cut short and can't be unpacked.
+            File.WriteAllText(Path.Combine(site, "devices", "TD200.zip"), "PK");
             string devices = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ApplicationManager).Assembly.Location), "..", "OnDeviceDebug", "devices"));
-            Directory.CreateDirectory(devices);
+            // TD200 is installed; the list also names a device whose folder is gone.
+            Directory.CreateDirectory(Path.Combine(devices, "TD200"));
+            File.WriteAllText(Path.Combine(devices, "TD200", "TD200.properties"), "TD200.platform=" + (int)CP_COMM.CP_COMM_GSM + "\n");
+            string devicesList = Path.Combine(devices, "devicesList.properties");
+            File.WriteAllText(devicesList, "# Devices installed from the maker's site\nTD200=20200101 000000\nOldPhone=20200101 000000\n");
+            Func<JavaProperties> installed = () =>
+            {
+                JavaProperties properties = new JavaProperties();
+                using (FileStream stream = File.OpenRead(devicesList))
+                    properties.Load(stream);
+                return properties;
+            };
             int port = FreePort();
             IWebProxy proxy = WebRequest.DefaultWebProxy;
             // As the exe's config does, web requests go through a proxy on this machine.
@@ -357,20 +371,22 @@ namespace DeviceManager.Tests
                     ShowTab(settings, "Devices");
                     UltraListView list = Find<UltraListView>(settings, "devicesListView");
                     DeviceManagerFixture.WaitFor(() => dm.OnUi(() => Find<UltraButton>(settings, "updateButton").Enabled), "the devices list");
+                    Assert.Equal(new[] { "TD200" }, installed().Keys.ToArray());
                     dm.OnUi(() => Find<UltraButton>(settings, "updateButton").PerformClick());
-                    DeviceManagerFixture.WaitFor(() => dm.OnUi(() => list.Items.Count == 1 && list.Enabled), "the package list");
-                    dm.OnUi(() => list.Items[0].CheckState = CheckState.Checked);
+                    DeviceManagerFixture.WaitFor(() => dm.OnUi(() => list.Items.Count == 3 && list.Enabled), "the package list");
+                    dm.OnUi(() => { foreach (UltraListViewItem item in list.Items) item.CheckState = CheckState.Checked; });
                     dm.OnUi(() => Find<UltraButton>(settings, "installButton").PerformClick());
+                    Assert.EndsWith("Unable to install device package.", CloseMessageBox());
                     DeviceManagerFixture.WaitFor(() => dm.OnUi(() => settings.InstalledPhones.ContainsKey("TD100")), "the package to install", 30);
-                    Assert.Equal("DEVICES_INSTALLED", dm.OnUi(() => list.Items[0].Group.Key));
+                    Assert.Equal("DEVICES_INSTALLED", dm.OnUi(() => list.Items.First(item => item.Text == "TD100").Group.Key));
                     Ok(settings);
                     Assert.Equal(CP_COMM.CP_COMM_GSM, settings.InstalledPhones["TD100"]);
                 }
-                JavaProperties installed = new JavaProperties();
-                using (FileStream stream = File.OpenRead(Path.Combine(devices, "devicesList.properties")))
-                    installed.Load(stream);
-                Assert.Equal("20261201 120000", installed.GetProperty("TD100"));
+                Assert.Equal("20261201 120000", installed().GetProperty("TD100"));
+                Assert.Equal("20200101 000000", installed().GetProperty("TD200"));
                 Assert.True(File.Exists(Path.Combine(devices, "TD100", "TD100.properties")));
+                // The TD200 that was installed stays.
+                Assert.True(File.Exists(Path.Combine(devices, "TD200", "TD200.properties")));
             }
             finally
             {

@@ -1165,7 +1165,7 @@ namespace BELNEZO.DeviceManager.Forms
 
             try
             {
-                using (FileStream s = File.OpenWrite(pathToDeviceListProperties))
+                using (FileStream s = File.Create(pathToDeviceListProperties))
                 {
                     properties.Store(s, null);
                 }
@@ -1464,12 +1464,14 @@ namespace BELNEZO.DeviceManager.Forms
                 }
 
                 bool exists = Directory.Exists(pathToDeviceDirectory + model.Name);
+                bool backedUp = false;
 
                 try
                 {
                     if (exists)
                     {
                         Directory.Move(pathToDeviceDirectory + model.Name, pathToDeviceDirectory + "Backup");
+                        backedUp = true;
                     }
                 }
                 catch (Exception)
@@ -1486,6 +1488,13 @@ namespace BELNEZO.DeviceManager.Forms
                 }
                 catch (Exception)
                 {
+                    // The device installed before is put back in place of what was extracted.
+                    if (backedUp)
+                    {
+                        if (Directory.Exists(pathToDeviceDirectory + model.Name))
+                            Directory.Delete(pathToDeviceDirectory + model.Name, true);
+                        Directory.Move(pathToDeviceDirectory + "Backup", pathToDeviceDirectory + model.Name);
+                    }
                     MessageBox.Show("Unable to install device package.");
                     continue;
                 }
@@ -1544,7 +1553,7 @@ namespace BELNEZO.DeviceManager.Forms
 
                 try
                 {
-                    using (FileStream s = File.OpenWrite(pathToDeviceListProperties))
+                    using (FileStream s = File.Create(pathToDeviceListProperties))
                     {
                         properties.Store(s, null);
                     }
