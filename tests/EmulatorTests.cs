@@ -36,9 +36,18 @@ namespace DeviceManager.Tests
             Directory.Delete(home, true);
         }
 
-        private int Run(string arguments, out string stdout, out string stderr)
+        /// <summary>Runs the Emulator; as a user, one who can read the folder but not write it.</summary>
+        internal int Run(string arguments, out string stdout, out string stderr, bool asUser = false)
         {
             ProcessStartInfo psi = new ProcessStartInfo("mono", "Emulator.exe " + arguments);
+            if (asUser)
+            {
+                foreach (string file in Directory.GetFiles(home, "*", SearchOption.AllDirectories))
+                    File.SetAttributes(file, FileAttributes.ReadOnly);
+                // Root writes whatever the modes say, so the run drops to nobody.
+                if (Environment.UserName == "root")
+                    psi = new ProcessStartInfo("setpriv", "--reuid=65534 --regid=65534 --clear-groups mono Emulator.exe " + arguments);
+            }
             psi.WorkingDirectory = bin;
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
@@ -80,11 +89,13 @@ namespace DeviceManager.Tests
             Assert.EndsWith("Optional: jsr75", stdout);
         }
 
-        [Fact]
-        public void QueryListsDevicesAndTheirProperties()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void QueryListsDevicesAndTheirProperties(bool asUser)
         {
             string stdout, stderr;
-            Assert.Equal(0, Run("-Xquery", out stdout, out stderr));
+            Assert.Equal(0, Run("-Xquery", out stdout, out stderr, asUser));
             string deviceDir = Path.Combine(home, "Devices", "dd660") + "/";
             Assert.Contains("device.list:dd660\n", stdout);
             Assert.Contains("dd660.kdpclasspath:kdp.jar\n", stdout);
@@ -124,6 +135,27 @@ namespace DeviceManager.Tests
             string stdout, stderr;
             Assert.Equal(1, Run("-Xdebug -Xdevice:dd660 -Xrunjdwp:transport=dt_socket,server=y,address=localhost:8000 -Xdescriptor:../app.jad", out stdout, out stderr));
             Assert.Contains("Unable to communicate with Device Manager. Run Device Manager first.", stderr);
+        }
+    }
+
+    /// <summary>Emulator -Xdebug while the Device Manager runs.</summary>
+    [Collection("Device Manager")]
+    public class EmulatorDebugTests
+    {
+        public EmulatorDebugTests(DeviceManagerFixture dm)
+        {
+        }
+
+        [Fact]
+        public void DebugByAUserReadsTheProfileAndJadThenStartsTheAgent()
+        {
+            using (EmulatorTests emulator = new EmulatorTests())
+            {
+                string stdout, stderr;
+                // No java.exe is on PATH here, so the agent is the step that fails.
+                Assert.Equal(1, emulator.Run("-Xdebug -Xdevice:dd660 -Xrunjdwp:transport=dt_socket,server=y,address=localhost:8000 -Xdescriptor:../app.jad", out stdout, out stderr, true));
+                Assert.Equal("Cannot start kdp.\n", stderr);
+            }
         }
     }
 }

@@ -282,7 +282,7 @@ namespace Emulator {
       FileStream devicePropertiesStream = null;
       JavaProperties devProps = new JavaProperties();
       try {
-        devicePropertiesStream = File.Open(prop, FileMode.Open);
+        devicePropertiesStream = File.Open(prop, FileMode.Open, FileAccess.Read);
         devProps.Load(devicePropertiesStream);
       }
       catch {
@@ -326,7 +326,7 @@ namespace Emulator {
       try {
         // An empty JadPath, left when -Xdescriptor is absent or has no file, makes File.Open throw
         // and ends the run here with code 1.
-        jadStream = File.Open(JadPath, FileMode.Open);
+        jadStream = File.Open(JadPath, FileMode.Open, FileAccess.Read);
         jadProps.Load(jadStream);
       }
       catch {
@@ -480,7 +480,7 @@ namespace Emulator {
           FileStream stream = null;
           JavaProperties props = new JavaProperties();
           try {
-            stream = File.Open(prop, FileMode.Open);
+            stream = File.Open(prop, FileMode.Open, FileAccess.Read);
             props.Load(stream);
           }
           catch {
