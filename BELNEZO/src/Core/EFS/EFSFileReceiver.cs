@@ -125,13 +125,17 @@ namespace BELNEZO.Core.EFS
 				EFSManager.SendFileGetMsg(this.ChildConnection, this.msgEFSFileGet, (uint)this.GetHashCode(), this.path);
 				LogViewerPad.AddInternalInformationEvent(GetType().Name, "Download Start. Source: " + this.path); 
 
-				while(AutoResetEvent.WaitAny(this.autoResetEvents) == 0)
+				int signalled;
+				while((signalled = AutoResetEvent.WaitAny(this.autoResetEvents)) == 0)
 				{
 					if(this.ChildConnection != null)
 					{
 						this.ChildConnection.FireMessageChangedEvent();
 					}
 				}
+				// Only a transfer that succeeded hands on its data; a failed or aborted one hands on none.
+				if(signalled != 1)
+					this.buffer = null;
 
 				Unsubscribe();
 			}
