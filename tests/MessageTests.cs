@@ -111,13 +111,18 @@ namespace DeviceManager.Tests
         }
 
         [Fact]
-        public void TruncatedFileDataReplyIsRefused()
+        public void TruncatedRepliesAreRefused()
         {
             byte[] reply = BE32(7).Concat(BE32(0)).Concat(BE32(100)).Concat(new byte[10]).ToArray();
 
             EFSFileDataMessage message = new EFSFileDataMessage();
             Assert.Throws<ArgumentOutOfRangeException>(() => Receive(message, DCP_MESSAGES.EFS_FILEDATA, reply));
             Assert.Null(((dcp_efs_file_data)message.Message).data);
+
+            // A folder tree's entries, each cut inside its name.
+            byte[] entry = BE32(7).Concat(Name("docs/a.txt")).Take(12).ToArray();
+            Assert.Throws<ArgumentException>(() => Receive(new EFSFileEntryGetMessage(), DCP_MESSAGES.DCP_EFS_FILEENTRY, entry));
+            Assert.Throws<ArgumentException>(() => Receive(new EFSDirEntryGetMessage(), DCP_MESSAGES.DCP_EFS_DIRENTRY, entry));
         }
     }
 }

@@ -74,6 +74,10 @@ namespace BELNEZO.Communication.Messages
             {
 
                 System.IntPtr ptr = Data;
+                // The handle and the name's length must be there, and the name must end within the data.
+                int header = Marshal.SizeOf(info.info) + Marshal.SizeOf(info.f_name.info);
+                if (length < header || !EFSFileInfoMessage.HasTerminator((System.IntPtr)(Data.ToInt64() + header), length - header, MarshalHelper.GetCharSize(CharSet)))
+                    throw new ArgumentException("length");
                 ptr = (System.IntPtr)(ptr.ToInt64() + MarshalHelper.PtrToStructure(ptr, info.info));
                 info.info.handle = (uint)IPAddress.NetworkToHostOrder((int)info.info.handle);
 

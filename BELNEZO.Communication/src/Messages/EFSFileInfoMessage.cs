@@ -104,7 +104,7 @@ namespace BELNEZO.Communication.Messages
          }
 		}
 
-      private static bool HasTerminator(IntPtr p, int bytes, int charSize)
+      internal static bool HasTerminator(IntPtr p, int bytes, int charSize)
       {
          for (int i = 0; i + charSize <= bytes; i += charSize)
          {

@@ -234,6 +234,10 @@ namespace BELNEZO.Communication.Messages
 			try
 			{
 				IntPtr src = Data;
+				// The handle and the name's length must be there, and the name must end within the data.
+				int header = Marshal.SizeOf(info.info) + Marshal.SizeOf(info.f_name.info);
+				if (length < header || !EFSFileInfoMessage.HasTerminator(new IntPtr(Data.ToInt64() + header), length - header, MarshalHelper.GetCharSize(CharSet)))
+					throw new ArgumentException("length");
 
 				//Read file handle
 				src = new IntPtr(src.ToInt64()+MarshalHelper.PtrToStructure(src, info.info));
