@@ -623,16 +623,16 @@ namespace BELNEZO.DeviceManager.Forms {
               }
             }
 
-            // This reads the tool again instead of the field, so the enable rule follows the
-            // tool's own EnumPhone even when this dialog enumerates a remote phone.
+            // The enable rule follows this dialog's own enumeration: the remote access tool's for
+            // the local computer, the remote phone's for a remote target.
             RemoteAccessTool remoteAccessTool = ApplicationManager.Tools.GetTool<RemoteAccessTool>();
             if (remoteAccessTool != null) {
-              // OK is enabled only while the shared enumeration connection is open, a data port is
+              // OK is enabled only while that enumeration connection is open, a data port is
               // marked, a modem port is marked (required only for local communication), and the
               // two marks fall on different rows. With no data port, dataPortIndex stays -1;
               // without a modem port, modemPortIndex is also -1, so the index test fails when
               // neither is marked.
-              ubOk.Enabled = remoteAccessTool.EnumPhone.Connection != null && remoteAccessTool.EnumPhone.Connection.IsOpened && (communicationType != Communication.ComProxyNative.CP_COMM.CPC_LOCAL || modemPortIsChecked) && dataPortIsChecked != false && modemPortIndex != dataPortIndex;
+              ubOk.Enabled = enumPhone.Connection != null && enumPhone.Connection.IsOpened && (communicationType != Communication.ComProxyNative.CP_COMM.CPC_LOCAL || modemPortIsChecked) && dataPortIsChecked != false && modemPortIndex != dataPortIndex;
             }
           }
         #endregion
