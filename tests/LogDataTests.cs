@@ -38,6 +38,17 @@ namespace DeviceManager.Tests
             Assert.Equal("ThreadReference", PacketFactory.GetDescriptions(11, 1).Key);
 
             Assert.Null(JdwpPacket.fromBytes(new byte[] { 0, 0, 0, 40, 0, 0, 0, 7, 0, 11, 1 }));
+
+            // EventRequest.Set (15/1) of a step, as a debugger sends it: Step (thread 0x101, size
+            // LINE, depth OVER), Count 1, then ClassMatch "app.*".
+            var step = (JdwpCommandPacket)JdwpPacket.fromBytes(Packet(8, 0, 15, 1, 1, 2, 0, 0, 0, 3,
+                10, 0, 0, 1, 1, 0, 0, 0, 1, 0, 0, 0, 1,
+                1, 0, 0, 0, 1,
+                5, 0, 0, 0, 5, (byte)'a', (byte)'p', (byte)'p', (byte)'.', (byte)'*'));
+            step.myFromBytes();
+            EventRequestSetEmptyData[] modifiers = Assert.IsType<EventRequestSet>(step.DataProcessor).InternalData;
+            Assert.Equal(new[] { ModKind.STEP, ModKind.COUNT, ModKind.CLASS_MATCH }, modifiers.Select(m => m.ModKind).ToArray());
+            Assert.Equal("app.*", ((EventRequestSetClassMatchData)modifiers[2]).ClassPattern);
         }
 
         [Fact]

@@ -54,10 +54,43 @@ namespace BELNEZO.DeviceManager.KDWP.Processor
 
                 EventRequestSetEmptyData modifier;
 
-                // Unknown modifier kinds read no payload after the kind byte, so the reader stays
-                // aligned only if such modifiers carry none.
+                // Modifiers without data of their own here still have their payload read, so the
+                // next modifier starts where it should. Unknown kinds read no payload.
                 switch (modKind)
                 {
+                    case ModKind.COUNT:
+                    case ModKind.CONDITIONAL:
+                        reader.ReadInt32();
+                        modifier = new EventRequestSetEmptyData();
+                        break;
+                    case ModKind.THREAD_ONLY:
+                    case ModKind.INSTANCE_ONLY:
+                        reader.ReadObjectID();
+                        modifier = new EventRequestSetEmptyData();
+                        break;
+                    case ModKind.CLASS_EXCLUDE:
+                        reader.ReadKDWPString();
+                        modifier = new EventRequestSetEmptyData();
+                        break;
+                    case ModKind.EXCEPTION_ONLY:
+                        // The exception's class, then the caught and uncaught flags.
+                        reader.ReadObjectID();
+                        reader.ReadByte();
+                        reader.ReadByte();
+                        modifier = new EventRequestSetEmptyData();
+                        break;
+                    case ModKind.FIELD_ONLY:
+                        reader.ReadObjectID();
+                        reader.ReadFieldID();
+                        modifier = new EventRequestSetEmptyData();
+                        break;
+                    case ModKind.STEP:
+                        // The thread, then the step's size and depth.
+                        reader.ReadObjectID();
+                        reader.ReadInt32();
+                        reader.ReadInt32();
+                        modifier = new EventRequestSetEmptyData();
+                        break;
                     case ModKind.CLASS_ONLY:
                         modifier = reader.ReadClassOnlyData();
                         break;
