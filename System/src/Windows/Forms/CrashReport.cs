@@ -66,7 +66,7 @@ namespace System.Windows.Forms
             if (this.exception != null)
             {
                 s += System.Environment.NewLine + "********* Date and time of exception *********" + System.Environment.NewLine;
-                s += DateTime.Now.ToString() + System.Environment.NewLine;
+                s += this.crashTime.ToString() + System.Environment.NewLine;
                 s += System.Environment.NewLine + "************** Exception source **************" + System.Environment.NewLine;
                 s += this.exception.Source + System.Environment.NewLine;
                 s += System.Environment.NewLine + "*************** Exception type ***************" + System.Environment.NewLine;
