@@ -58,39 +58,6 @@ namespace BELNEZO.DeviceManager.KDWP.Processor
                 // next modifier starts where it should. Unknown kinds read no payload.
                 switch (modKind)
                 {
-                    case ModKind.COUNT:
-                    case ModKind.CONDITIONAL:
-                        reader.ReadInt32();
-                        modifier = new EventRequestSetEmptyData();
-                        break;
-                    case ModKind.THREAD_ONLY:
-                    case ModKind.INSTANCE_ONLY:
-                        reader.ReadObjectID();
-                        modifier = new EventRequestSetEmptyData();
-                        break;
-                    case ModKind.CLASS_EXCLUDE:
-                        reader.ReadKDWPString();
-                        modifier = new EventRequestSetEmptyData();
-                        break;
-                    case ModKind.EXCEPTION_ONLY:
-                        // The exception's class, then the caught and uncaught flags.
-                        reader.ReadObjectID();
-                        reader.ReadByte();
-                        reader.ReadByte();
-                        modifier = new EventRequestSetEmptyData();
-                        break;
-                    case ModKind.FIELD_ONLY:
-                        reader.ReadObjectID();
-                        reader.ReadFieldID();
-                        modifier = new EventRequestSetEmptyData();
-                        break;
-                    case ModKind.STEP:
-                        // The thread, then the step's size and depth.
-                        reader.ReadObjectID();
-                        reader.ReadInt32();
-                        reader.ReadInt32();
-                        modifier = new EventRequestSetEmptyData();
-                        break;
                     case ModKind.CLASS_ONLY:
                         modifier = reader.ReadClassOnlyData();
                         break;
@@ -100,6 +67,33 @@ namespace BELNEZO.DeviceManager.KDWP.Processor
                     case ModKind.LOCATION_ONLY:
                         modifier = reader.ReadLocationOnlyData();
                         break;
+                    case ModKind.COUNT:
+                    case ModKind.CONDITIONAL:
+                        reader.ReadInt32();
+                        goto default;
+                    case ModKind.THREAD_ONLY:
+                    case ModKind.INSTANCE_ONLY:
+                        reader.ReadObjectID();
+                        goto default;
+                    case ModKind.CLASS_EXCLUDE:
+                        reader.ReadKDWPString();
+                        goto default;
+                    case ModKind.EXCEPTION_ONLY:
+                        // The exception's class, then the caught and uncaught flags.
+                        reader.ReadObjectID();
+                        reader.ReadByte();
+                        reader.ReadByte();
+                        goto default;
+                    case ModKind.FIELD_ONLY:
+                        reader.ReadObjectID();
+                        reader.ReadFieldID();
+                        goto default;
+                    case ModKind.STEP:
+                        // The thread, then the step's size and depth.
+                        reader.ReadObjectID();
+                        reader.ReadInt32();
+                        reader.ReadInt32();
+                        goto default;
                     default:
                         modifier = new EventRequestSetEmptyData();
                         break;
