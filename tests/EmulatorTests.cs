@@ -11,7 +11,8 @@ namespace DeviceManager.Tests
     /// </summary>
     public class EmulatorTests : IDisposable
     {
-        private readonly string home = Path.Combine(Path.GetTempPath(), "emulator-" + Guid.NewGuid().ToString("N"));
+        // A space in the path, as in "Program Files".
+        internal readonly string home = Path.Combine(Path.GetTempPath(), "emulator home-" + Guid.NewGuid().ToString("N"));
         private readonly string bin;
 
         public EmulatorTests()
@@ -49,6 +50,7 @@ namespace DeviceManager.Tests
                     psi = new ProcessStartInfo("setpriv", "--reuid=65534 --regid=65534 --clear-groups mono Emulator.exe " + arguments);
             }
             psi.WorkingDirectory = bin;
+            psi.EnvironmentVariables["PATH"] = Path.Combine(home, "agent") + ":" + Environment.GetEnvironmentVariable("PATH");
             psi.UseShellExecute = false;
             psi.RedirectStandardOutput = true;
             psi.RedirectStandardError = true;
@@ -155,6 +157,13 @@ namespace DeviceManager.Tests
                 // No java.exe is on PATH here, so the agent is the step that fails.
                 Assert.Equal(1, emulator.Run("-Xdebug -Xdevice:dd660 -Xrunjdwp:transport=dt_socket,server=y,address=localhost:8000 -Xdescriptor:../app.jad", out stdout, out stderr, true));
                 Assert.Equal("Cannot start kdp.\n", stderr);
+                // A java.exe that prints each argument it gets on a line of its own.
+                string agent = Directory.CreateDirectory(Path.Combine(emulator.home, "agent")).FullName;
+                File.WriteAllText(Path.Combine(agent, "java.exe"), "#!/bin/sh\nprintf '%s\\n' \"$@\"\n");
+                Process.Start("chmod", "+x \"" + Path.Combine(agent, "java.exe") + "\"").WaitForExit();
+                Assert.Equal(0, emulator.Run("-Xdebug -Xdevice:dd660 -Xrunjdwp:transport=dt_socket,server=y,address=localhost:8000 \"-Xdescriptor:" + emulator.home + "/app.jad\"", out stdout, out stderr, true));
+                Assert.StartsWith("-classpath\nkdp.jar\nkdp.Main\n", stdout);
+                Assert.EndsWith("\n-cp\n" + emulator.home + "/app.jar\n", stdout);
             }
         }
     }

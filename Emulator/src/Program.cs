@@ -22,8 +22,8 @@ namespace Emulator {
     private const string DescriptorArg = "-Xdescriptor";
     private const string JadExtension = "jad";
     private const string optionCharacter = "-";
-    private const string KdpJvmArgs = "-classpath {0} {1} -v {2} -l {3} -p -r {4} {5} -cp {6}";
-    private const string KdpJvmArgsWithMvm = "-classpath {0} {1} -v {2} -l {3} -m -p -r {4} {5} -cp {6}";
+    private const string KdpJvmArgs = "-classpath \"{0}\" {1} -v {2} -l {3} -p -r {4} {5} -cp \"{6}\"";
+    private const string KdpJvmArgsWithMvm = "-classpath \"{0}\" {1} -v {2} -l {3} -m -p -r {4} {5} -cp \"{6}\"";
 
     // The lists of valid keys have to be
     // sorted for Array.BinarySearch methods to work.
@@ -79,7 +79,7 @@ namespace Emulator {
         // resolves to a Devices folder beside the executable's folder, the same one Main builds
         // from profilerHome.
         Uri devicesDirectoryUri = new Uri(hostUri, "./Devices");
-        string [] directories = Directory.GetDirectories(devicesDirectoryUri.AbsolutePath);
+        string [] directories = Directory.GetDirectories(devicesDirectoryUri.LocalPath);
         devices = new string[directories.Length];
         for(int i = 0; i < directories.Length; i++) {
           devices[i] = Path.GetFileNameWithoutExtension(directories[i]);
@@ -507,7 +507,7 @@ namespace Emulator {
             Uri deviceDirUri = new Uri(devicePath + Path.DirectorySeparatorChar);
             for(int i = 0; i < paths.Length; i++){
               Uri file = new Uri(deviceDirUri, paths[i]);
-              newPaths[i] = file.AbsolutePath;
+              newPaths[i] = file.LocalPath;
             }
             string newBcpVal = string.Empty;
             for(int i = 0; i < newPaths.Length; i++){
@@ -536,7 +536,7 @@ namespace Emulator {
       // As in GetDevices, "./lib" replaces the last segment of the base URI.
       Uri emuClasses = new Uri(kvemHome, "./lib");
 
-      DirectoryInfo libDir = new DirectoryInfo(emuClasses.AbsolutePath);
+      DirectoryInfo libDir = new DirectoryInfo(emuClasses.LocalPath);
       FileInfo[] libJars = libDir.GetFiles("*.jar");
 
       Console.Out.WriteLine("SELSALIO SDK 1.5 for the Java(TM) ME Platform (Debug On-Device)");
