@@ -344,8 +344,12 @@ namespace DeviceManager.Tests
             using (ZipArchive zip = ZipFile.Open(Path.Combine(site, "devices", "TD100.zip"), ZipArchiveMode.Create))
             using (StreamWriter writer = new StreamWriter(zip.CreateEntry("TD100.properties").Open()))
                 writer.Write("TD100.platform=" + (int)CP_COMM.CP_COMM_GSM + "\n");
-            // The update of TD200 comes cut short and can't be unpacked.
-            File.WriteAllText(Path.Combine(site, "devices", "TD200.zip"), "PK");
+            // The update of TD200 is broken, a file and a folder share a name, and can't be unpacked.
+            using (ZipArchive zip = ZipFile.Open(Path.Combine(site, "devices", "TD200.zip"), ZipArchiveMode.Create))
+            {
+                zip.CreateEntry("icon.png");
+                zip.CreateEntry("icon.png/");
+            }
             string devices = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ApplicationManager).Assembly.Location), "..", "OnDeviceDebug", "devices"));
             // TD200 is installed; the list also names a device whose folder is gone.
             Directory.CreateDirectory(Path.Combine(devices, "TD200"));
@@ -378,6 +382,8 @@ namespace DeviceManager.Tests
                     dm.OnUi(() => Find<UltraButton>(settings, "installButton").PerformClick());
                     Assert.EndsWith("Unable to install device package.", CloseMessageBox());
                     DeviceManagerFixture.WaitFor(() => dm.OnUi(() => settings.InstalledPhones.ContainsKey("TD100")), "the package to install", 30);
+                    // The downloaded archive is closed once unpacked.
+                    Assert.False(Field<ComponentAce.Compression.ZipForge.ZipForge>(settings, "zipManager").Active);
                     Assert.Equal("DEVICES_INSTALLED", dm.OnUi(() => list.Items.First(item => item.Text == "TD100").Group.Key));
                     Ok(settings);
                     Assert.Equal(CP_COMM.CP_COMM_GSM, settings.InstalledPhones["TD100"]);

@@ -1498,6 +1498,10 @@ namespace BELNEZO.DeviceManager.Forms
                     MessageBox.Show("Unable to install device package.");
                     continue;
                 }
+                finally
+                {
+                    zipManager.Active = false;
+                }
 
                 try
                 {
