@@ -1249,7 +1249,10 @@ namespace BELNEZO.DeviceManager.Forms
                     string fileName = string.Concat(pathToDeviceDirectory , s.Key , Path.DirectorySeparatorChar ,"icon.png");
                     if (File.Exists(fileName))
                     {
-                        image = Image.FromFile(fileName);
+                        using (Image icon = Image.FromFile(fileName))
+                        {
+                            image = new Bitmap(icon);
+                        }
                     }
                 }
                 catch (Exception ex)
